@@ -1,0 +1,43 @@
+namespace Ixvotix.Design.SignalLabBasic
+{
+    using Vcl;
+
+    public class LocalComponentDesigner : VclComponentDesigner
+    {
+        public LocalComponentDesigner()
+        {
+            bool ok = false;
+            try
+            {
+                // Runs after the base constructor. If Module1.bhm throws, ok stays false and the
+                // finally disposes before the exception propagates.
+                Module1.bhm();
+                ok = true;
+            }
+            finally
+            {
+                if (!ok)
+                    Dispose(true);
+            }
+        }
+    }
+
+    public class LocalPropertyEditor : VclPropertyEditor
+    {
+        public LocalPropertyEditor()
+        {
+            bool ok = false;
+            try
+            {
+                // Same pattern as LocalComponentDesigner: dispose only if Module1.bhm throws.
+                Module1.bhm();
+                ok = true;
+            }
+            finally
+            {
+                if (!ok)
+                    Dispose(true);
+            }
+        }
+    }
+}

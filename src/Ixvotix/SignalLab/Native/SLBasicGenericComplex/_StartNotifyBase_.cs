@@ -1,0 +1,61 @@
+using System;
+
+using System.Runtime.InteropServices;
+using System.Diagnostics.CodeAnalysis;
+using Vcl.Native;
+
+
+
+namespace Ixvotix.SignalLab.Native.SLBasicGenericComplex
+{
+	public abstract class _StartNotifyBase_ : IDisposable
+	{
+		protected object mOwner;
+		protected unsafe _CALLBACK_StartNotify_ * _m_Dispatcher = null;
+
+		public abstract void Delegate(System.Int32 P1, System.Double P2);
+
+		public _StartNotifyBase_( object aOwner )
+		{
+			mOwner = aOwner;
+		}
+
+		private unsafe void FreeDispatcher()
+		{
+			if( _m_Dispatcher != null )
+			{
+				_m_Dispatcher->Free();
+			}
+		}
+		
+		unsafe public void ClearReff( int aHandle, string aEventName )
+		{
+			// With a nonzero handle, the named event is set to an empty method before its
+			// dispatcher is freed.
+			if( aHandle != 0 )
+				Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, new TVclMethod(), 0 );
+
+			if( _m_Dispatcher != null )
+			{
+				_m_Dispatcher->Free();
+			}
+
+			// Set to null here, so Dispose afterwards finds null and does not free again.
+			_m_Dispatcher = null;
+		}
+		protected virtual void Dispose( [MarshalAs(UnmanagedType.U1)] bool e )
+		{
+			if( e )
+			{
+				FreeDispatcher();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose( true );
+			
+			GC.SuppressFinalize( this );
+		}
+	}
+}

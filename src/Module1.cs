@@ -12,7 +12,7 @@ using std;
 /// native code with the signature written here. Changing a parameter type, its width or a calling
 /// convention changes how the native side reads its arguments and does not fail at compile time.
 /// </summary>
-internal class Module1
+internal partial class Module1
 {
     /// <summary>
     /// FixedAddressValueType keeps this static at one address for as long as it exists, so native
@@ -55,7 +55,7 @@ internal class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "_amsg_exit", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern void _amsg_exit(int p0);
 
     [SuppressUnmanagedCodeSecurity]
@@ -64,267 +64,267 @@ internal class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "Sleep", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern void Sleep(uint p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "ThrowModuleLoadException", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern void ThrowModuleLoadException(string p0, Exception p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "ThrowModuleLoadException", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern void ThrowModuleLoadException(string p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "ValidateModuleLoad", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern void ValidateModuleLoad();
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "ThrowNestedModuleLoadException", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern void ThrowNestedModuleLoadException(Exception p0, Exception p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "RegisterModuleUninitializer", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern void RegisterModuleUninitializer(EventHandler p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "_cexit", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern void _cexit();
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "terminate", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern void terminate();
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "_encode_pointer", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern void* _encode_pointer(void* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "_decode_pointer", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern void* _decode_pointer(void* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "_encoded_null", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern void* _encoded_null();
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "FacetDecref", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern locale.facet* FacetDecref(locale.facet* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "ConstructString", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern ad* ConstructString(ad* p0, ad* p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "DestroyString", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern void DestroyString(ad* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "StringCStr", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern sbyte* StringCStr(ad* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "new", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern void* @new(uint p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "delete", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern void delete(void* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "DeleteArray", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern void DeleteArray(void* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "ReportNativeError", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern void ReportNativeError(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "ExitNative", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern void ExitNative(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "ConstructException", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern exception* ConstructException(exception* p0, exception* p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "DestroyException", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern void DestroyException(exception* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "abort", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern void abort();
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "__FrameUnwindFilter", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "InterlockedDecrement", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int InterlockedDecrement(int* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "InterlockedIncrement", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int InterlockedIncrement(int* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("libc", EntryPoint = "memcmp", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int memcmp(void* p0, void* p1, uint p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("libc", EntryPoint = "memcpy", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern void* memcpy(void* p0, void* p1, uint p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("libm.so.6", EntryPoint = "log", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern double log(double p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_LoadLibrary", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern void* VCL_LoadLibrary(sbyte* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "__CxxQueryExceptionSize", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern int __CxxQueryExceptionSize();
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "__CxxDetectRethrow", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int __CxxDetectRethrow(void* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_SetIntegerProperty", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_SetIntegerProperty(int p0, sbyte* p1, int p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_ReleaseBinaryData", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern void VCL_ReleaseBinaryData(void* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_Delete", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern int VCL_Delete(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_NewComponent", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_NewComponent(sbyte* p0, int p1, int p2, [MarshalAs(UnmanagedType.U1)] bool p3);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_DestroyAnsiString", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern void VCL_DestroyAnsiString(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "__CxxUnregisterExceptionObject", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern void __CxxUnregisterExceptionObject(void* p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_NewControlSize", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_NewControlSize(HWND__* p0, sbyte* p1, int p2, int p3, int p4, int p5, int p6, int p7, [MarshalAs(UnmanagedType.U1)] bool p8);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "__CxxExceptionFilter", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_SetStringsItem", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern void VCL_SetStringsItem(int p0, int p1, sbyte* p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_SetBinaryData", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_SetBinaryData(int p0, void* p1, int p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_SetCardinalProperty", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_SetCardinalProperty(int p0, sbyte* p1, uint p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetStringsCount", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern int VCL_GetStringsCount(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetBinaryData", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_GetBinaryData(int p0, void** p1, int* p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetCString", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern sbyte* VCL_GetCString(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_CreateStringList", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern int VCL_CreateStringList();
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "__CxxRegisterExceptionObject", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int __CxxRegisterExceptionObject(void* p0, void* p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetControlHandle", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern int VCL_GetControlHandle(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_AssignToObject", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern void VCL_AssignToObject(int p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetStringsItem", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern int VCL_GetStringsItem(int p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_ErrorNotification", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern int VCL_ErrorNotification(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetObjectProperty", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_GetObjectProperty(int p0, sbyte* p1, int* p2);
 
     [SuppressUnmanagedCodeSecurity]
@@ -341,6 +341,7 @@ internal class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "InitializeLibrary")]
     public static extern void InitializeLibrary();
 
     [SuppressUnmanagedCodeSecurity]
@@ -381,352 +382,352 @@ internal class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "ConstructString", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern ad* ConstructString(ad* p0, sbyte* p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_SetApplicationHandle", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern void VCL_SetApplicationHandle(HWND__* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_SetComponentList", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern int VCL_SetComponentList(int p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_RemoveCollectionNotifier", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern void VCL_RemoveCollectionNotifier(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetCardinalProperty", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_GetCardinalProperty(int p0, sbyte* p1, uint* p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_SetMethodProperty", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_SetMethodProperty(int p0, sbyte* p1, void* p2, void* p3);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetPropertyEditorValuesCount", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern int VCL_GetPropertyEditorValuesCount(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetPropertyEditor", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_GetPropertyEditor(int p0, sbyte* p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "_CxxThrowException", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetComponentEditor", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern int VCL_GetComponentEditor(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_PropertyEditorEdit", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern int VCL_PropertyEditorEdit(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetStringProperty", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern sbyte* VCL_GetStringProperty(int p0, sbyte* p1, int* p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetApplicationHandle", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern HWND__* VCL_GetApplicationHandle();
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_ComponetEditorExecuteVerb", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern void VCL_ComponetEditorExecuteVerb(int p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_CreateAnsiString", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_CreateAnsiString(sbyte* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_SetMethodPropertyAndType", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_SetMethodPropertyAndType(int p0, sbyte* p1, void* p2, void* p3, int p4);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "DeleteObject", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int DeleteObject(void* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_ComponetEditorGetVerbCount", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern int VCL_ComponetEditorGetVerbCount(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_SetPropertyEditorValueString", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern void VCL_SetPropertyEditorValueString(int p0, sbyte* p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "_invalid_parameter_noinfo", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern void _invalid_parameter_noinfo();
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetDoubleProperty", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_GetDoubleProperty(int p0, sbyte* p1, double* p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_SetDoubleProperty", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_SetDoubleProperty(int p0, sbyte* p1, double p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetPropertyEditorValueString", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern int VCL_GetPropertyEditorValueString(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_ComponetEditorEdit", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern int VCL_ComponetEditorEdit(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetPropertyEditorAttributes", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern int VCL_GetPropertyEditorAttributes(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_BeginLoading", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern int VCL_BeginLoading(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_EndLoading", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern int VCL_EndLoading(int p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_ComponetEditorGetVerb", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern int VCL_ComponetEditorGetVerb(int p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetRootOwnerHandle", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern int VCL_GetRootOwnerHandle(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_SetObjectProperty", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_SetObjectProperty(int p0, sbyte* p1, int p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetIntegerProperty", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_GetIntegerProperty(int p0, sbyte* p1, int* p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "ConstructException", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern exception* ConstructException(exception* p0, sbyte** p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "ConstructException", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern exception* ConstructException(exception* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "ExceptionWhat", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern sbyte* ExceptionWhat(exception* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_SetStringProperty", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_SetStringProperty(int p0, sbyte* p1, sbyte* p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_SetComponentName", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_SetComponentName(int p0, sbyte* p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetPropertyEditorValueItem", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern int VCL_GetPropertyEditorValueItem(int p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_ConnectPinsByState", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_ConnectPinsByState(int p0, sbyte* p1, int p2, sbyte* p3);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_ConnectAfterPins", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_ConnectAfterPins(int p0, sbyte* p1, int p2, sbyte* p3, int p4, sbyte* p5);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_IsConnectedPin", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_IsConnectedPin(int p0, sbyte* p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_RemovePinListNotifier", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern void VCL_RemovePinListNotifier(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_IsStateConnectedPin", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_IsStateConnectedPin(int p0, sbyte* p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_ConnectPins", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_ConnectPins(int p0, sbyte* p1, int p2, sbyte* p3);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetConnectedDispatcher", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_GetConnectedDispatcher(int p0, sbyte* p1, int p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetDispatcherName", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern int VCL_GetDispatcherName(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_ConnectPinsByStateAfter", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_ConnectPinsByStateAfter(int p0, sbyte* p1, int p2, sbyte* p3, int p4, sbyte* p5);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetDispatcherAfterPin", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern int VCL_GetDispatcherAfterPin(int p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_CanConnectAfterPin", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_CanConnectAfterPin(int p0, sbyte* p1, int p2, sbyte* p3, int p4, sbyte* p5);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_IsConnectedToPinByState", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_IsConnectedToPinByState(int p0, sbyte* p1, int p2, sbyte* p3);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_ConnectToState", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_ConnectToState(int p0, sbyte* p1, int p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_ConnectToStateAfterPin", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_ConnectToStateAfterPin(int p0, sbyte* p1, int p2, int p3, sbyte* p4);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetConnectedPin", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_GetConnectedPin(int p0, sbyte* p1, int p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetPinListPinType", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern PIN_TYPE VCL_GetPinListPinType(int p0, sbyte* p1, int p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetConnectedAfterPin", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_GetConnectedAfterPin(int p0, sbyte* p1, int p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetPinDisplayName", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern sbyte* VCL_GetPinDisplayName(int p0, sbyte* p1, int* p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetDispatcherPinCount", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern int VCL_GetDispatcherPinCount(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetDispatcher", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern int VCL_GetDispatcher(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_IsConnectedToPin", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_IsConnectedToPin(int p0, sbyte* p1, int p2, sbyte* p3);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_RemovePinNotifier", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern void VCL_RemovePinNotifier(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_DisconnectPin", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_DisconnectPin(int p0, sbyte* p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_SetDispatcherName", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_SetDispatcherName(int p0, sbyte* p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetConnectedDispatcherCount", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_GetConnectedDispatcherCount(int p0, sbyte* p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetConnectedPinCount", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_GetConnectedPinCount(int p0, sbyte* p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetDispatcherPin", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern int VCL_GetDispatcherPin(int p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_IsConnectedToState", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_IsConnectedToState(int p0, sbyte* p1, int p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_RemoveDispatcherNotifier", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern void VCL_RemoveDispatcherNotifier(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_CanConnectToState", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_CanConnectToState(int p0, sbyte* p1, int p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetConnectionTypeString", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern sbyte* VCL_GetConnectionTypeString(int p0, sbyte* p1, int p2, int* p3);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_GetDispatcherCount", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public static extern int VCL_GetDispatcherCount();
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("VclEngine", EntryPoint = "VCL_CanConnectToPin", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern int VCL_CanConnectToPin(int p0, sbyte* p1, int p2, sbyte* p3);
 
     [SuppressUnmanagedCodeSecurity]

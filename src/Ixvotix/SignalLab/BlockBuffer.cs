@@ -19,7 +19,7 @@ namespace Ixvotix.SignalLab {
       bool ManualDisposeID = false;
       try
       {
-        Module1.bbf(((TSLVCSimpleGenericBuffer*)(pPasBuffer)));
+        Module1.TSLVCSimpleGenericBuffer__Create(((TSLVCSimpleGenericBuffer*)(pPasBuffer)));
         PopulateCahces();
         ManualDisposeID = true;
       }
@@ -38,7 +38,7 @@ namespace Ixvotix.SignalLab {
     #region Methods
     public void RemoveOwnerShip()
     {
-      Module1.bbk(((TSLVCSimpleGenericBuffer*)(pPasBuffer)));
+      Module1.TSLVCSimpleGenericBuffer__RemoveOwnerShip(((TSLVCSimpleGenericBuffer*)(pPasBuffer)));
     }
 
     /// <summary>
@@ -61,11 +61,13 @@ namespace Ixvotix.SignalLab {
     public void Set( byte value )
     {
       Module1.bbr( ((TSLVCSimpleBlockBuffer*)(pPasBuffer)), value );
+      PopulateCahces();
     }
 
     public void Zero()
     {
       Module1.bbs( ((TSLVCSimpleBlockBuffer*)(pPasBuffer)) );
+      PopulateCahces();
     }
 
     /// <summary>
@@ -172,7 +174,7 @@ namespace Ixvotix.SignalLab {
     {
       // Returns early on self-assignment, before the native call.
       if( ReferenceEquals( other, this ) ) return;
-      Module1.bhg( ((TSLVCSimpleGenericBuffer*)(pPasBuffer)), ((TSLVCSimpleGenericBuffer*)(other.pPasBuffer)) );
+      Module1.TSLVCSimpleGenericBuffer__Assign( ((TSLVCSimpleGenericBuffer*)(pPasBuffer)), ((TSLVCSimpleGenericBuffer*)(other.pPasBuffer)) );
       // Caches are refreshed after the native assign, as in the constructor.
       PopulateCahces();
     }
@@ -181,7 +183,8 @@ namespace Ixvotix.SignalLab {
     #region Private
     private void BlockBuffer_Destroy()
     {
-      Module1.bbg( ((TSLVCSimpleGenericBuffer*)(pPasBuffer)) );
+      Module1.TSLVCSimpleGenericBuffer__Destroy( ((TSLVCSimpleGenericBuffer*)(pPasBuffer)) );
+      pPasBuffer = null;
     }
 
     #endregion Private
@@ -245,7 +248,7 @@ namespace Ixvotix.SignalLab {
     /// </summary>
     public override UInt32 GetSize()
     {
-      UInt32 res = Module1.bbi( ((TSLVCSimpleGenericBuffer*)(pPasBuffer)) );
+      UInt32 res = Module1.TSLVCSimpleGenericBuffer__GetSize( ((TSLVCSimpleGenericBuffer*)(pPasBuffer)) );
       return res;
     }
 

@@ -14,7 +14,7 @@ namespace Ixvotix.SignalLab
 			{
 				// If this call or PopulateCahces throws, the finally block disposes the base so a
 				// half-built object does not keep its base resources.
-				Module1.bbf( ( TSLVCSimpleGenericBuffer * )( this.pPasBuffer ) ) ;
+				Module1.TSLVCSimpleGenericBuffer__Create( ( TSLVCSimpleGenericBuffer * )( this.pPasBuffer ) ) ;
 				this.PopulateCahces() ;
 				constructed = true;
 			}
@@ -27,13 +27,26 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
+		public unsafe RealBuffer() : this( ( TSLVCSimpleRealBuffer * )Module1.NewGenericBuffer( 8 ) )
+		{
+		}
+
+		/// <summary>
+		/// Shares the samples of other until one of the two is written (copy-on-write).
+		/// </summary>
+		public RealBuffer( RealBuffer other ) : this()
+		{
+			this.Assign( other ) ;
+		}
+
 		public RealBuffer( bool Unused, int Handle ) : base()
 		{
 		}
 
 		private unsafe void FreePasBuffer()
 		{
-			Module1.bbg( ( TSLVCSimpleGenericBuffer * )( this.pPasBuffer ) ) ;
+			Module1.TSLVCSimpleGenericBuffer__Destroy( ( TSLVCSimpleGenericBuffer * )( this.pPasBuffer ) ) ;
+			this.pPasBuffer = null;
 		}
 
 		protected virtual unsafe void Assign( double * AData, int ASize )
@@ -52,13 +65,13 @@ namespace Ixvotix.SignalLab
 				return ;
 			}
 
-			Module1.bhg( ( TSLVCSimpleGenericBuffer * )( this.pPasBuffer ), ( TSLVCSimpleGenericBuffer * )( other.pPasBuffer ) ) ;
+			Module1.TSLVCSimpleGenericBuffer__Assign( ( TSLVCSimpleGenericBuffer * )( this.pPasBuffer ), ( TSLVCSimpleGenericBuffer * )( other.pPasBuffer ) ) ;
 			this.PopulateCahces() ;
 		}
 
 		public unsafe void RemoveOwnerShip()
 		{
-			Module1.bbk( ( TSLVCSimpleGenericBuffer * )( this.pPasBuffer ) ) ;
+			Module1.TSLVCSimpleGenericBuffer__RemoveOwnerShip( ( TSLVCSimpleGenericBuffer * )( this.pPasBuffer ) ) ;
 		}
 
 		public unsafe void ToChar( sbyte * OutBuffer, bool Round )
@@ -213,7 +226,9 @@ namespace Ixvotix.SignalLab
 			}
 
 			i = ( int )( n_min ) ;
-			Module1.memcpy(  this.Write(), src_ptr, (uint)( ( ulong )( ( uint )( i ) ) * ( ulong )8U ) ) ;
+			// The tail past Src's length is kept, so a shared buffer keeps its old data.
+			this.Unique( Src.GetSize() < this.FSize ) ;
+			Module1.memcpy(  this.FDataPtr, src_ptr, (uint)( ( ulong )( ( uint )( i ) ) * ( ulong )8U ) ) ;
 		}
 
 		public unsafe void Set( double value )
@@ -738,7 +753,7 @@ namespace Ixvotix.SignalLab
 
 		public override unsafe uint GetSize()
 		{
-			uint Result = Module1.bbi( ( TSLVCSimpleGenericBuffer * )( this.pPasBuffer ) ) ;
+			uint Result = Module1.TSLVCSimpleGenericBuffer__GetSize( ( TSLVCSimpleGenericBuffer * )( this.pPasBuffer ) ) ;
 			return Result;
 		}
 

@@ -1,0 +1,379 @@
+using System;
+using System.Runtime.InteropServices;
+using Ixvotix.SignalLab;
+
+/// <summary>
+/// The buffer logic of the library. A buffer record points at a shared sample store held in
+/// native memory; the store counts the records that share it, and a record that is about to
+/// change the samples first takes a store of its own (copy-on-write, Unique).
+/// </summary>
+internal partial class Module1
+{
+	[DllImport("libm.so.6", EntryPoint = "pow", CallingConvention = CallingConvention.Cdecl)]
+	public static extern double pow(double x, double y);
+
+	#region Storage
+	/// <summary>A new, empty buffer record for elements of the given size.</summary>
+	internal static unsafe TSLVCSimpleGenericBuffer* NewGenericBuffer(uint elementSize)
+	{
+		TSLVCSimpleGenericBuffer* buffer = (TSLVCSimpleGenericBuffer*)Marshal.AllocHGlobal(sizeof(TSLVCSimpleGenericBuffer));
+		buffer->FProxy = null;
+		buffer->ElementSize = elementSize;
+		buffer->Owned = 0;
+		return buffer;
+	}
+
+	private static unsafe TSLUniVCBufferProxy* NewStore(uint size, uint elementSize)
+	{
+		TSLUniVCBufferProxy* store = (TSLUniVCBufferProxy*)Marshal.AllocHGlobal(sizeof(TSLUniVCBufferProxy));
+		uint bytes = size * elementSize;
+		store->RefCount = 1;
+		store->Size = size;
+		store->ElementSize = elementSize;
+		store->Data = (void*)Marshal.AllocHGlobal((int)Math.Max(1u, bytes));
+		for (uint i = 0; i < bytes; i++)
+			((byte*)store->Data)[i] = 0;
+		return store;
+	}
+
+	private static unsafe void ReleaseStore(TSLUniVCBufferProxy* store)
+	{
+		if (store == null || --store->RefCount > 0)
+			return;
+		Marshal.FreeHGlobal((IntPtr)store->Data);
+		Marshal.FreeHGlobal((IntPtr)store);
+	}
+
+	/// <summary>The managed buffer takes hold of its record; a record without samples gets an empty store.</summary>
+	public static unsafe void TSLVCSimpleGenericBuffer__Create(TSLVCSimpleGenericBuffer* buffer)
+	{
+		if (buffer->FProxy == null)
+			buffer->FProxy = NewStore(0, buffer->ElementSize);
+		buffer->Owned = 1;
+	}
+
+	/// <summary>Releases the record's share of its store and the record itself, when the managed buffer owns it.</summary>
+	public static unsafe void TSLVCSimpleGenericBuffer__Destroy(TSLVCSimpleGenericBuffer* buffer)
+	{
+		if (buffer == null || buffer->Owned == 0)
+			return;
+		ReleaseStore(buffer->FProxy);
+		Marshal.FreeHGlobal((IntPtr)buffer);
+	}
+
+	public static unsafe void TSLVCSimpleGenericBuffer__RemoveOwnerShip(TSLVCSimpleGenericBuffer* buffer)
+	{
+		buffer->Owned = 0;
+	}
+
+	/// <summary>The record shares the other record's samples.</summary>
+	public static unsafe void TSLVCSimpleGenericBuffer__Assign(TSLVCSimpleGenericBuffer* buffer, TSLVCSimpleGenericBuffer* other)
+	{
+		if (buffer->FProxy == other->FProxy)
+			return;
+		other->FProxy->RefCount++;
+		ReleaseStore(buffer->FProxy);
+		buffer->FProxy = other->FProxy;
+	}
+
+	public static unsafe uint TSLVCSimpleGenericBuffer__GetSize(TSLVCSimpleGenericBuffer* buffer)
+	{
+		return buffer == null || buffer->FProxy == null ? 0 : buffer->FProxy->Size;
+	}
+
+	/// <summary>Gives the record a store that no other record shares, keeping the samples when asked to.</summary>
+	public static unsafe void TSLVCSimpleGenericBuffer__Unique(TSLVCSimpleGenericBuffer* buffer, bool saveOldData)
+	{
+		TSLUniVCBufferProxy* store = buffer->FProxy;
+		if (store->RefCount <= 1)
+			return;
+		TSLUniVCBufferProxy* own = NewStore(store->Size, buffer->ElementSize);
+		if (saveOldData)
+			Buffer.MemoryCopy(store->Data, own->Data, store->Size * buffer->ElementSize, store->Size * buffer->ElementSize);
+		ReleaseStore(store);
+		buffer->FProxy = own;
+	}
+
+	/// <summary>Sets the number of elements; the samples that fit are kept, new ones are zero.</summary>
+	public static unsafe void TSLVCSimpleGenericBuffer__Resize(TSLVCSimpleGenericBuffer* buffer, uint size)
+	{
+		TSLUniVCBufferProxy* store = buffer->FProxy;
+		if (store->Size == size)
+			return;
+		TSLUniVCBufferProxy* resized = NewStore(size, buffer->ElementSize);
+		uint kept = Math.Min(size, store->Size) * buffer->ElementSize;
+		Buffer.MemoryCopy(store->Data, resized->Data, kept, kept);
+		ReleaseStore(store);
+		buffer->FProxy = resized;
+	}
+	#endregion Storage
+
+	#region Element helpers
+	internal static unsafe T* Items<T>(void* buffer) where T : unmanaged
+	{
+		return (T*)((TSLVCSimpleGenericBuffer*)buffer)->FProxy->Data;
+	}
+
+	internal static unsafe int Count(void* buffer)
+	{
+		return (int)TSLVCSimpleGenericBuffer__GetSize((TSLVCSimpleGenericBuffer*)buffer);
+	}
+
+	/// <summary>The samples of a buffer about to be changed in place.</summary>
+	internal static unsafe T* Modify<T>(void* buffer) where T : unmanaged
+	{
+		TSLVCSimpleGenericBuffer__Unique((TSLVCSimpleGenericBuffer*)buffer, true);
+		return Items<T>(buffer);
+	}
+
+	/// <summary>Replaces the samples of a buffer by the values given.</summary>
+	internal static unsafe void Store<T>(void* buffer, T[] values) where T : unmanaged
+	{
+		TSLVCSimpleGenericBuffer__Resize((TSLVCSimpleGenericBuffer*)buffer, (uint)values.Length);
+		TSLVCSimpleGenericBuffer__Unique((TSLVCSimpleGenericBuffer*)buffer, false);
+		T* items = Items<T>(buffer);
+		for (int i = 0; i < values.Length; i++)
+			items[i] = values[i];
+	}
+
+	internal static unsafe T[] ToArray<T>(void* buffer) where T : unmanaged
+	{
+		T[] values = new T[Count(buffer)];
+		T* items = Items<T>(buffer);
+		for (int i = 0; i < values.Length; i++)
+			values[i] = items[i];
+		return values;
+	}
+
+	/// <summary>buffer[i] = f(buffer[i]).</summary>
+	internal static unsafe void Apply<T>(void* buffer, Func<T, T> f) where T : unmanaged
+	{
+		int count = Count(buffer);
+		T* items = Modify<T>(buffer);
+		for (int i = 0; i < count; i++)
+			items[i] = f(items[i]);
+	}
+
+	/// <summary>dst[i] = f(src[i]); dst takes the size of src.</summary>
+	internal static unsafe void Apply<T>(void* dst, void* src, Func<T, T> f) where T : unmanaged
+	{
+		int count = Count(src);
+		TSLVCSimpleGenericBuffer__Resize((TSLVCSimpleGenericBuffer*)dst, (uint)count);
+		T* items = Modify<T>(dst);
+		T* source = Items<T>(src);
+		for (int i = 0; i < count; i++)
+			items[i] = f(source[i]);
+	}
+
+	/// <summary>dst[i] = f(dst[i], src[i]) over the elements both buffers have.</summary>
+	internal static unsafe void Combine<T>(void* dst, void* src, Func<T, T, T> f) where T : unmanaged
+	{
+		int count = Math.Min(Count(dst), Count(src));
+		T* items = Modify<T>(dst);
+		T* source = Items<T>(src);
+		for (int i = 0; i < count; i++)
+			items[i] = f(items[i], source[i]);
+	}
+	#endregion Element helpers
+
+	#region Block buffers
+	public static unsafe void bbr(TSLVCSimpleBlockBuffer* buffer, byte value)
+	{
+		Apply<byte>(buffer, x => value);
+	}
+
+	public static unsafe void bbs(TSLVCSimpleBlockBuffer* buffer)
+	{
+		bbr(buffer, 0);
+	}
+	#endregion Block buffers
+
+	#region Real buffers
+	public static unsafe void bea(TSLVCSimpleRealBuffer* buffer, int* outBuffer, bool round)
+	{
+		double* items = Items<double>(buffer);
+		for (int i = Count(buffer) - 1; i >= 0; i--)
+			outBuffer[i] = round ? (int)(0.5 + items[i]) : (int)items[i];
+	}
+
+	public static unsafe void beb(TSLVCSimpleRealBuffer* buffer, float* outBuffer)
+	{
+		double* items = Items<double>(buffer);
+		for (int i = Count(buffer) - 1; i >= 0; i--)
+			outBuffer[i] = (float)items[i];
+	}
+
+	public static unsafe void bec(TSLVCSimpleRealBuffer* buffer, short* inBuffer)
+	{
+		double* items = Modify<double>(buffer);
+		for (int i = Count(buffer) - 1; i >= 0; i--)
+			items[i] = inBuffer[i];
+	}
+
+	public static unsafe void bed(TSLVCSimpleRealBuffer* buffer, int* inBuffer)
+	{
+		double* items = Modify<double>(buffer);
+		for (int i = Count(buffer) - 1; i >= 0; i--)
+			items[i] = inBuffer[i];
+	}
+
+	public static unsafe void bee(TSLVCSimpleRealBuffer* buffer, float* inBuffer)
+	{
+		double* items = Modify<double>(buffer);
+		for (int i = Count(buffer) - 1; i >= 0; i--)
+			items[i] = inBuffer[i];
+	}
+
+	public static unsafe void bef(TSLVCSimpleRealBuffer* buffer, double value) { Apply<double>(buffer, x => value); }
+	public static unsafe void beg(TSLVCSimpleRealBuffer* buffer, double value) { Apply<double>(buffer, x => x + value); }
+	public static unsafe void beh(TSLVCSimpleRealBuffer* buffer, double value) { Apply<double>(buffer, x => x - value); }
+	public static unsafe void bei(TSLVCSimpleRealBuffer* buffer, double value) { Apply<double>(buffer, x => x * value); }
+	public static unsafe void bej(TSLVCSimpleRealBuffer* buffer, double value) { Apply<double>(buffer, x => x / value); }
+	public static unsafe void bek(TSLVCSimpleRealBuffer* buffer, TSLVCSimpleRealBuffer* src) { Combine<double>(buffer, src, (x, y) => x + y); }
+	public static unsafe void bel(TSLVCSimpleRealBuffer* buffer, TSLVCSimpleRealBuffer* src) { Combine<double>(buffer, src, (x, y) => x - y); }
+	public static unsafe void bem(TSLVCSimpleRealBuffer* buffer, TSLVCSimpleRealBuffer* src) { Combine<double>(buffer, src, (x, y) => x * y); }
+	public static unsafe void ben(TSLVCSimpleRealBuffer* buffer, TSLVCSimpleRealBuffer* src) { Combine<double>(buffer, src, (x, y) => x / y); }
+	public static unsafe void beo(TSLVCSimpleRealBuffer* buffer) { bef(buffer, 0.0); }
+
+	/// <summary>dst = (src - Offset) * Factor.</summary>
+	public static unsafe void bep(TSLVCSimpleRealBuffer* buffer, TSLVCSimpleRealBuffer* src, double offset, double factor)
+	{
+		Apply<double>(buffer, src, x => (x - offset) * factor);
+	}
+
+	public static unsafe double beq(TSLVCSimpleRealBuffer* buffer, TSLVCSimpleRealBuffer* src)
+	{
+		double* a = Items<double>(buffer);
+		double* b = Items<double>(src);
+		double sum = 0.0;
+		for (int i = Math.Min(Count(buffer), Count(src)) - 1; i >= 0; i--)
+			sum += a[i] * b[i];
+		return sum;
+	}
+
+	internal static Func<double, double> Threshold(double threshold, TSLThresholdType type)
+	{
+		if (type == TSLThresholdType.ttLessThan)
+			return x => x < threshold ? threshold : x;
+		return x => x > threshold ? threshold : x;
+	}
+
+	public static unsafe void ber(TSLVCSimpleRealBuffer* buffer, double threshold, TSLThresholdType type) { Apply(buffer, Threshold(threshold, type)); }
+	public static unsafe void bes(TSLVCSimpleRealBuffer* buffer, TSLVCSimpleRealBuffer* src, double threshold, TSLThresholdType type) { Apply(buffer, src, Threshold(threshold, type)); }
+	public static unsafe void bet(TSLVCSimpleRealBuffer* buffer) { Apply<double>(buffer, Math.Abs); }
+	public static unsafe void beu(TSLVCSimpleRealBuffer* buffer, TSLVCSimpleRealBuffer* src) { Apply<double>(buffer, src, Math.Abs); }
+	public static unsafe void bev(TSLVCSimpleRealBuffer* buffer) { Apply<double>(buffer, x => x * x); }
+	public static unsafe void bew(TSLVCSimpleRealBuffer* buffer, TSLVCSimpleRealBuffer* src) { Apply<double>(buffer, src, x => x * x); }
+	public static unsafe void bex(TSLVCSimpleRealBuffer* buffer) { Apply<double>(buffer, Math.Sqrt); }
+	public static unsafe void bey(TSLVCSimpleRealBuffer* buffer, TSLVCSimpleRealBuffer* src) { Apply<double>(buffer, src, Math.Sqrt); }
+	public static unsafe void bez(TSLVCSimpleRealBuffer* buffer) { Apply<double>(buffer, Math.Exp); }
+	public static unsafe void bfa(TSLVCSimpleRealBuffer* buffer, TSLVCSimpleRealBuffer* src) { Apply<double>(buffer, src, Math.Exp); }
+	public static unsafe void bfb(TSLVCSimpleRealBuffer* buffer) { Apply<double>(buffer, Math.Log); }
+	public static unsafe void bfc(TSLVCSimpleRealBuffer* buffer, TSLVCSimpleRealBuffer* src) { Apply<double>(buffer, src, Math.Log); }
+
+	/// <summary>The index of the first smallest (sign 1) or largest (sign -1) sample, -1 when empty.</summary>
+	private static unsafe int Extreme(TSLVCSimpleRealBuffer* buffer, int sign)
+	{
+		double* items = Items<double>(buffer);
+		int found = -1;
+		for (int i = 0; i < Count(buffer); i++)
+			if (found < 0 || sign * items[i] < sign * items[found])
+				found = i;
+		return found;
+	}
+
+	private static unsafe double ExtremeValue(TSLVCSimpleRealBuffer* buffer, int sign, int* index)
+	{
+		int found = Extreme(buffer, sign);
+		if (index != null)
+			*index = found;
+		return found < 0 ? 0.0 : Items<double>(buffer)[found];
+	}
+
+	public static unsafe double bfd(TSLVCSimpleRealBuffer* buffer) { return ExtremeValue(buffer, 1, null); }
+	public static unsafe double bfe(TSLVCSimpleRealBuffer* buffer) { return ExtremeValue(buffer, -1, null); }
+	public static unsafe double bff(TSLVCSimpleRealBuffer* buffer, int* index) { return ExtremeValue(buffer, 1, index); }
+	public static unsafe double bfg(TSLVCSimpleRealBuffer* buffer, int* index) { return ExtremeValue(buffer, -1, index); }
+
+	public static unsafe double bfh(TSLVCSimpleRealBuffer* buffer)
+	{
+		int count = Count(buffer);
+		double* items = Items<double>(buffer);
+		double sum = 0.0;
+		for (int i = 0; i < count; i++)
+			sum += items[i];
+		return count == 0 ? 0.0 : sum / count;
+	}
+
+	/// <summary>The standard deviation of the samples about their mean (divided by the count).</summary>
+	public static unsafe double bfi(TSLVCSimpleRealBuffer* buffer)
+	{
+		int count = Count(buffer);
+		double* items = Items<double>(buffer);
+		double mean = bfh(buffer), sum = 0.0;
+		for (int i = 0; i < count; i++)
+			sum += (items[i] - mean) * (items[i] - mean);
+		return count == 0 ? 0.0 : Math.Sqrt(sum / count);
+	}
+
+	/// <summary>The norm of the difference of the two buffers over the samples both have.</summary>
+	public static unsafe double bfj(TSLVCSimpleRealBuffer* buffer, TSLVCSimpleRealBuffer* src, TSLNormType type)
+	{
+		double* a = Items<double>(buffer);
+		double* b = Items<double>(src);
+		double norm = 0.0;
+		for (int i = Math.Min(Count(buffer), Count(src)) - 1; i >= 0; i--)
+		{
+			double d = Math.Abs(a[i] - b[i]);
+			if (type == TSLNormType.ntInf)
+				norm = Math.Max(norm, d);
+			else
+				norm += type == TSLNormType.ntL1 ? d : d * d;
+		}
+		return type == TSLNormType.ntL2 ? Math.Sqrt(norm) : norm;
+	}
+
+	/// <summary>The full convolution of src with h: Size(src) + Size(h) - 1 samples.</summary>
+	public static unsafe void bfk(TSLVCSimpleRealBuffer* buffer, TSLVCSimpleRealBuffer* src, TSLVCSimpleRealBuffer* h)
+	{
+		double[] x = ToArray<double>(src), k = ToArray<double>(h);
+		double[] y = new double[x.Length == 0 || k.Length == 0 ? 0 : x.Length + k.Length - 1];
+		for (int i = 0; i < x.Length; i++)
+			for (int j = 0; j < k.Length; j++)
+				y[i + j] += x[i] * k[j];
+		Store(buffer, y);
+	}
+
+	/// <summary>r[k] = sum of src[i] * src[i + k], scaled by 1/N (biased) or 1/(N - k) (unbiased).</summary>
+	public static unsafe void bfl(TSLVCSimpleRealBuffer* buffer, TSLVCSimpleRealBuffer* src, TSLAutoCorrType type)
+	{
+		double[] x = ToArray<double>(src);
+		double[] r = new double[x.Length];
+		for (int k = 0; k < x.Length; k++)
+		{
+			for (int i = 0; i + k < x.Length; i++)
+				r[k] += x[i] * x[i + k];
+			if (type == TSLAutoCorrType.acBiased)
+				r[k] /= x.Length;
+			else if (type == TSLAutoCorrType.acUnBiased)
+				r[k] /= x.Length - k;
+		}
+		Store(buffer, r);
+	}
+
+	/// <summary>r[k] = sum of src1[i] * src2[i + LoLag + k], for as many lags as src1 has samples.</summary>
+	public static unsafe void bfm(TSLVCSimpleRealBuffer* buffer, TSLVCSimpleRealBuffer* src1, TSLVCSimpleRealBuffer* src2, int loLag)
+	{
+		double[] x = ToArray<double>(src1), y = ToArray<double>(src2);
+		double[] r = new double[x.Length];
+		for (int k = 0; k < r.Length; k++)
+			for (int i = 0; i < x.Length; i++)
+			{
+				int j = i + loLag + k;
+				if (j >= 0 && j < y.Length)
+					r[k] += x[i] * y[j];
+			}
+		Store(buffer, r);
+	}
+	#endregion Real buffers
+}

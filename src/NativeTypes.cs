@@ -1,0 +1,57 @@
+// The native types that the engine calls in Module1.cs name, declared in their plainest form:
+// handles the managed side only passes on, and the records the engine fills.
+using System.Runtime.InteropServices;
+
+public struct HWND__ { public int unused; }
+public struct HBITMAP__ { public int unused; }
+
+public enum PIN_TYPE
+{
+	PIN_TYPE_PIN,
+	PIN_TYPE_SOURCEPIN,
+	PIN_TYPE_SINKPIN
+}
+
+/// <summary>
+/// The shared, reference-counted sample store behind a buffer: RefCount buffers point at it,
+/// Data holds Size elements of ElementSize bytes (native memory).
+/// </summary>
+public unsafe struct TSLUniVCBufferProxy
+{
+	public int RefCount;
+	public uint Size;
+	public uint ElementSize;
+	public void* Data;
+}
+
+internal static class Progress
+{
+	internal enum State { Uninitialized, Initializing, Initialized }
+}
+
+public struct _s__ThrowInfo { public int unused; }
+public struct _EXCEPTION_POINTERS { public int unused; }
+
+namespace b
+{
+	public struct ad { public int unused; }
+}
+
+namespace std
+{
+	public struct exception { public int unused; }
+	public struct locale
+	{
+		public struct facet { public int unused; }
+	}
+}
+
+namespace Ixvotix.SignalLab.VclStruct
+{
+	[StructLayout(LayoutKind.Sequential)]
+	public struct TGPBlend { public float Position; public float Value; }
+	[StructLayout(LayoutKind.Sequential)]
+	public struct TGPPointF { public float X; public float Y; }
+	[StructLayout(LayoutKind.Sequential)]
+	public struct TGPInterpolationColor { public int Color; public float Position; }
+}

@@ -1,0 +1,32 @@
+using System;
+using Ixvotix.SignalLab;
+using Xunit;
+
+public unsafe class BlockBufferTests
+{
+	static BlockBuffer Make(params byte[] values)
+	{
+		BlockBuffer buffer = new BlockBuffer((TSLVCSimpleBlockBuffer*)Module1.NewGenericBuffer(1));
+		buffer.Resize(values.Length);
+		for (int i = 0; i < values.Length; i++)
+			buffer[i] = values[i];
+		return buffer;
+	}
+
+	[Fact]
+	public void SetZeroCopyAndCompare()
+	{
+		BlockBuffer a = Make(1, 2, 3, 4);
+		a.Set(9);
+		Assert.True(a == 9 && 9 == a && a[0u] == 9);
+		a.Zero();
+		Assert.True(a == Make(0, 0, 0, 0) && a != 9);
+		a.Copy(Make(5, 6));
+		Assert.True(a == Make(5, 6, 0, 0));
+		a.Copy(Make(1, 2, 3, 4, 5, 6));
+		Assert.True(a == Make(1, 2, 3, 4));
+		Assert.True(a != Make(1, 2, 3));
+		Assert.Throws<IndexOutOfRangeException>(() => a[4]);
+		Assert.Throws<IndexOutOfRangeException>(() => a[-1] = 1);
+	}
+}

@@ -30,6 +30,7 @@ internal partial class Module1
 		store->RefCount = 1;
 		store->Size = size;
 		store->ElementSize = elementSize;
+		store->Cols = 0;
 		store->Data = (void*)Marshal.AllocHGlobal((int)Math.Max(1u, bytes));
 		for (uint i = 0; i < bytes; i++)
 			((byte*)store->Data)[i] = 0;
@@ -88,6 +89,7 @@ internal partial class Module1
 		if (store->RefCount <= 1)
 			return;
 		TSLUniVCBufferProxy* own = NewStore(store->Size, buffer->ElementSize);
+		own->Cols = store->Cols;
 		if (saveOldData)
 			Buffer.MemoryCopy(store->Data, own->Data, store->Size * buffer->ElementSize, store->Size * buffer->ElementSize);
 		ReleaseStore(store);
@@ -376,4 +378,120 @@ internal partial class Module1
 		Store(buffer, r);
 	}
 	#endregion Real buffers
+
+	#region Integer buffers
+	public static unsafe void TSLVCSimpleIntegerBuffer__Set(TSLVCSimpleIntegerBuffer* buffer, int value) { Apply<int>(buffer, x => value); }
+	public static unsafe void TSLVCSimpleIntegerBuffer__Zero(TSLVCSimpleIntegerBuffer* buffer) { TSLVCSimpleIntegerBuffer__Set(buffer, 0); }
+	public static unsafe void TSLVCSimpleIntegerBuffer__Add(TSLVCSimpleIntegerBuffer* buffer, TSLVCSimpleIntegerBuffer* src) { Combine<int>(buffer, src, (x, y) => x + y); }
+	public static unsafe void TSLVCSimpleIntegerBuffer__Sub(TSLVCSimpleIntegerBuffer* buffer, TSLVCSimpleIntegerBuffer* src) { Combine<int>(buffer, src, (x, y) => x - y); }
+	public static unsafe void TSLVCSimpleIntegerBuffer__Mul(TSLVCSimpleIntegerBuffer* buffer, TSLVCSimpleIntegerBuffer* src) { Combine<int>(buffer, src, (x, y) => x * y); }
+	public static unsafe void TSLVCSimpleIntegerBuffer__Div(TSLVCSimpleIntegerBuffer* buffer, TSLVCSimpleIntegerBuffer* src) { Combine<int>(buffer, src, (x, y) => x / y); }
+	public static unsafe void TSLVCSimpleIntegerBuffer__And(TSLVCSimpleIntegerBuffer* buffer, TSLVCSimpleIntegerBuffer* src) { Combine<int>(buffer, src, (x, y) => x & y); }
+	public static unsafe void TSLVCSimpleIntegerBuffer__Or(TSLVCSimpleIntegerBuffer* buffer, TSLVCSimpleIntegerBuffer* src) { Combine<int>(buffer, src, (x, y) => x | y); }
+	public static unsafe void TSLVCSimpleIntegerBuffer__Xor(TSLVCSimpleIntegerBuffer* buffer, TSLVCSimpleIntegerBuffer* src) { Combine<int>(buffer, src, (x, y) => x ^ y); }
+	public static unsafe void TSLVCSimpleIntegerBuffer__Add_overload(TSLVCSimpleIntegerBuffer* buffer, int value) { Apply<int>(buffer, x => x + value); }
+	public static unsafe void TSLVCSimpleIntegerBuffer__Sub_overload(TSLVCSimpleIntegerBuffer* buffer, int value) { Apply<int>(buffer, x => x - value); }
+	public static unsafe void TSLVCSimpleIntegerBuffer__Mul_overload(TSLVCSimpleIntegerBuffer* buffer, int value) { Apply<int>(buffer, x => x * value); }
+	public static unsafe void TSLVCSimpleIntegerBuffer__Div_overload(TSLVCSimpleIntegerBuffer* buffer, int value) { Apply<int>(buffer, x => x / value); }
+	public static unsafe void TSLVCSimpleIntegerBuffer__And_overload(TSLVCSimpleIntegerBuffer* buffer, int value) { Apply<int>(buffer, x => x & value); }
+	public static unsafe void TSLVCSimpleIntegerBuffer__Or_overload(TSLVCSimpleIntegerBuffer* buffer, int value) { Apply<int>(buffer, x => x | value); }
+	public static unsafe void TSLVCSimpleIntegerBuffer__Xor_overload(TSLVCSimpleIntegerBuffer* buffer, int value) { Apply<int>(buffer, x => x ^ value); }
+	public static unsafe void TSLVCSimpleIntegerBuffer__LShift_overload(TSLVCSimpleIntegerBuffer* buffer, int value) { Apply<int>(buffer, x => x << value); }
+	public static unsafe void TSLVCSimpleIntegerBuffer__RShift_overload(TSLVCSimpleIntegerBuffer* buffer, int value) { Apply<int>(buffer, x => x >> value); }
+
+	public static unsafe int TSLVCSimpleIntegerBuffer__Dot(TSLVCSimpleIntegerBuffer* buffer, TSLVCSimpleIntegerBuffer* src)
+	{
+		int* a = Items<int>(buffer);
+		int* b = Items<int>(src);
+		int sum = 0;
+		for (int i = Math.Min(Count(buffer), Count(src)) - 1; i >= 0; i--)
+			sum += a[i] * b[i];
+		return sum;
+	}
+	#endregion Integer buffers
+
+	#region Real matrix buffers
+	/// <summary>A matrix record: rows * cols zero samples, row after row, in a store that keeps cols.</summary>
+	internal static unsafe TSLVCSimpleRealMatrixBuffer* NewRealMatrixBuffer(uint rows, uint cols)
+	{
+		TSLVCSimpleGenericBuffer* buffer = NewGenericBuffer(8);
+		buffer->FProxy = NewStore(rows * cols, 8);
+		buffer->FProxy->Cols = cols;
+		return (TSLVCSimpleRealMatrixBuffer*)buffer;
+	}
+
+	public static unsafe int TSLVCSimpleRealMatrixBuffer__GetCols(TSLVCSimpleRealMatrixBuffer* buffer)
+	{
+		return (int)((TSLVCSimpleGenericBuffer*)buffer)->FProxy->Cols;
+	}
+
+	public static unsafe int TSLVCSimpleRealMatrixBuffer__GetRows(TSLVCSimpleRealMatrixBuffer* buffer)
+	{
+		int cols = TSLVCSimpleRealMatrixBuffer__GetCols(buffer);
+		return cols == 0 ? 0 : Count(buffer) / cols;
+	}
+
+	/// <summary>Every row of the matrix has its columns; a row outside it has none.</summary>
+	public static unsafe int TSLVCSimpleRealMatrixBuffer__GetCols_overload(TSLVCSimpleRealMatrixBuffer* buffer, int row)
+	{
+		return row >= 0 && row < TSLVCSimpleRealMatrixBuffer__GetRows(buffer) ? TSLVCSimpleRealMatrixBuffer__GetCols(buffer) : 0;
+	}
+
+	private static unsafe int Cell(TSLVCSimpleRealMatrixBuffer* buffer, uint row, uint col)
+	{
+		uint cols = (uint)TSLVCSimpleRealMatrixBuffer__GetCols(buffer);
+		if (row >= (uint)TSLVCSimpleRealMatrixBuffer__GetRows(buffer) || col >= cols)
+			throw new IndexOutOfRangeException();
+		return (int)(row * cols + col);
+	}
+
+	public static unsafe double TSLVCSimpleRealMatrixBuffer__GetItem(TSLVCSimpleRealMatrixBuffer* buffer, uint row, uint col)
+	{
+		return Items<double>(buffer)[Cell(buffer, row, col)];
+	}
+
+	public static unsafe void TSLVCSimpleRealMatrixBuffer__SetItem(TSLVCSimpleRealMatrixBuffer* buffer, uint row, uint col, double value)
+	{
+		int cell = Cell(buffer, row, col);
+		Modify<double>(buffer)[cell] = value;
+	}
+
+	/// <summary>dst[r, c] = f(dst[r, c], src[r, c]) over the rows and columns both matrices have.</summary>
+	private static unsafe void CombineCells(TSLVCSimpleRealMatrixBuffer* buffer, TSLVCSimpleRealMatrixBuffer* src, Func<double, double, double> f)
+	{
+		int cols = TSLVCSimpleRealMatrixBuffer__GetCols(buffer), srcCols = TSLVCSimpleRealMatrixBuffer__GetCols(src);
+		int rows = Math.Min(TSLVCSimpleRealMatrixBuffer__GetRows(buffer), TSLVCSimpleRealMatrixBuffer__GetRows(src));
+		double* items = Modify<double>(buffer);
+		double* source = Items<double>(src);
+		for (int r = 0; r < rows; r++)
+			for (int c = Math.Min(cols, srcCols) - 1; c >= 0; c--)
+				items[r * cols + c] = f(items[r * cols + c], source[r * srcCols + c]);
+	}
+
+	public static unsafe void TSLVCSimpleRealMatrixBuffer__Add(TSLVCSimpleRealMatrixBuffer* buffer, TSLVCSimpleRealMatrixBuffer* src) { CombineCells(buffer, src, (x, y) => x + y); }
+	public static unsafe void TSLVCSimpleRealMatrixBuffer__Sub(TSLVCSimpleRealMatrixBuffer* buffer, TSLVCSimpleRealMatrixBuffer* src) { CombineCells(buffer, src, (x, y) => x - y); }
+	public static unsafe void TSLVCSimpleRealMatrixBuffer__Mul(TSLVCSimpleRealMatrixBuffer* buffer, TSLVCSimpleRealMatrixBuffer* src) { CombineCells(buffer, src, (x, y) => x * y); }
+	public static unsafe void TSLVCSimpleRealMatrixBuffer__Div(TSLVCSimpleRealMatrixBuffer* buffer, TSLVCSimpleRealMatrixBuffer* src) { CombineCells(buffer, src, (x, y) => x / y); }
+
+	// The samples of a matrix are a real buffer's, so the operations on every sample are the real ones.
+	public static unsafe void TSLVCSimpleRealMatrixBuffer__Set(TSLVCSimpleRealMatrixBuffer* buffer, double value) { bef((TSLVCSimpleRealBuffer*)buffer, value); }
+	public static unsafe void TSLVCSimpleRealMatrixBuffer__Zero(TSLVCSimpleRealMatrixBuffer* buffer) { beo((TSLVCSimpleRealBuffer*)buffer); }
+	public static unsafe void TSLVCSimpleRealMatrixBuffer__Add_overload(TSLVCSimpleRealMatrixBuffer* buffer, double value) { beg((TSLVCSimpleRealBuffer*)buffer, value); }
+	public static unsafe void TSLVCSimpleRealMatrixBuffer__Sub_overload(TSLVCSimpleRealMatrixBuffer* buffer, double value) { beh((TSLVCSimpleRealBuffer*)buffer, value); }
+	public static unsafe void TSLVCSimpleRealMatrixBuffer__Mul_overload(TSLVCSimpleRealMatrixBuffer* buffer, double value) { bei((TSLVCSimpleRealBuffer*)buffer, value); }
+	public static unsafe void TSLVCSimpleRealMatrixBuffer__Div_overload(TSLVCSimpleRealMatrixBuffer* buffer, double value) { bej((TSLVCSimpleRealBuffer*)buffer, value); }
+
+	/// <summary>Equal when both have the same rows and columns and every sample is the same.</summary>
+	public static unsafe bool TSLVCSimpleRealMatrixBuffer__IsEqual(TSLVCSimpleRealMatrixBuffer* buffer, TSLVCSimpleRealMatrixBuffer* other)
+	{
+		if (TSLVCSimpleRealMatrixBuffer__GetRows(buffer) != TSLVCSimpleRealMatrixBuffer__GetRows(other) || TSLVCSimpleRealMatrixBuffer__GetCols(buffer) != TSLVCSimpleRealMatrixBuffer__GetCols(other))
+			return false;
+		double* a = Items<double>(buffer);
+		double* b = Items<double>(other);
+		for (int i = Count(buffer) - 1; i >= 0; i--)
+			if (a[i] != b[i])
+				return false;
+		return true;
+	}
+	#endregion Real matrix buffers
 }

@@ -14,7 +14,8 @@ public enum PIN_TYPE
 
 /// <summary>
 /// The shared, reference-counted sample store behind a buffer: RefCount buffers point at it,
-/// Data holds Size elements of ElementSize bytes (native memory).
+/// Data holds Size elements of ElementSize bytes (native memory). A matrix store also keeps its
+/// column count in Cols (its rows are Size / Cols); other stores leave it 0.
 /// </summary>
 public unsafe struct TSLUniVCBufferProxy
 {
@@ -22,6 +23,7 @@ public unsafe struct TSLUniVCBufferProxy
 	public uint Size;
 	public uint ElementSize;
 	public void* Data;
+	public uint Cols;
 }
 
 internal static class Progress

@@ -18,7 +18,7 @@ namespace Ixvotix.SignalLab
 
             try
             {
-                UnsafePInvoke.SLExposedComplexBuffer_Construct( (TSLVCSimpleGenericBuffer*)this.pPasBuffer );
+                Module1.TSLVCSimpleGenericBuffer__Create( (TSLVCSimpleGenericBuffer*)this.pPasBuffer );
                 // The pointer-based members (Read, Write, Modify, Copy, the indexers) read
                 // FDataPtr and FSize directly. So this class calls PopulateCahces after each
                 // native call that can change the buffer.
@@ -34,6 +34,18 @@ namespace Ixvotix.SignalLab
             }
         }
 
+        public unsafe ComplexBuffer() : this( (TSLVCSimpleComplexBuffer*)Module1.NewGenericBuffer( 16 ) )
+        {
+        }
+
+        /// <summary>
+        /// Shares the samples of other until one of the two is written (copy-on-write).
+        /// </summary>
+        public ComplexBuffer( ComplexBuffer other ) : this()
+        {
+            this.Assign( other );
+        }
+
         /// <summary>
         /// This constructor leaves pPasBuffer null.
         /// </summary>
@@ -43,12 +55,13 @@ namespace Ixvotix.SignalLab
 
         private unsafe void GenCleanup()
         {
-            UnsafePInvoke.SLExposedComplexBuffer_Free( (TSLVCSimpleGenericBuffer*)this.pPasBuffer );
+            Module1.TSLVCSimpleGenericBuffer__Destroy( (TSLVCSimpleGenericBuffer*)this.pPasBuffer );
+            this.pPasBuffer = null;
         }
 
         public unsafe void RemoveOwnerShip()
         {
-            UnsafePInvoke.SLExposedComplexBuffer_RemoveOwnership( (TSLVCSimpleGenericBuffer*)this.pPasBuffer );
+            Module1.TSLVCSimpleGenericBuffer__RemoveOwnerShip( (TSLVCSimpleGenericBuffer*)this.pPasBuffer );
         }
 
         public unsafe void Set(RealComplex Value)
@@ -86,7 +99,7 @@ namespace Ixvotix.SignalLab
             Int32 Size = (Int32)( size );
             // Copies min(FSize, Src size) elements of two doubles each. For example, with FSize 10
             // and Src 4, this copies 4 * 8 * 2 = 64 bytes, and elements 4 to 9 keep their values.
-            UnsafePInvoke.memcpy((void*)FDataPtr, (void*)Src.Read(), (UInt32)(Size * 8 * 2));
+            Module1.memcpy((void*)FDataPtr, (void*)Src.Read(), (UInt32)(Size * 8 * 2));
         }
 
         public unsafe void Add(ComplexBuffer Src)
@@ -258,6 +271,7 @@ namespace Ixvotix.SignalLab
         public unsafe void CrossCorr(ComplexBuffer Src1, ComplexBuffer Src2, Int32 LoLag)
         {
             UnsafePInvoke.SLExposedComplexBuffer_CrossCorrelate( (TSLVCSimpleComplexBuffer*)pPasBuffer, (TSLVCSimpleComplexBuffer*)Src1.pPasBuffer, (TSLVCSimpleComplexBuffer*)Src2.pPasBuffer, LoLag );
+            PopulateCahces();
         }
 
         public unsafe RealBuffer Phase()
@@ -365,6 +379,16 @@ namespace Ixvotix.SignalLab
             return result;
         }
 
+        public unsafe bool IsEqual(RealComplex Value)
+        {
+            // True only if every element equals Value exactly. An empty buffer matches any Value.
+            RealComplex* data = this.Read();
+            for( Int32 i = 0; i < (Int32)FSize; ++i )
+                if( data[i].Real != Value.Real || data[i].Imaginary != Value.Imaginary )
+                    return false;
+            return true;
+        }
+
         public static ComplexBuffer operator +(RealComplex lhs, ComplexBuffer rhs)
         {
             ComplexBuffer buffer = null;
@@ -398,7 +422,9 @@ namespace Ixvotix.SignalLab
         {
             ComplexBuffer buffer = null;
             buffer = new ComplexBuffer(rhs);
-            buffer.Subtract(lhs);
+            // lhs - rhs is computed as negate, then add.
+            buffer.Multiply(-1.0, 0.0);
+            buffer.Add(lhs);
             ComplexBuffer result = buffer;
             return result;
         }
@@ -518,17 +544,18 @@ namespace Ixvotix.SignalLab
         protected virtual unsafe void Assign(double  *AData, Int32 ASize)
         {
             this.Resize(ASize);
-            UnsafePInvoke.memcpy((void*)Write(), (void*)AData, (UInt32)(ASize * 8));
+            // AData holds ASize elements of two doubles each.
+            Module1.memcpy((void*)Write(), (void*)AData, (UInt32)(ASize * 8 * 2));
         }
 
         protected virtual unsafe void Assign(ComplexBuffer other)
         {
             // Self-assignment returns early, so the native assign never gets the same buffer as
             // source and destination.
-            if (other == this)
+            if ((object)other == (object)this)
                 return ;
 
-            UnsafePInvoke.SLGenericBuffer_Assign( (TSLVCSimpleGenericBuffer*)pPasBuffer, (TSLVCSimpleGenericBuffer*)other.pPasBuffer );
+            Module1.TSLVCSimpleGenericBuffer__Assign( (TSLVCSimpleGenericBuffer*)pPasBuffer, (TSLVCSimpleGenericBuffer*)other.pPasBuffer );
 
             PopulateCahces();
         }
@@ -580,7 +607,7 @@ namespace Ixvotix.SignalLab
         {
             UInt32 result = 0;
 
-            result = UnsafePInvoke.SLGenericBuffer_GetSize( (TSLVCSimpleGenericBuffer*)pPasBuffer );
+            result = Module1.TSLVCSimpleGenericBuffer__GetSize( (TSLVCSimpleGenericBuffer*)pPasBuffer );
             return result;
         }
 

@@ -38,6 +38,18 @@ public partial class IntegerBuffer : GenericBuffer
 		}
 	}
 
+	public unsafe IntegerBuffer() : this( ( TSLVCSimpleIntegerBuffer * )Module1.NewGenericBuffer( 4 ) )
+	{
+	}
+
+	/// <summary>
+	/// Shares the samples of other until one of the two is written (copy-on-write).
+	/// </summary>
+	public IntegerBuffer( IntegerBuffer other ) : this()
+	{
+		Assign( other );
+	}
+
 	/// <summary>
 	/// Makes no native Create call and leaves pPasBuffer unassigned here. Members that reach native
 	/// code need it set before use.
@@ -49,6 +61,7 @@ public partial class IntegerBuffer : GenericBuffer
 	unsafe void Destroy()
 	{
 		Module1.TSLVCSimpleGenericBuffer__Destroy( ( TSLVCSimpleGenericBuffer * )pPasBuffer );
+		pPasBuffer = null;
 	}
 
 	public unsafe void RemoveOwnerShip()
@@ -415,7 +428,9 @@ public partial class IntegerBuffer : GenericBuffer
     {
         IntegerBuffer tempBuf = null;    // Ensures it's a new instance
         tempBuf = new IntegerBuffer( rhs );
-        tempBuf.Subtract( lhs );
+        // lhs - rhs is computed as negate, then add.
+        tempBuf.Multiply( -1 );
+        tempBuf.Add( lhs );
 		return tempBuf;
     }
 
@@ -551,7 +566,9 @@ public partial class IntegerBuffer : GenericBuffer
     {
         IntegerBuffer tempBuf = null;    // Ensures it's a new instance
         tempBuf = new IntegerBuffer( rhs );
-        tempBuf.Mod( lhs );
+        // lhs % rhs: every element becomes lhs, then takes the matching element of rhs as divisor.
+        tempBuf.Set( lhs );
+        tempBuf.Mod( rhs );
 		return tempBuf;
     }
 
@@ -658,7 +675,7 @@ public partial class IntegerBuffer : GenericBuffer
     protected virtual unsafe void Assign( int [] AData, uint ASize )
     {
 		// Resize comes before Write, so the destination pointer is taken for the new size.
-		Resize( ASize );
+		Resize( ( int )ASize );
 
 		fixed( int * DataPtr = &AData[ 0 ] )
 			Module1.memcpy( Write(), DataPtr, ASize * 4 );

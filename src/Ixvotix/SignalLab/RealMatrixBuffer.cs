@@ -84,6 +84,21 @@ public partial class RealMatrixBuffer : DataBuffer
 	}
 
 	/// <summary>
+	/// A matrix of ARows rows and ACols columns, all zero.
+	/// </summary>
+	public unsafe RealMatrixBuffer( int ARows, int ACols ) : this( Module1.NewRealMatrixBuffer( ( uint )ARows, ( uint )ACols ) )
+	{
+	}
+
+	/// <summary>
+	/// Shares the samples of other until one of the two is written (copy-on-write).
+	/// </summary>
+	public RealMatrixBuffer( RealMatrixBuffer other ) : this( 0, 0 )
+	{
+		Assign( other );
+	}
+
+	/// <summary>
 	/// Makes no native Create call and leaves pPasBuffer unassigned here.
 	/// </summary>
 	public RealMatrixBuffer( [MarshalAs(UnmanagedType.U1)] bool __unnamed000, int Handle ) // Empty Constructor for Initialization only
@@ -93,6 +108,7 @@ public partial class RealMatrixBuffer : DataBuffer
 	unsafe void Destroy()
 	{
 		Module1.TSLVCSimpleGenericBuffer__Destroy( ( TSLVCSimpleGenericBuffer * )pPasBuffer );
+		pPasBuffer = null;
 	}
 
 	public unsafe void Set( double value )
@@ -255,7 +271,9 @@ public partial class RealMatrixBuffer : DataBuffer
 	{
     	RealMatrixBuffer result = null;    // Ensures it's a new instance
         result = new RealMatrixBuffer( rhs );
-    	result.Subtract( lhs );
+    	// lhs - rhs is computed as negate, then add.
+    	result.Multiply( -1.0 );
+    	result.Add( lhs );
     	return result;
 	}
 

@@ -1,0 +1,10 @@
+using System;
+
+namespace Ixvotix.SignalLab
+{
+  public struct RealComplex
+  {
+    public Double Real;
+    public Double Imaginary;
+  }
+}

@@ -39,6 +39,24 @@ static class Program
 		fixed (int* p = rounded)
 			a.ToInt(p, true);
 		Console.WriteLine("ToInt(a):   " + string.Join(" ", rounded));
+		IntegerBuffer n = new IntegerBuffer();
+		n.Resize(rounded.Length);
+		for (int i = 0; i < rounded.Length; i++)
+			n[i] = rounded[i];
+		IntegerBuffer diff = 3 - n;
+		Console.WriteLine("3 - int(a): " + string.Join(" ", Enumerable.Range(0, rounded.Length).Select(i => diff[i])));
+		ComplexBuffer z = new ComplexBuffer();
+		z.Set(a, b);
+		Console.WriteLine("|a + ib|:   " + Show(z.Magnitude()));
+		int cols = (int)Math.Min(a.Size, b.Size);
+		RealMatrixBuffer m = new RealMatrixBuffer(2, cols);
+		for (int i = 0; i < cols; i++)
+		{
+			m[0][i] = a[i];
+			m[1][i] = b[i];
+		}
+		RealMatrixBuffer d = 10 - m;
+		Console.WriteLine("10 - [a;b]: " + string.Join(" | ", Enumerable.Range(0, 2).Select(r => string.Join(" ", Enumerable.Range(0, cols).Select(c => d[r][c].ToString(CultureInfo.InvariantCulture))))));
 		return 0;
 	}
 }

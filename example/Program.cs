@@ -3,6 +3,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Runtime.InteropServices;
 using Ixvotix.SignalLab;
 
 static class Program
@@ -15,6 +16,23 @@ static class Program
 		for (int i = 0; i < values.Length; i++)
 			buffer[i] = values[i];
 		return buffer;
+	}
+
+	/// <summary>
+	/// A native buffer record as the engine hands one to a caller: elements of the given size,
+	/// and for a matrix a store of rows x cols zero samples.
+	/// </summary>
+	static unsafe T* NativeBuffer<T>(uint elementSize, uint rows = 0, uint cols = 0) where T : unmanaged
+	{
+		TSLVCSimpleGenericBuffer* record = (TSLVCSimpleGenericBuffer*)Marshal.AllocHGlobal(sizeof(TSLVCSimpleGenericBuffer));
+		*record = new TSLVCSimpleGenericBuffer { ElementSize = elementSize };
+		if (cols > 0)
+		{
+			record->FProxy = (TSLUniVCBufferProxy*)Marshal.AllocHGlobal(sizeof(TSLUniVCBufferProxy));
+			*record->FProxy = new TSLUniVCBufferProxy { RefCount = 1, Size = rows * cols, ElementSize = elementSize, Cols = cols };
+			record->FProxy->Data = (void*)Marshal.AllocHGlobal((int)(rows * cols * elementSize));
+		}
+		return (T*)record;
 	}
 
 	static string Show(RealBuffer buffer)
@@ -39,17 +57,17 @@ static class Program
 		fixed (int* p = rounded)
 			a.ToInt(p, true);
 		Console.WriteLine("ToInt(a):   " + string.Join(" ", rounded));
-		IntegerBuffer n = new IntegerBuffer();
+		IntegerBuffer n = new IntegerBuffer(NativeBuffer<TSLVCSimpleIntegerBuffer>(4));
 		n.Resize(rounded.Length);
 		for (int i = 0; i < rounded.Length; i++)
 			n[i] = rounded[i];
 		IntegerBuffer diff = 3 - n;
 		Console.WriteLine("3 - int(a): " + string.Join(" ", Enumerable.Range(0, rounded.Length).Select(i => diff[i])));
-		ComplexBuffer z = new ComplexBuffer();
+		ComplexBuffer z = new ComplexBuffer(NativeBuffer<TSLVCSimpleComplexBuffer>(16));
 		z.Set(a, b);
 		Console.WriteLine("|a + ib|:   " + Show(z.Magnitude()));
 		int cols = (int)Math.Min(a.Size, b.Size);
-		RealMatrixBuffer m = new RealMatrixBuffer(2, cols);
+		RealMatrixBuffer m = new RealMatrixBuffer(NativeBuffer<TSLVCSimpleRealMatrixBuffer>(8, 2, (uint)cols));
 		for (int i = 0; i < cols; i++)
 		{
 			m[0][i] = a[i];

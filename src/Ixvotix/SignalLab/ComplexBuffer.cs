@@ -34,7 +34,7 @@ namespace Ixvotix.SignalLab
             }
         }
 
-        public unsafe ComplexBuffer() : this( (TSLVCSimpleComplexBuffer*)Module1.NewGenericBuffer( 16 ) )
+        internal unsafe ComplexBuffer() : this( (TSLVCSimpleComplexBuffer*)Module1.NewGenericBuffer( 16 ) )
         {
         }
 

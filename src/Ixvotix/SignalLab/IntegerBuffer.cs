@@ -38,7 +38,7 @@ public partial class IntegerBuffer : GenericBuffer
 		}
 	}
 
-	public unsafe IntegerBuffer() : this( ( TSLVCSimpleIntegerBuffer * )Module1.NewGenericBuffer( 4 ) )
+	internal unsafe IntegerBuffer() : this( ( TSLVCSimpleIntegerBuffer * )Module1.NewGenericBuffer( 4 ) )
 	{
 	}
 

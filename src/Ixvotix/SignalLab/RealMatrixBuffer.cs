@@ -86,7 +86,7 @@ public partial class RealMatrixBuffer : DataBuffer
 	/// <summary>
 	/// A matrix of ARows rows and ACols columns, all zero.
 	/// </summary>
-	public unsafe RealMatrixBuffer( int ARows, int ACols ) : this( Module1.NewRealMatrixBuffer( ( uint )ARows, ( uint )ACols ) )
+	internal unsafe RealMatrixBuffer( int ARows, int ACols ) : this( Module1.NewRealMatrixBuffer( ( uint )ARows, ( uint )ACols ) )
 	{
 	}
 

@@ -1,9 +1,19 @@
 // Uses the library as a caller does and prints what it computed.
 // Usage: SignalLabExample.exe [a1,a2,... b1,b2,...]
 using System;
+using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
 using Ixvotix.SignalLab;
+using Vcl;
+using Vcl.Native;
+
+// A native component class, as the library's callers write them.
+class Meter : VclComponent
+{
+	public Meter(IComponent root) : base(root) { MakeVCLInstance(false); }
+	public override void MakeVCLInstance(bool FromAddRange) { OpenVcl("TMeter", false, true); }
+}
 
 static class Program
 {
@@ -39,6 +49,12 @@ static class Program
 		fixed (int* p = rounded)
 			a.ToInt(p, true);
 		Console.WriteLine("ToInt(a):   " + string.Join(" ", rounded));
+		Meter meter = new Meter(new Component());
+		Access.VCL_SetStringProperty(meter.Get_VCL_Handle(), "Caption", "Level");
+		Access.VCL_SetDoubleProperty(meter.Get_VCL_Handle(), "Gain", 0.75);
+		Console.WriteLine("component:  Caption=" + Access.VCL_GetStringProperty(meter.Get_VCL_Handle(), "Caption")
+			+ " Gain=" + Access.VCL_GetDoubleProperty(meter.Get_VCL_Handle(), "Gain").ToString(CultureInfo.InvariantCulture));
+		meter.Dispose();
 		return 0;
 	}
 }

@@ -5,6 +5,12 @@ using System.Runtime.InteropServices;
 public struct HWND__ { public int unused; }
 public struct HBITMAP__ { public int unused; }
 
+public enum EVCL_COLLECTION_ACTION
+{
+	cca_notify_add,
+	cca_notify_remove
+}
+
 public enum PIN_TYPE
 {
 	PIN_TYPE_PIN,
@@ -31,6 +37,11 @@ internal static class Progress
 
 public struct _s__ThrowInfo { public int unused; }
 public struct _EXCEPTION_POINTERS { public int unused; }
+
+namespace Vcl.Native
+{
+	public struct VCLCollectionSynchronizer { public int unused; }
+}
 
 namespace b
 {

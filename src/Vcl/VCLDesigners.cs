@@ -309,12 +309,12 @@ namespace Vcl
             IVclComponent component;
             VclComponentCollectionBase collection = null;
             component = null;
-            // Module1.aem is raised only while the item is created and its storage populated, and
-            // lowered before the edited collection is read.
-            Module1.aem = Module1.aem + 1;
+            // Module1.IFormCount is raised only while the item is created and its storage
+            // populated, and lowered before the edited collection is read.
+            Module1.IFormCount = Module1.IFormCount + 1;
             instance = base.CreateInstance(itemType);
             ((IVclContainer) instance).VCL_PopulateStorage(false);
-            Module1.aem = Module1.aem - 1;
+            Module1.IFormCount = Module1.IFormCount - 1;
             collection = (VclComponentCollectionBase) this.Context.PropertyDescriptor.GetValue(this.Context.Instance);
             if (collection != null)
             {

@@ -1,6 +1,3 @@
-using Vcl.VclDConstants;
-using Vcl.VclGraphicsDConstants;
-
 namespace Vcl
 {
     [System.ComponentModel.Editor(typeof(VclComponentCollectionEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -197,6 +194,40 @@ namespace Vcl
 
         public virtual void Set_Own_Handle(int value)
         {
+        }
+
+        /// <summary>
+        /// The native component list is the sub-object named m_Name of the container's native
+        /// object.
+        /// </summary>
+        public virtual int Get_Own_Handle()
+        {
+            int result;
+            if (null != this.m_Container)
+            {
+                result = Vcl.Native.Access.VCL_GetObjectProperty(this.m_Container.Get_VCL_Handle(), this.m_Name);
+            }
+            else
+            {
+                result = this.m_Handle;
+            }
+            return result;
+        }
+
+        public virtual void VCL_PopulateStorage([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool InvalidateHandle)
+        {
+            foreach (IVclContainer child in this.m_Children)
+            {
+                child.VCL_PopulateStorage(InvalidateHandle);
+            }
+        }
+
+        public virtual void VCL_PopulateFromStorage()
+        {
+            foreach (IVclContainer child in this.m_Children)
+            {
+                child.VCL_PopulateFromStorage();
+            }
         }
 
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -860,14 +891,14 @@ namespace Vcl
         }
 
         /// <summary>
-        /// The buffer from bhj is freed with Marshal.FreeHGlobal once cnb has returned; returns the
-        /// index reported by cnb.
+        /// The buffer from StringToAnsi is freed with Marshal.FreeHGlobal once the add has returned;
+        /// returns the index the add reports.
         /// </summary>
         public unsafe int Add(string str) {
-            sbyte* nativeStr = Module1.bhj(str);
+            sbyte* nativeStr = Module1.StringToAnsi(str);
             int intRes;
             System.IntPtr intPtr;
-            int addedIndex = Module1.cnb(fHandle, nativeStr);
+            int addedIndex = Module1.VCL_AddStringsItem(fHandle, nativeStr);
 
             intPtr = new System.IntPtr((void*)(nativeStr));
             System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr);
@@ -876,11 +907,11 @@ namespace Vcl
         }
 
         public void Delete(int index) {
-            Module1.cnc(fHandle, index);
+            Module1.VCL_DeleteStringsItem(fHandle, index);
         }
 
         public void Clear() {
-            Module1.cnd(fHandle);
+            Module1.VCL_ClearStrings(fHandle);
         }
 
         public int Count {
@@ -906,7 +937,7 @@ namespace Vcl
             set {
                 // Same allocation rule as Add: the converted buffer is released with FreeHGlobal
                 // after the native call.
-                sbyte* intStr = Module1.bhj(value);
+                sbyte* intStr = Module1.StringToAnsi(value);
                 Module1.VCL_SetStringsItem(fHandle, index, intStr);
 
                 System.IntPtr intPtr = new System.IntPtr((void*)(intStr));

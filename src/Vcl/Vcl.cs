@@ -230,6 +230,30 @@ namespace Vcl {
 		public virtual void VCL_DestroyIntStorge()
 		{ }
 
+		public virtual void VCL_PopulateStorage(bool InvalidateHandle)
+		{
+			foreach (IVclContainer item in m_Children)
+				item.VCL_PopulateStorage(InvalidateHandle);
+			// The native sub-object goes with its owner's; its handle is looked up by name again.
+			if (InvalidateHandle)
+				m_Handle = 0;
+		}
+
+		public virtual void VCL_PopulateFromStorage()
+		{
+			foreach (IVclContainer item in m_Children)
+				item.VCL_PopulateFromStorage();
+		}
+
+		/// <summary>
+		/// The native sub-object named m_Name that the parent's native object holds, 0 while the
+		/// parent has none.
+		/// </summary>
+		protected int Get_Own_HandleByName()
+		{
+			return Access.VCL_GetObjectProperty(Get_Parent_VCL_Handle(), m_Name);
+		}
+
 
 		#endregion
 
@@ -248,8 +272,8 @@ namespace Vcl {
 		/// the call reads them.
 		/// </summary>
 		protected unsafe int VCL_CreateCall(int Library, string FunctionName, string InstantiatorName) {
-			sbyte* p = NativeModule.StringToAnsi(FunctionName);
-			sbyte* instName = NativeModule.StringToAnsi(InstantiatorName);
+			sbyte* p = Module1.StringToAnsi(FunctionName);
+			sbyte* instName = Module1.StringToAnsi(InstantiatorName);
 			int result = Access.VCL_CreateCall(Library, p, instName);
 			IntPtr ptr = new IntPtr((void*)instName);
 			Marshal.FreeHGlobal(ptr);
@@ -461,7 +485,7 @@ namespace Vcl {
 			m_Container = container;
 			m_IsDisposed = false;
 			m_Children = new ArrayList();
-			NativeModule.VCL_AssignToObject(other.Get_VCL_Handle(), m_Handle);
+			Module1.VCL_AssignToObject(other.Get_VCL_Handle(), m_Handle);
 			fBinaryData = new VclBinaryData(this);
 		}
 
@@ -484,7 +508,7 @@ namespace Vcl {
 			m_IsDisposed = false;
 			m_Handle = Get_Own_HandleByName();
 			m_Children = new ArrayList();
-			NativeModule.VCL_AssignToObject(other.Get_VCL_Handle(), m_Handle);
+			Module1.VCL_AssignToObject(other.Get_VCL_Handle(), m_Handle);
 			fBinaryData = new VclBinaryData(this);
 		}
 
@@ -529,6 +553,32 @@ namespace Vcl {
 			fBinaryData = null;
 		}
 		public virtual void VCL_DestroyIntStorge() { }
+
+		public virtual void VCL_PopulateStorage(bool InvalidateHandle) {
+			foreach (IVclContainer item in m_Children)
+				item.VCL_PopulateStorage(InvalidateHandle);
+			if (InvalidateHandle)
+				m_Handle = 0;
+		}
+
+		public virtual void VCL_PopulateFromStorage() {
+			foreach (IVclContainer item in m_Children)
+				item.VCL_PopulateFromStorage();
+		}
+
+		/// <summary>
+		/// An item of a collection is found from the collection's container by the collection's
+		/// name and its own ("Items.2"); any other item by its name from its container.
+		/// </summary>
+		protected int Get_Own_HandleByName() {
+			string name = Get_VCL_Name();
+			if (CollectionOwner != null)
+				name = CollectionOwner.Get_VCL_Name() + "." + name;
+			return Access.VCL_GetObjectProperty(Get_Parent_VCL_Handle(), name);
+		}
+
+		public virtual void VCLUpdate() {
+		}
 
 		#region Internal Storage Support
 		// no attribs because we shall let _VCL_xxx handle it
@@ -755,7 +805,7 @@ namespace Vcl {
 				// a caller that had already set it still sees it set afterwards.
 				bool collectionOwner = CollectionOwner.m_SelfProcessing;
 				CollectionOwner.m_SelfProcessing = true;
-				NativeModule.VCL_Delete(objHandle);
+				Module1.VCL_Delete(objHandle);
 				CollectionOwner.m_SelfProcessing = collectionOwner;
 			}
 			m_Handle = 0;
@@ -856,7 +906,7 @@ namespace Vcl {
 				Vcl.Native.VCLCollectionSynchronizer* local1 = m_Synchronizer;
 				if (local1 != null)
 				{
-					NativeModule.DeleteSynchronizer(local1, 1);
+					Module1.CollectionSynchronizerDeletingDestroy(local1, 1);
 				}
 				m_Synchronizer = null;
 			}
@@ -892,6 +942,36 @@ namespace Vcl {
 
 		public virtual void VCL_DestroyIntStorge()
 		{}
+
+		private void Init() {
+			m_Children = new ArrayList();
+			fBinaryData = new VclBinaryData(this);
+			if (m_Container != null)
+				m_Container.Add_VCL_Child(this);
+		}
+
+		/// <summary>
+		/// The native collection is the sub-object named m_Name of the container's native object.
+		/// </summary>
+		public virtual int Get_Own_Handle() {
+			if (m_Container == null)
+				return m_Handle;
+			return Access.VCL_GetObjectProperty(m_Container.Get_VCL_Handle(), m_Name);
+		}
+
+		public virtual void VCL_PopulateStorage(bool InvalidateHandle) {
+			foreach (IVclContainer item in m_Children)
+				item.VCL_PopulateStorage(InvalidateHandle);
+			foreach (IVclContainer item in List)
+				item.VCL_PopulateStorage(InvalidateHandle);
+		}
+
+		public virtual void VCL_PopulateFromStorage() {
+			foreach (IVclContainer item in m_Children)
+				item.VCL_PopulateFromStorage();
+			foreach (IVclContainer item in List)
+				item.VCL_PopulateFromStorage();
+		}
 
 
 		public VclCollectionItem this[int index] {

@@ -39,5 +39,24 @@ namespace Vcl
 		{
 			this.fOwner = owner;
 		}
+
+		/// <summary>
+		/// The binary image: the state of the owner's native object while it has one, otherwise
+		/// the data read in.
+		/// </summary>
+		public byte[] Data
+		{
+			get
+			{
+				if (fOwner != null && fOwner.Get_Own_Handle() != 0)
+					return Module1.VCL_GetBinaryData(fOwner.Get_Own_Handle());
+				return fData;
+			}
+		}
+
+		public void GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			info.AddValue("Data", Data);
+		}
 	}
 }

@@ -183,6 +183,40 @@ namespace Vcl
 			}
 		} // CTor without Container !
 
+		public System.Drawing.Color Color
+		{
+			get
+			{
+				if (__VCL_TMP_Storage__ != null)
+					return __VCL_TMP_Storage__.Color.Get();
+				return Native.Access.GetFromColorVCL(Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Color"));
+			}
+			set
+			{
+				if (__VCL_TMP_Storage__ != null)
+					__VCL_TMP_Storage__.Color.Set(value);
+				else
+					Native.Access.VCL_SetIntegerProperty(Get_VCL_Handle(), "Color", Native.Access.GetVCLColor(value));
+			}
+		}
+
+		public BrushStyle Style
+		{
+			get
+			{
+				if (__VCL_TMP_Storage__ != null)
+					return __VCL_TMP_Storage__.Style.Get();
+				return (BrushStyle)Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Style");
+			}
+			set
+			{
+				if (__VCL_TMP_Storage__ != null)
+					__VCL_TMP_Storage__.Style.Set(value);
+				else
+					Native.Access.VCL_SetIntegerProperty(Get_VCL_Handle(), "Style", (int)value);
+			}
+		}
+
 		private void _DisposeChildren()
 		{
 			if (__VCL_TMP_Storage__ != null)

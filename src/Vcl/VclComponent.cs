@@ -180,9 +180,9 @@ namespace Vcl {
             try
             {
                 m_IsDisposed = false;
-                // Here collection membership depends on Module1.aem, and no root handle is
+                // Here collection membership depends on Module1.IFormCount, and no root handle is
                 // created, so m_RootHandle stays 0 and RefreshRootName does nothing.
-                m_HasComponentCollection = (Module1.aem > 0);
+                m_HasComponentCollection = (Module1.IFormCount > 0);
                 m_Children = new ArrayList();
                 Application.ApplicationExit += OnApplicationExit;
                 m_FromDesignMode = (LicenseManager.UsageMode == LicenseUsageMode.Designtime);
@@ -205,7 +205,7 @@ namespace Vcl {
             try
             {
                 m_IsDisposed = false;
-                m_HasComponentCollection = (Module1.aem > 0);
+                m_HasComponentCollection = (Module1.IFormCount > 0);
                 m_Children = new ArrayList();
                 Application.ApplicationExit += OnApplicationExit;
                 m_FromDesignMode = (LicenseManager.UsageMode == LicenseUsageMode.Designtime);
@@ -283,6 +283,35 @@ namespace Vcl {
         {
         }
 
+        /// <summary>
+        /// Keeps the native object's state (its binary image) and that of the sub-objects while
+        /// the object is deleted; VCL_PopulateFromStorage gives it to the next one.
+        /// </summary>
+        public virtual void VCL_PopulateStorage([MarshalAs(UnmanagedType.U1)] bool InvalidateHandle)
+        {
+            if (m_Handle != 0)
+            {
+                m_BinStorage = Module1.VCL_GetBinaryData(m_Handle);
+            }
+            foreach (IVclContainer item in m_Children)
+            {
+                item.VCL_PopulateStorage(InvalidateHandle);
+            }
+        }
+
+        public virtual void VCL_PopulateFromStorage()
+        {
+            if (m_Handle != 0 && m_BinStorage != null)
+            {
+                Module1.VCL_SetBinaryData(m_Handle, m_BinStorage);
+                m_BinStorage = null;
+            }
+            foreach (IVclContainer item in m_Children)
+            {
+                item.VCL_PopulateFromStorage();
+            }
+        }
+
         public virtual void MakeVCLInstance([MarshalAs(UnmanagedType.U1)] bool FromAddRange)
         {
         }
@@ -314,9 +343,11 @@ namespace Vcl {
             if (m_Handle != 0)
             {
                 int num = m_Handle;
-                // Storage is populated before deletion, while the handle is still valid.
+                // Storage is populated before deletion, while the handle is still valid; the
+                // handle is cleared so that Dispose does not delete it again.
                 VCL_PopulateStorage(true);
                 Module1.VCL_Delete(num);
+                m_Handle = 0;
             }
         }
 
@@ -442,12 +473,12 @@ namespace Vcl {
 
         protected void AddRootHandle()
         {
-            m_RootHandle = Module1.bjy(m_RootComponent);
+            m_RootHandle = Module1.VCL_AddRootComponentEx(m_RootComponent);
         }
 
         protected void RemoveRootHandle()
         {
-            Module1.bjz(m_RootHandle);
+            Module1.VCL_DelRootComponent(m_RootHandle);
         }
 
         protected unsafe void OpenVcl(string name, [MarshalAs(UnmanagedType.U1)] bool formInitSection, [MarshalAs(UnmanagedType.U1)] bool makeInstance)
@@ -474,12 +505,14 @@ namespace Vcl {
                 {
                     num = 1;
                 }
-                intPtr = (IntPtr)(void*)Module1.bhj(name);
-                // The pointer from Module1.bhj is freed as soon as VCL_NewComponent returns, so it
-                // is only valid for the duration of that call. The design-time flag passed with it
-                // is 1 when either check below holds.
+                intPtr = (IntPtr)(void*)Module1.StringToAnsi(name);
+                // The pointer from Module1.StringToAnsi is freed as soon as VCL_NewComponent
+                // returns, so it is only valid for the duration of that call. The design-time flag
+                // passed with it is 1 when either check below holds.
                 m_Handle = Module1.VCL_NewComponent((sbyte*)(void*)intPtr, m_RootHandle, num, formInitSection);
                 Marshal.FreeHGlobal(intPtr);
+                // What was kept while no native object existed goes to the new one.
+                VCL_PopulateFromStorage();
             }
         }
 
@@ -550,7 +583,7 @@ namespace Vcl {
                 {
                     text = Get_RootComponent()!.Site!.Name!;
                 }
-                IntPtr intPtr = (IntPtr)(void*)Module1.bhj(text);
+                IntPtr intPtr = (IntPtr)(void*)Module1.StringToAnsi(text);
                 Module1.VCL_SetComponentName(Module1.VCL_GetRootOwnerHandle(Get_Own_Handle()), (sbyte*)(void*)intPtr);
                 Marshal.FreeHGlobal(intPtr);
             }
@@ -647,6 +680,21 @@ namespace Vcl {
                 _VCL_UnRegisterPins();
                 Module1.VCL_Delete(num);
                 m_Handle = 0;
+            }
+        }
+
+        public virtual void EndInit()
+        {
+            // Only the outermost call makes the native object again (it takes the state kept by
+            // BeginInit as it opens) and ends loading.
+            m_InUpdate--;
+            if (m_InUpdate == 0)
+            {
+                if (m_Handle == 0)
+                {
+                    MakeVCLInstance(false);
+                }
+                EndLoading();
             }
         }
 

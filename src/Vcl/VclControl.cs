@@ -105,6 +105,35 @@ public partial class VclControl : Control, IVclContainer, IVclComponent, ISuppor
 	{
 	}
 
+	/// <summary>
+	/// Keeps the native object's state (its binary image) and that of the sub-objects while the
+	/// object is deleted; VCL_PopulateFromStorage gives it to the next one.
+	/// </summary>
+	public virtual void VCL_PopulateStorage(bool InvalidateHandle)
+	{
+		if (m_Handle != 0)
+		{
+			m_BinStorage = Module1.VCL_GetBinaryData(m_Handle);
+		}
+		foreach (IVclContainer item in m_Children)
+		{
+			item.VCL_PopulateStorage(InvalidateHandle);
+		}
+	}
+
+	public virtual void VCL_PopulateFromStorage()
+	{
+		if (m_Handle != 0 && m_BinStorage != null)
+		{
+			Module1.VCL_SetBinaryData(m_Handle, m_BinStorage);
+			m_BinStorage = null;
+		}
+		foreach (IVclContainer item in m_Children)
+		{
+			item.VCL_PopulateFromStorage();
+		}
+	}
+
 	public virtual void MakeVCLInstance(bool FromAddRange)
 	{
 	}
@@ -375,8 +404,9 @@ public partial class VclControl : Control, IVclContainer, IVclComponent, ISuppor
 		if (m_Handle != 0)
 		{
 			int handle = m_Handle;
-			VCL_PopulateStorage(forceUnload: true);
+			VCL_PopulateStorage(InvalidateHandle: true);
 			Module1.VCL_Delete(handle);
+			m_Handle = 0;
 		}
 	}
 
@@ -648,7 +678,7 @@ public partial class VclControl : Control, IVclContainer, IVclComponent, ISuppor
 			// captured first. Zeroing m_Handle makes a second call a no-op, for example on
 			// application exit followed by Dispose.
 			int handle = m_Handle;
-			VCL_PopulateStorage(forceUnload: true);
+			VCL_PopulateStorage(InvalidateHandle: true);
 			if (m_Children is IDisposable)
 			{
 				((IDisposable)m_Children).Dispose();
@@ -681,10 +711,24 @@ public partial class VclControl : Control, IVclContainer, IVclComponent, ISuppor
 		if (m_Handle != 0)
 		{
 			int handle = m_Handle;
-			VCL_PopulateStorage(forceUnload: true);
+			VCL_PopulateStorage(InvalidateHandle: true);
 			_VCL_UnRegisterPins();
 			Module1.VCL_Delete(handle);
 			m_Handle = 0;
+		}
+	}
+
+	public virtual void EndInit()
+	{
+		// Only the outermost call makes the native object again and ends loading.
+		m_InUpdate--;
+		if (m_InUpdate == 0)
+		{
+			if (m_Handle == 0)
+			{
+				MakeVCLInstance(false);
+			}
+			EndLoading();
 		}
 	}
 

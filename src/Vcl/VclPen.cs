@@ -200,6 +200,74 @@ namespace Vcl
 			}
 		} // CTor without Container !
 
+		public System.Drawing.Color Color
+		{
+			get
+			{
+				if (__VCL_TMP_Storage__ != null)
+					return __VCL_TMP_Storage__.Color.Get();
+				return Native.Access.GetFromColorVCL(Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Color"));
+			}
+			set
+			{
+				if (__VCL_TMP_Storage__ != null)
+					__VCL_TMP_Storage__.Color.Set(value);
+				else
+					Native.Access.VCL_SetIntegerProperty(Get_VCL_Handle(), "Color", Native.Access.GetVCLColor(value));
+			}
+		}
+
+		public PenMode Mode
+		{
+			get
+			{
+				if (__VCL_TMP_Storage__ != null)
+					return __VCL_TMP_Storage__.Mode.Get();
+				return (PenMode)Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Mode");
+			}
+			set
+			{
+				if (__VCL_TMP_Storage__ != null)
+					__VCL_TMP_Storage__.Mode.Set(value);
+				else
+					Native.Access.VCL_SetIntegerProperty(Get_VCL_Handle(), "Mode", (int)value);
+			}
+		}
+
+		public PenStyle Style
+		{
+			get
+			{
+				if (__VCL_TMP_Storage__ != null)
+					return __VCL_TMP_Storage__.Style.Get();
+				return (PenStyle)Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Style");
+			}
+			set
+			{
+				if (__VCL_TMP_Storage__ != null)
+					__VCL_TMP_Storage__.Style.Set(value);
+				else
+					Native.Access.VCL_SetIntegerProperty(Get_VCL_Handle(), "Style", (int)value);
+			}
+		}
+
+		public int Width
+		{
+			get
+			{
+				if (__VCL_TMP_Storage__ != null)
+					return __VCL_TMP_Storage__.Width.Get();
+				return Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Width");
+			}
+			set
+			{
+				if (__VCL_TMP_Storage__ != null)
+					__VCL_TMP_Storage__.Width.Set(value);
+				else
+					Native.Access.VCL_SetIntegerProperty(Get_VCL_Handle(), "Width", value);
+			}
+		}
+
 		private void _DisposeChildren()
 		{
 			if (__VCL_TMP_Storage__ != null)

@@ -134,6 +134,26 @@ namespace Vcl
 			m_Getter = 0;
 			m_Setter = 0;
 		}
+
+		/// <summary>
+		/// The flags as an integer; bound flags are read from the property first.
+		/// </summary>
+		public int AsInt()
+		{
+			if (m_Handle != 0)
+				m_Value = Native.Access.VCL_GetIntegerProperty(m_Handle, m_Name);
+			return m_Value;
+		}
+
+		/// <summary>
+		/// Sets the flags from an integer; bound flags are written to the property too.
+		/// </summary>
+		public void FromInt(int value)
+		{
+			m_Value = value;
+			if (m_Handle != 0)
+				Native.Access.VCL_SetIntegerProperty(m_Handle, m_Name, value);
+		}
 	}
 
 	[System.ComponentModel.TypeConverterAttribute(typeof(VclFontConverter))]
@@ -443,6 +463,108 @@ namespace Vcl
 			{
 				if(!DoDispose)
 					base.Dispose(true);
+			}
+		}
+
+		public System.Drawing.Color Color
+		{
+			get
+			{
+				if (__VCL_TMP_Storage__ != null)
+					return __VCL_TMP_Storage__.Color.Get();
+				return Native.Access.GetFromColorVCL(Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Color"));
+			}
+			set
+			{
+				if (__VCL_TMP_Storage__ != null)
+					__VCL_TMP_Storage__.Color.Set(value);
+				else
+					Native.Access.VCL_SetIntegerProperty(Get_VCL_Handle(), "Color", Native.Access.GetVCLColor(value));
+			}
+		}
+
+		public string Name
+		{
+			get
+			{
+				if (__VCL_TMP_Storage__ != null)
+					return __VCL_TMP_Storage__.Name.Get();
+				return Native.Access.VCL_GetStringProperty(Get_VCL_Handle(), "Name");
+			}
+			set
+			{
+				if (__VCL_TMP_Storage__ != null)
+					__VCL_TMP_Storage__.Name.Set(value);
+				else
+					Native.Access.VCL_SetStringProperty(Get_VCL_Handle(), "Name", value);
+			}
+		}
+
+		public FontCharset Charset
+		{
+			get
+			{
+				if (__VCL_TMP_Storage__ != null)
+					return __VCL_TMP_Storage__.Charset.Get();
+				return (FontCharset)Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Charset");
+			}
+			set
+			{
+				if (__VCL_TMP_Storage__ != null)
+					__VCL_TMP_Storage__.Charset.Set(value);
+				else
+					Native.Access.VCL_SetIntegerProperty(Get_VCL_Handle(), "Charset", (int)value);
+			}
+		}
+
+		public FontPitch Pitch
+		{
+			get
+			{
+				if (__VCL_TMP_Storage__ != null)
+					return __VCL_TMP_Storage__.Pitch.Get();
+				return (FontPitch)Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Pitch");
+			}
+			set
+			{
+				if (__VCL_TMP_Storage__ != null)
+					__VCL_TMP_Storage__.Pitch.Set(value);
+				else
+					Native.Access.VCL_SetIntegerProperty(Get_VCL_Handle(), "Pitch", (int)value);
+			}
+		}
+
+		public int Size
+		{
+			get
+			{
+				if (__VCL_TMP_Storage__ != null)
+					return __VCL_TMP_Storage__.Size.Get();
+				return Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Size");
+			}
+			set
+			{
+				if (__VCL_TMP_Storage__ != null)
+					__VCL_TMP_Storage__.Size.Set(value);
+				else
+					Native.Access.VCL_SetIntegerProperty(Get_VCL_Handle(), "Size", value);
+			}
+		}
+
+		public int Height
+		{
+			get
+			{
+				if (__VCL_TMP_Storage__ != null)
+					return __VCL_TMP_Storage__.Height.Get();
+				return Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Height");
+			}
+			set
+			{
+				if (__VCL_TMP_Storage__ != null)
+					__VCL_TMP_Storage__.Height.Set(value);
+				else
+					Native.Access.VCL_SetIntegerProperty(Get_VCL_Handle(), "Height", value);
 			}
 		}
 

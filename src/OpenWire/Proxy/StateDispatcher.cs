@@ -61,9 +61,9 @@ namespace OpenWire.Proxy
             }
             set
             {
-                sbyte* chars = Module1.bhj(value);
+                sbyte* chars = Module1.StringToAnsi(value);
                 Module1.VCL_SetDispatcherName(this.fHandle, chars);
-                // The buffer from Module1.bhj is released with FreeHGlobal once
+                // The buffer from Module1.StringToAnsi is released with FreeHGlobal once
                 // VCL_SetDispatcherName has returned.
                 IntPtr buffer = new IntPtr((void*) chars);
                 Marshal.FreeHGlobal(buffer);

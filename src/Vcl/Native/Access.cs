@@ -27,10 +27,10 @@ namespace Vcl.Native
 			if (Object == 0) return 0;
 			// The name buffer is released with Marshal.FreeHGlobal, so it must come from the
 			// HGlobal heap. The finally block frees it even when the native call throws.
-			sbyte* tmpPropertyName = modString.ConvertStringToPChar(PropertyName);
+			sbyte* tmpPropertyName = Module1.StringToAnsi(PropertyName);
 			try
 			{
-				return modLogic.VCL_SetIntegerProperty((int)Object, tmpPropertyName, PropertyValue);
+				return Module1.VCL_SetIntegerProperty((int)Object, tmpPropertyName, PropertyValue);
 			}
 			finally
 			{
@@ -51,10 +51,10 @@ namespace Vcl.Native
 		public static unsafe System.Int32 VCL_SetCardinalProperty(int Object, String PropertyName, uint PropertyValue)
 		{ 
 			if (Object == 0) return 0;
-			sbyte* tmpPropertyName = modString.ConvertStringToPChar(PropertyName);
+			sbyte* tmpPropertyName = Module1.StringToAnsi(PropertyName);
 			try
 			{
-				return modLogic.VCL_SetCardinalProperty((int)Object, tmpPropertyName, PropertyValue);
+				return Module1.VCL_SetCardinalProperty((int)Object, tmpPropertyName, PropertyValue);
 			}
 			finally
 			{
@@ -76,11 +76,11 @@ namespace Vcl.Native
 		{ 
 			// There is no zero check here. A zero Object still reaches the native call, and both
 			// buffers are allocated before it.
-			sbyte* tmpPropertyName = modString.ConvertStringToPChar(PropertyName);
-			sbyte* tmpPropertyValue = modString.ConvertStringToPChar(PropertyValue);
+			sbyte* tmpPropertyName = Module1.StringToAnsi(PropertyName);
+			sbyte* tmpPropertyValue = Module1.StringToAnsi(PropertyValue);
 			try
 			{
-				return modLogic.VCL_SetStringProperty((int)Object, tmpPropertyName, tmpPropertyValue);
+				return Module1.VCL_SetStringProperty((int)Object, tmpPropertyName, tmpPropertyValue);
 			}
 			finally
 			{
@@ -105,10 +105,10 @@ namespace Vcl.Native
 		public static unsafe System.Int32 VCL_SetDoubleProperty(int Object, String PropertyName, double PropertyValue)
 		{ 
 			if (Object == 0) return 0;
-			sbyte* tmpPropertyName = modString.ConvertStringToPChar(PropertyName);
+			sbyte* tmpPropertyName = Module1.StringToAnsi(PropertyName);
 			try
 			{
-				return modLogic.VCL_SetDoubleProperty((int)Object, tmpPropertyName, PropertyValue);
+				return Module1.VCL_SetDoubleProperty((int)Object, tmpPropertyName, PropertyValue);
 			}
 			finally
 			{
@@ -129,11 +129,11 @@ namespace Vcl.Native
 		public static unsafe System.Int32 VCL_SetFloatProperty(int Object, String PropertyName, float PropertyValue)
 		{ 
 			if (Object == 0) return 0;
-			sbyte* tmpPropertyName = modString.ConvertStringToPChar(PropertyName);
+			sbyte* tmpPropertyName = Module1.StringToAnsi(PropertyName);
 			try
 			{
 				// Widening a float to a double is exact, so the native side gets the same value.
-				return modLogic.VCL_SetDoubleProperty((int)Object, tmpPropertyName, PropertyValue); //the value is sent to VCL as double
+				return Module1.VCL_SetDoubleProperty((int)Object, tmpPropertyName, PropertyValue); //the value is sent to VCL as double
 			}
 			finally
 			{
@@ -153,13 +153,13 @@ namespace Vcl.Native
         /// <param name="Data">the object of the event handler delegate</param>
         public static unsafe System.Int32 VCL_SetMethodProperty(int Object, String PropertyName, void* Function, void* Data)
         {
-			sbyte* tmpPropertyName = modString.ConvertStringToPChar(PropertyName);
+			sbyte* tmpPropertyName = Module1.StringToAnsi(PropertyName);
             try
             {
 				// Function and Data are passed on as raw pointers, and nothing here keeps their
 				// targets alive. They must stay valid for as long as the native object can raise
 				// the event.
-				return modLogic.VCL_SetMethodProperty((int)Object, tmpPropertyName, Function, Data);
+				return Module1.VCL_SetMethodProperty((int)Object, tmpPropertyName, Function, Data);
             }
             finally
             {
@@ -180,11 +180,11 @@ namespace Vcl.Native
         /// <param name="FunctionIndex">the Index of the Type</param>
         public static unsafe System.Int32 VCL_SetMethodPropertyAndType(int Object, String PropertyName, void* Function, void* Data, int FunctionIndex)
         {
-			sbyte* tmpPropertyName = modString.ConvertStringToPChar(PropertyName);
+			sbyte* tmpPropertyName = Module1.StringToAnsi(PropertyName);
 			try
 			{
 				// FunctionIndex is forwarded unchanged and is not checked here.
-				return modLogic.VCL_SetMethodPropertyAndType((int)Object, tmpPropertyName, Function, Data, FunctionIndex);
+				return Module1.VCL_SetMethodPropertyAndType((int)Object, tmpPropertyName, Function, Data, FunctionIndex);
 			}
 			finally
 			{
@@ -205,10 +205,10 @@ namespace Vcl.Native
 		public static unsafe System.Int32 VCL_SetObjectProperty(int Object, String PropertyName, int PropertyObject)
         { 
 			if (Object == 0) return 0;
-			sbyte* tmpPropertyName = modString.ConvertStringToPChar(PropertyName);
+			sbyte* tmpPropertyName = Module1.StringToAnsi(PropertyName);
             try
             {
-				return modLogic.VCL_SetObjectProperty((int)Object, tmpPropertyName, PropertyObject);
+				return Module1.VCL_SetObjectProperty((int)Object, tmpPropertyName, PropertyObject);
             }
             finally
             {
@@ -216,6 +216,72 @@ namespace Vcl.Native
                 Marshal.FreeHGlobal(tmpPtr);
             }
         }
+
+		///<summary>
+		/// Get a property value of integer type (0 when the object has none).
+		///</summary>
+		public static unsafe System.Int32 VCL_GetIntegerProperty(int Object, String PropertyName)
+		{
+			int PropertyValue = 0;
+			if (Object == 0) return 0;
+			sbyte* tmpPropertyName = Module1.StringToAnsi(PropertyName);
+			Module1.VCL_GetIntegerProperty(Object, tmpPropertyName, &PropertyValue);
+			Marshal.FreeHGlobal(new IntPtr(tmpPropertyName));
+			return PropertyValue;
+		}
+
+		///<summary>
+		/// Get a property value of cardinal type (0 when the object has none).
+		///</summary>
+		public static unsafe System.UInt32 VCL_GetCardinalProperty(int Object, String PropertyName)
+		{
+			uint PropertyValue = 0;
+			if (Object == 0) return 0;
+			sbyte* tmpPropertyName = Module1.StringToAnsi(PropertyName);
+			Module1.VCL_GetCardinalProperty(Object, tmpPropertyName, &PropertyValue);
+			Marshal.FreeHGlobal(new IntPtr(tmpPropertyName));
+			return PropertyValue;
+		}
+
+		///<summary>
+		/// Get a property value of system.double type (0 when the object has none).
+		///</summary>
+		public static unsafe System.Double VCL_GetDoubleProperty(int Object, String PropertyName)
+		{
+			double PropertyValue = 0;
+			if (Object == 0) return 0;
+			sbyte* tmpPropertyName = Module1.StringToAnsi(PropertyName);
+			Module1.VCL_GetDoubleProperty(Object, tmpPropertyName, &PropertyValue);
+			Marshal.FreeHGlobal(new IntPtr(tmpPropertyName));
+			return PropertyValue;
+		}
+
+		///<summary>
+		/// Get a property value of string type ("" when the object has none). The engine hands
+		/// the text over in an AnsiString, destroyed once it is copied.
+		///</summary>
+		public static unsafe String VCL_GetStringProperty(int Object, String PropertyName)
+		{
+			int tmpString = 0;
+			sbyte* tmpPropertyName = Module1.StringToAnsi(PropertyName);
+			String PropertyValue = new String(Module1.VCL_GetStringProperty(Object, tmpPropertyName, &tmpString));
+			Module1.VCL_DestroyAnsiString(tmpString);
+			Marshal.FreeHGlobal(new IntPtr(tmpPropertyName));
+			return PropertyValue;
+		}
+
+		///<summary>
+		/// Get the object a property of object type holds (0 when the object has none).
+		///</summary>
+		public static unsafe System.Int32 VCL_GetObjectProperty(int Object, String PropertyName)
+		{
+			int PropertyObject = 0;
+			if (Object == 0) return 0;
+			sbyte* tmpPropertyName = Module1.StringToAnsi(PropertyName);
+			Module1.VCL_GetObjectProperty(Object, tmpPropertyName, &PropertyObject);
+			Marshal.FreeHGlobal(new IntPtr(tmpPropertyName));
+			return PropertyObject;
+		}
 
         /// <summary>
 		/// The Collection_Delete methode deletes the element index of the collection
@@ -225,7 +291,7 @@ namespace Vcl.Native
         public static void Collection_Delete(int Property, int index)
 		{
 			 // This forwards directly, with no zero or range check on Property or index.
-			 modLogic.VCL_Delete(Property, index);
+			 Module1.VCL_Delete(Property, index);
 		}
 		/// <summary>
 		/// The Collection_Clear methode deletes all elements of the collection
@@ -233,7 +299,7 @@ namespace Vcl.Native
 		/// <param name="Property">the pointer to the collection</param>
         public static void Collection_Clear(int Property)
 		{
-			modLogic.VCL_Clear(Property);
+			Module1.VCL_Clear(Property);
 		}
 		 /// <summary>
 		/// Adds a new elements to the collection and returns the object to take over the properties
@@ -244,7 +310,7 @@ namespace Vcl.Native
 		{
 			// The returned pointer is the new item. Its properties are set through the setters
 			// above.
-			return modLogic.VCL_Add(Property);
+			return Module1.VCL_Add(Property);
 		}
         /// <summary>
 		/// Creates a call to a specific function in a dll. This procedure
@@ -259,7 +325,7 @@ namespace Vcl.Native
 		{
 			// The name pointers are passed as given and are not freed here, so the caller keeps
 			// ownership of them.
-			return modLogic.VCL_CreateCall((int)Library, FunctionName, InstantiatorName);
+			return Module1.VCL_CreateCall((int)Library, FunctionName, InstantiatorName);
 		}
 
 		///<summary>

@@ -1,10 +1,20 @@
 // Uses the library as a caller does and prints what it computed.
 // Usage: SignalLabExample.exe [a1,a2,... b1,b2,...]
 using System;
+using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
 using System.Runtime.InteropServices;
 using Ixvotix.SignalLab;
+using Vcl;
+using Vcl.Native;
+
+// A native component class, as the library's callers write them.
+class Meter : VclComponent
+{
+	public Meter(IComponent root) : base(root) { MakeVCLInstance(false); }
+	public override void MakeVCLInstance(bool FromAddRange) { OpenVcl("TMeter", false, true); }
+}
 
 static class Program
 {
@@ -75,6 +85,12 @@ static class Program
 		}
 		RealMatrixBuffer d = 10 - m;
 		Console.WriteLine("10 - [a;b]: " + string.Join(" | ", Enumerable.Range(0, 2).Select(r => string.Join(" ", Enumerable.Range(0, cols).Select(c => d[r][c].ToString(CultureInfo.InvariantCulture))))));
+		Meter meter = new Meter(new Component());
+		Access.VCL_SetStringProperty(meter.Get_VCL_Handle(), "Caption", "Level");
+		Access.VCL_SetDoubleProperty(meter.Get_VCL_Handle(), "Gain", 0.75);
+		Console.WriteLine("component:  Caption=" + Access.VCL_GetStringProperty(meter.Get_VCL_Handle(), "Caption")
+			+ " Gain=" + Access.VCL_GetDoubleProperty(meter.Get_VCL_Handle(), "Gain").ToString(CultureInfo.InvariantCulture));
+		meter.Dispose();
 		return 0;
 	}
 }

@@ -1,9 +1,31 @@
 using System;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 
+/// <summary>
+/// The collection calls: the engine's collection items and the notices it sends about them.
+/// </summary>
 internal partial class Module1
 {
+	[DllImport("VclEngine", EntryPoint = "VCL_Add")]
+	public static extern int VCL_Add(int collection);
+
+	[DllImport("VclEngine", EntryPoint = "VCL_Clear")]
+	public static extern void VCL_Clear(int collection);
+
+	[DllImport("VclEngine", EntryPoint = "VCL_DeleteItem")]
+	public static extern void VCL_Delete(int collection, int index);
+
+	[DllImport("VclEngine", EntryPoint = "VCL_CreateCall")]
+	public unsafe static extern int VCL_CreateCall(int library, sbyte* functionName, sbyte* instantiatorName);
+
+	/// <summary>The synchroniser's destructor: it lets go of its collection.</summary>
+	internal static unsafe void bkf(Vcl.Native.VCLCollectionSynchronizer* self)
+	{
+		CollectionRootFree((hp*)self);
+	}
+
     /// <summary>
     /// Native callback; CustomData is the synchronizer registered with the notifier and is passed
     /// through without a null check.

@@ -139,12 +139,12 @@ internal partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("VclEngine", EntryPoint = "new", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("libc", EntryPoint = "malloc", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern void* @new(uint p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("VclEngine", EntryPoint = "delete", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport("libc", EntryPoint = "free", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     public unsafe static extern void delete(void* p0);
 
     [SuppressUnmanagedCodeSecurity]

@@ -5,6 +5,12 @@ using System.Runtime.InteropServices;
 public struct HWND__ { public int unused; }
 public struct HBITMAP__ { public int unused; }
 
+public enum EVCL_COLLECTION_ACTION
+{
+	cca_notify_add,
+	cca_notify_remove
+}
+
 public enum PIN_TYPE
 {
 	PIN_TYPE_PIN,
@@ -33,6 +39,14 @@ internal static class Progress
 
 public struct _s__ThrowInfo { public int unused; }
 public struct _EXCEPTION_POINTERS { public int unused; }
+
+/// <summary>A slot that keeps a managed collection alive for the engine (a GCHandle).</summary>
+public struct hp { public int Handle; }
+
+namespace Vcl.Native
+{
+	public struct VCLCollectionSynchronizer { public int unused; }
+}
 
 namespace b
 {

@@ -1,9 +1,29 @@
 using System;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
+    internal unsafe delegate void DesignerNotifyProc(DESIGN_NOTIFY Action, int Instance, int PropertyOwner, sbyte* AString, void* CustomData);
+
+    /// <summary>The engine calls DesignerNotifyCallback through this delegate, kept alive here.</summary>
+    private static readonly unsafe DesignerNotifyProc DesignerNotifyDelegate = DesignerNotifyCallback;
+    internal static readonly IntPtr DesignerNotifyPointer = Marshal.GetFunctionPointerForDelegate(DesignerNotifyDelegate);
+
+    [DllImport("VclEngine", EntryPoint = "VCL_AddDesignerNotifier")]
+    public unsafe static extern int VCL_AddDesignerNotifier(IntPtr callback, void* customData);
+
+    [DllImport("VclEngine", EntryPoint = "VCL_RemoveDesignerNotifier")]
+    public static extern void VCL_RemoveDesignerNotifier(int notifier);
+
+    /// <summary>The internal designer proxy's destructor: it leaves the engine's notifiers and lets go of its proxy.</summary>
+    internal static unsafe void bkm(Vcl.Native.VclInternalDesignerProxy* self)
+    {
+        VCL_RemoveDesignerNotifier(self->Notifier);
+        DesignerProxyRootFree((hq*)self);
+    }
+
     /// <summary>
     /// The designer callback skips the notice when no custom data was registered; AString is read
     /// as a null-terminated byte string.

@@ -1,29 +1,19 @@
-// Types that attributes and delegates in the built files name while the files that hold them
-// are not in the build yet: VclPropertyConverter (VclPropertyConverter.cs),
-// _FontStyles_VclConverter_ and VclComponentCollectionEditor (VCLDesigners.cs),
-// LocalPropertyEditor (Ixvotix/Design/SignalLabBasic/LocalDesigners.cs) and the designer's
-// VclDesignerEventArgs. Each is its plainest form here and goes when its own file comes in.
-using System;
-using System.ComponentModel;
+// Types that the built files name while the files that hold them are not in the build yet:
+// ColorUIWrapper, the colour drop-down of VclAlphaColorEditor (VCLDesigners.cs). Each is its
+// plainest form here and goes when its own file comes in.
+using System.Drawing;
+using System.Drawing.Design;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
 
 namespace Vcl
 {
-	public class VclPropertyConverter : ExpandableObjectConverter { }
-
-	public class _FontStyles_VclConverter_ : ExpandableObjectConverter { }
-
-	public class VclComponentCollectionEditor : System.ComponentModel.Design.CollectionEditor
+	public class ColorUIWrapper
 	{
-		public VclComponentCollectionEditor(Type type) : base(type) { }
+		public ColorUIWrapper(ColorEditor editor) { }
+		public Control Control { get { return null; } }
+		public Color Value { get { return Color.Empty; } }
+		public void Start(IWindowsFormsEditorService service, object value) { }
+		public void End() { }
 	}
-}
-
-namespace Vcl.Native
-{
-	public class VclDesignerEventArgs : EventArgs { }
-}
-
-namespace Ixvotix.Design.SignalLabBasic
-{
-	public class LocalPropertyEditor : System.Drawing.Design.UITypeEditor { }
 }

@@ -103,7 +103,8 @@ namespace Vcl
                 {
                     context = new DesignerContext(this, base.Component.Site.Container, base.Component, e.Text);
                     editor = (UITypeEditor) context.PropertyDescriptor.GetEditor(typeof(UITypeEditor));
-                    editor.EditValue(context, context, context.PropertyDescriptor.GetValue(context.Instance));
+                    // The edited value is kept in the property.
+                    context.PropertyDescriptor.SetValue(context.Instance, editor.EditValue(context, context, context.PropertyDescriptor.GetValue(context.Instance)));
                 }
             }
         }
@@ -289,6 +290,115 @@ namespace Vcl
             {
                 base.Dispose(false);
             }
+        }
+    }
+
+    /// <summary>Routes the click on one designer verb to the designer, by the verb's index.</summary>
+    public class VclDesignerVerbItem
+    {
+        private IVclDesigner Designer;
+        private int Index;
+
+        public VclDesignerVerbItem(IVclDesigner designer, int index)
+        {
+            this.Designer = designer;
+            this.Index = index;
+        }
+
+        public void OnExecute(object sender, EventArgs e)
+        {
+            this.Designer.OnExecute(this.Index);
+        }
+    }
+
+    /// <summary>
+    /// The context in which a designer opens a property's editor: the component, the property
+    /// and the designer's services; changes go to the host's change service.
+    /// </summary>
+    public class DesignerContext : ITypeDescriptorContext, IServiceProvider
+    {
+        private IVclDesigner Designer;
+        private IContainer ContainerValue;
+        private IComponent Component;
+        private PropertyDescriptor Property;
+
+        public DesignerContext(IVclDesigner designer, IContainer container, IComponent component, string propertyName)
+        {
+            this.Designer = designer;
+            this.ContainerValue = container;
+            this.Component = component;
+            this.Property = TypeDescriptor.GetProperties(component)[propertyName];
+        }
+
+        public IContainer Container { get { return this.ContainerValue; } }
+        public object Instance { get { return this.Component; } }
+        public PropertyDescriptor PropertyDescriptor { get { return this.Property; } }
+
+        public object GetService(Type serviceType)
+        {
+            return this.Designer.GetIntService(serviceType);
+        }
+
+        public bool OnComponentChanging()
+        {
+            IComponentChangeService changeService = (IComponentChangeService) this.GetService(typeof(IComponentChangeService));
+            if (changeService != null)
+                changeService.OnComponentChanging(this.Component, this.Property);
+            return true;
+        }
+
+        public void OnComponentChanged()
+        {
+            IComponentChangeService changeService = (IComponentChangeService) this.GetService(typeof(IComponentChangeService));
+            if (changeService != null)
+                changeService.OnComponentChanged(this.Component, this.Property, null, null);
+        }
+    }
+
+    /// <summary>
+    /// The editor service a designer gives property editors outside the property grid: a drop-down
+    /// is a small borderless window, a dialog goes through the host's IUIService.
+    /// </summary>
+    public class VclWindowService : IWindowsFormsEditorService
+    {
+        private IUIService UIService;
+        private IVclDesigner Designer;
+        private Form DropDown;
+
+        public VclWindowService(IUIService uiService, IVclDesigner designer)
+        {
+            this.UIService = uiService;
+            this.Designer = designer;
+        }
+
+        public void CloseDropDown()
+        {
+            if (this.DropDown != null)
+                this.DropDown.Close();
+        }
+
+        public void DropDownControl(Control control)
+        {
+            this.DropDown = new Form();
+            this.DropDown.FormBorderStyle = FormBorderStyle.None;
+            this.DropDown.ShowInTaskbar = false;
+            this.DropDown.StartPosition = FormStartPosition.Manual;
+            this.DropDown.Location = Control.MousePosition;
+            this.DropDown.ClientSize = control.Size;
+            control.Dock = DockStyle.Fill;
+            this.DropDown.Controls.Add(control);
+            this.DropDown.Deactivate += delegate { this.CloseDropDown(); };
+            this.ShowDialog(this.DropDown);
+            this.DropDown.Controls.Remove(control);
+            this.DropDown.Dispose();
+            this.DropDown = null;
+        }
+
+        public DialogResult ShowDialog(Form dialog)
+        {
+            if (this.UIService != null)
+                return this.UIService.ShowDialog(dialog);
+            return dialog.ShowDialog();
         }
     }
 

@@ -50,6 +50,31 @@ namespace Vcl
         }
 
         /// <summary>
+        /// Text typed for a property with a native editor is set through that editor.
+        /// </summary>
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        {
+            if ((sourceType == typeof(string)) && GetEditorProxy(context))
+                return true;
+            else
+                return base.CanConvertFrom(context, sourceType);
+        }
+
+        /// <summary>
+        /// Sets the text through the property's native editor; the property keeps its object,
+        /// which is returned.
+        /// </summary>
+        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+        {
+            if ((value is string) && GetEditorProxy(context))
+            {
+                fEditorProxy.SetValueText((string)value);
+                return (context != null) ? context.PropertyDescriptor.GetValue(context.Instance) : value;
+            }
+            return base.ConvertFrom(context, culture, value);
+        }
+
+        /// <summary>
         /// Initializes an editor proxy for the current context.
         /// Returns true if the proxy is initialized, otherwise returns false.
         /// </summary>	

@@ -27,7 +27,7 @@ namespace Vcl
     /// </summary>
     private void DesignerNotify(Object Sender, Vcl.Native.VclDesignerEventArgs e)
     {
-      if ((e.Action == Vcl.Native.VclDesignerEventType.dePropertyChanged) && (fContext != null))
+      if ((e.Action == DESIGN_NOTIFY.dnModify) && (fContext != null))
       {
         fContext.OnComponentChanging();
         fContext.OnComponentChanged();
@@ -180,7 +180,7 @@ namespace Vcl
         // problem with VS .NET is that it calls multiple times so we are forced to cache the context
         fContext = context;
 
-        switch (base.GetEditStyle())
+        switch (fEditorProxy.GetEditStyle())
         {
           case UITypeEditorEditStyle.Modal:
             {
@@ -281,10 +281,10 @@ namespace Vcl
                 fedSvc = null;
 
                 // Only a confirmed selection is applied. The list text goes through the property's
-                // TypeConverter, so each native value string must be convertible.
+                // TypeConverter, with this context, so each native value string must be convertible.
                 if (fIsConfirmed && (edit_list.SelectedItem != null))
                 {
-                  value = context.PropertyDescriptor.Converter.ConvertFrom(edit_list.SelectedItem.ToString());
+                  value = context.PropertyDescriptor.Converter.ConvertFrom(context, System.Globalization.CultureInfo.CurrentCulture, edit_list.SelectedItem.ToString());
 
                   return value;
                 }

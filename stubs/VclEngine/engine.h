@@ -36,6 +36,7 @@ struct Object
 };
 
 Object* FindObject(int handle);
+const std::map<int, Object>& Objects();   // every object, in handle order
 int NewObject(const std::string& className, int root, int owner);
 bool DeleteObject(int handle);   // with the sub-objects it owns
 // The object held in property `name` of `handle`; an unset one is made as an owned sub-object.

@@ -41,6 +41,11 @@ Object* FindObject(int handle)
     return it == g_objects.end() ? nullptr : &it->second;
 }
 
+const std::map<int, Object>& Objects()
+{
+    return g_objects;
+}
+
 int NewObject(const std::string& className, int root, int owner)
 {
     int handle = NewHandle();

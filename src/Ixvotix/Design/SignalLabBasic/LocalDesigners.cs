@@ -9,9 +9,10 @@ namespace Ixvotix.Design.SignalLabBasic
             bool ok = false;
             try
             {
-                // Runs after the base constructor. If Module1.bhm throws, ok stays false and the
-                // finally disposes before the exception propagates.
-                Module1.bhm();
+                // Runs after the base constructor: the engine is loaded before the designer asks
+                // it for editors. If Module1.bhk throws, ok stays false and the finally disposes
+                // before the exception propagates.
+                Module1.bhk();
                 ok = true;
             }
             finally
@@ -29,8 +30,8 @@ namespace Ixvotix.Design.SignalLabBasic
             bool ok = false;
             try
             {
-                // Same pattern as LocalComponentDesigner: dispose only if Module1.bhm throws.
-                Module1.bhm();
+                // Same pattern as LocalComponentDesigner: dispose only if Module1.bhk throws.
+                Module1.bhk();
                 ok = true;
             }
             finally

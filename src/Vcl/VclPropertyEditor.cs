@@ -180,7 +180,7 @@ namespace Vcl
         // problem with VS .NET is that it calls multiple times so we are forced to cache the context
         fContext = context;
 
-        switch (fEditorProxy.GetEditStyle())
+        switch (base.GetEditStyle())
         {
           case UITypeEditorEditStyle.Modal:
             {
@@ -281,10 +281,10 @@ namespace Vcl
                 fedSvc = null;
 
                 // Only a confirmed selection is applied. The list text goes through the property's
-                // TypeConverter, with this context, so each native value string must be convertible.
+                // TypeConverter, so each native value string must be convertible.
                 if (fIsConfirmed && (edit_list.SelectedItem != null))
                 {
-                  value = context.PropertyDescriptor.Converter.ConvertFrom(context, System.Globalization.CultureInfo.CurrentCulture, edit_list.SelectedItem.ToString());
+                  value = context.PropertyDescriptor.Converter.ConvertFrom(edit_list.SelectedItem.ToString());
 
                   return value;
                 }

@@ -11,50 +11,50 @@ using Vcl;
 using Vcl.Native;
 using Xunit;
 
-// A component as the library's callers write them, with native editors and the local designer.
-[Designer(typeof(LocalComponentDesigner))]
-public class Gadget : VclComponent
-{
-	public Gadget(IComponent root, string name) : base(root)
-	{
-		OpenVcl("TGadget", false, true);
-		Access.VCL_SetStringProperty(m_Handle, "Name", name);
-		Access.VCL_GetObjectProperty(m_Handle, "Items");
-		Access.VCL_GetObjectProperty(m_Handle, "Lines");
-		Access.VCL_SetObjectProperty(m_Handle, "Buddy", m_Handle);
-		Buddy = new VclProperty(this, "Buddy");
-		Lines = new VclProperty(this, "Lines");
-	}
-
-	[Editor(typeof(LocalPropertyEditor), typeof(UITypeEditor))] public VclProperty Buddy { get; set; }
-	[Editor(typeof(LocalPropertyEditor), typeof(UITypeEditor))] public VclProperty Lines { get; set; }
-	[Editor(typeof(Pick), typeof(UITypeEditor))] public object Items { get; set; }
-}
-
-// The editor the designer opens for Items: it gives back a new value.
-public class Pick : UITypeEditor
-{
-	public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value) { return "edited"; }
-}
-
-// The grid's drop-down: picks an item of the list and clicks it.
-class DropDown : IWindowsFormsEditorService
-{
-	public string Picked;
-	public string[] Offered;
-	public void CloseDropDown() { }
-	public DialogResult ShowDialog(Form dialog) { return DialogResult.None; }
-	public void DropDownControl(Control control)
-	{
-		ListBox list = control.Controls.OfType<ListBox>().Single();
-		Offered = list.Items.Cast<string>().ToArray();
-		list.SelectedItem = Picked;
-		typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { EventArgs.Empty });
-	}
-}
-
 public class DesignerTests : IDisposable
 {
+	// A component as the library's callers write them, with native editors and the local designer.
+	[Designer(typeof(LocalComponentDesigner))]
+	public class Gadget : VclComponent
+	{
+		public Gadget(IComponent root, string name) : base(root)
+		{
+			OpenVcl("TGadget", false, true);
+			Access.VCL_SetStringProperty(m_Handle, "Name", name);
+			Access.VCL_GetObjectProperty(m_Handle, "Items");
+			Access.VCL_GetObjectProperty(m_Handle, "Lines");
+			Access.VCL_SetObjectProperty(m_Handle, "Buddy", m_Handle);
+			Buddy = new VclProperty(this, "Buddy");
+			Lines = new VclProperty(this, "Lines");
+		}
+
+		[Editor(typeof(LocalPropertyEditor), typeof(UITypeEditor))] public VclProperty Buddy { get; set; }
+		[Editor(typeof(LocalPropertyEditor), typeof(UITypeEditor))] public VclProperty Lines { get; set; }
+		[Editor(typeof(Pick), typeof(UITypeEditor))] public object Items { get; set; }
+	}
+
+	// The editor the designer opens for Items: it gives back a new value.
+	public class Pick : UITypeEditor
+	{
+		public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value) { return "edited"; }
+	}
+
+	// The grid's drop-down: picks an item of the list and clicks it.
+	public class DropDown : IWindowsFormsEditorService
+	{
+		public string Picked;
+		public string[] Offered;
+		public void CloseDropDown() { }
+		public DialogResult ShowDialog(Form dialog) { return DialogResult.None; }
+		public void DropDownControl(Control control)
+		{
+			ListBox list = control.Controls.OfType<ListBox>().Single();
+			Offered = list.Items.Cast<string>().ToArray();
+			list.SelectedItem = Picked;
+			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { EventArgs.Empty });
+		}
+	}
+
 	DesignSurface surface = new DesignSurface(typeof(Form));
 	IDesignerHost host;
 	int changed;

@@ -881,11 +881,11 @@ internal partial class Module1
     }
     internal unsafe static void* DestroyEventHandlerCallback(Ixvotix.SignalLab.Native.SLBasicGenericComplex._CALLBACK_EventHandler_* p, uint bElementFlags)
     {
-        // caa runs before the optional delete, so its work happens whether or not bit 0 of
+        // The root is freed before the optional delete, so that happens whether or not bit 0 of
         // bElementFlags is set.
-        caa(p);
-        // Only bit 0 of bElementFlags triggers deletion. With flags 0 the object is torn down by
-        // caa but its storage stays with the caller. With flags 1 the storage is released as well.
+        FreeEventHandlerRoot((om*)p);
+        // Only bit 0 of bElementFlags triggers deletion. With flags 0 the root is freed
+        // but its storage stays with the caller. With flags 1 the storage is released as well.
         if ((bElementFlags & 1u) != 0u)
         {
             delete(p);
@@ -903,9 +903,9 @@ internal partial class Module1
     }
     internal unsafe static void* DestroyStartNotifyCallback(Ixvotix.SignalLab.Native.SLBasicGenericComplex._CALLBACK_StartNotify_* p, uint bElementFlags)
     {
-        // cae runs before the optional delete. Bit 0 of bElementFlags alone decides whether the
+        // The root is freed before the optional delete. Bit 0 of bElementFlags alone decides whether the
         // storage is released.
-        cae(p);
+        FreeStartNotifyRoot((oo*)p);
         if ((bElementFlags & 1u) != 0u)
         {
             delete(p);

@@ -1,21 +1,12 @@
 #pragma warning disable
 
 using Vcl;
-using Vcl.Types;
 using Vcl.Native;
-using Cbuilder;
-using Cbuilder.Native;
 using System;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using static Vcl.Types.Constants;
 using static Vcl.Native.Access;
-using static Cbuilder.BuilderInterop;
-using static Cbuilder.Constants;
-using static Cbuilder.Native.RtlDigest3;
-using static IxvotixSignalLibFunctions;
-using static IxvotixSignalLibUtils;
 using static System.StringComparison;
 
 internal partial class Module1
@@ -892,7 +883,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void* DestroyKeyEventCallback(Ixvotix.SignalLab.Native.ULBasicControl._CALLBACK_KeyEventHandler_* e, uint r)
 	{
-		cky(e);
+		DestroyKeyEventHandle((tq*)e);
 		// Only bit 0 is tested; any other bits in r have no effect here. For example r = 2
 		// destroys without freeing, and r = 3 destroys and frees.
 		if ((r & 1u) != 0u)
@@ -906,7 +897,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void* DestroyKeyPressEventCallback(Ixvotix.SignalLab.Native.ULBasicControl._CALLBACK_KeyPressEventHandler_* e, uint r)
 	{
-		clc(e);
+		FreeKeyPressHandler((_KeyPressEventHandlerBase__*)e);
 		if ((r & 1u) != 0u)
 			delete((void*)e);
 		void* result = (void*)e;
@@ -918,7 +909,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void* DestroyEventCallback(Ixvotix.SignalLab.Native.ULBasicControl._CALLBACK_EventHandler_* e, uint r)
 	{
-		clg(e);
+		FreeEventHandler((_EventHandlerBase__*)e);
 		if ((r & 1u) != 0u)
 			delete((void*)e);
 		void* result = (void*)e;
@@ -926,12 +917,12 @@ internal partial class Module1
 	}
 	/// <summary>
 	/// Forwards a native event to the managed delegate reached through the callback pointer,
-	/// reinterpreted as ts*. The callback must not have been destroyed, or the delegate lookup
+	/// reinterpreted as _EventHandlerBase__*. The callback must not have been destroyed, or the delegate lookup
 	/// reads released state.
 	/// </summary>
 	internal static unsafe void InvokeEventCallback(Ixvotix.SignalLab.Native.ULBasicControl._CALLBACK_EventHandler_* e, int P1)
 	{
-		cly((ts*)e).Delegate(P1);
+		GetEventHandler((_EventHandlerBase__*)e).Delegate(P1);
 	}
 	/// <summary>
 	/// Follows the same two-phase rule as DestroyKeyEventCallback: state teardown always, memory
@@ -939,7 +930,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void* DestroyMouseEventCallback(Ixvotix.SignalLab.Native.ULBasicControl._CALLBACK_MouseEventHandler_* e, uint r)
 	{
-		clk(e);
+		FreeMouseHandler((_MouseEventHandlerBase__*)e);
 		if ((r & 1u) != 0u)
 			delete((void*)e);
 		void* result = (void*)e;
@@ -952,7 +943,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void InvokeMouseEventCallback(Ixvotix.SignalLab.Native.ULBasicControl._CALLBACK_MouseEventHandler_* e, int P1, int P2, byte P3, int P4, int P5)
 	{
-		cmb((tt*)e).Delegate(P1, (Vcl.MouseButton)P2, P3, P4, P5);
+		GetMouseHandler((_MouseEventHandlerBase__*)e).Delegate(P1, (Vcl.MouseButton)P2, P3, P4, P5);
 	}
 	/// <summary>
 	/// Follows the same two-phase rule as DestroyKeyEventCallback: state teardown always, memory
@@ -960,19 +951,19 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void* DestroyMouseMoveEventCallback(Ixvotix.SignalLab.Native.ULBasicControl._CALLBACK_MouseMoveEventHandler_* e, uint r)
 	{
-		clo(e);
+		FreeMouseMoveHandler((_MouseMoveEventHandlerBase__*)e);
 		if ((r & 1u) != 0u)
 			delete((void*)e);
 		void* result = (void*)e;
 		return result;
 	}
 	/// <summary>
-	/// Forwards the move event through the callback reinterpreted as tu*. The argument order is
+	/// Forwards the move event through the callback reinterpreted as _MouseMoveEventHandlerBase__*. The argument order is
 	/// kept exactly as native code supplies it.
 	/// </summary>
 	internal static unsafe void InvokeMouseMoveEventCallback(Ixvotix.SignalLab.Native.ULBasicControl._CALLBACK_MouseMoveEventHandler_* e, int P1, byte P2, int P3, int P4)
 	{
-		cme((tu*)e).Delegate(P1, P2, P3, P4);
+		GetMouseMoveHandler((_MouseMoveEventHandlerBase__*)e).Delegate(P1, P2, P3, P4);
 	}
 	/// <summary>
 	/// Pins the managed handler object in a new GCHandle and stores the handle's raw pointer in the
@@ -1028,7 +1019,7 @@ internal partial class Module1
 	/// Same ownership rule as ConstructKeyEventHandle: the new GCHandle belongs to this slot and
 	/// has to be freed exactly once when the slot is torn down.
 	/// </summary>
-	internal static unsafe tr* ConstructKeyPressEventHandle(tr* e, Ixvotix.SignalLab.Native.ULBasicControl._KeyPressEventHandlerBase_ t)
+	internal static unsafe _KeyPressEventHandlerBase__* ConstructKeyPressEventHandle(_KeyPressEventHandlerBase__* e, Ixvotix.SignalLab.Native.ULBasicControl._KeyPressEventHandlerBase_ t)
 	{
 		IntPtr r;
 		r = (IntPtr)GCHandle.Alloc(t);

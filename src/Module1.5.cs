@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Vcl.Native;
 using Ixvotix.SignalLab.Native;
+using ULBasicControl = Ixvotix.SignalLab.Native.ULBasicControl;
 
 internal partial class Module1
 {

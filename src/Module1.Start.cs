@@ -2,7 +2,8 @@ using System;
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// The module's start: on first use of Module1 the engine is loaded once and initialised.
+/// The module's start: on first use of Module1 the engine is loaded once and initialised, and the
+/// classes are registered.
 /// </summary>
 internal partial class Module1
 {
@@ -12,6 +13,7 @@ internal partial class Module1
 	{
 		bhk();
 		InitializeLibrary();
+		RegisterClasses();
 	}
 
 	/// <summary>Loads the engine once and returns its handle.</summary>

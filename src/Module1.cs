@@ -815,46 +815,57 @@ internal partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "GetBlend")]
     public static extern TGPBlend GetBlend(int p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "SetBlend")]
     public unsafe static extern void SetBlend(int p0, int p1, TGPBlend* p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "GetBlendCount")]
     public static extern int GetBlendCount(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "ClearBlends")]
     public static extern void ClearBlends(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "AddBlend")]
     public static extern void AddBlend(int p0, float p1, float p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "BeginBlendUpdate")]
     public static extern void BeginBlendUpdate(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "EndBlendUpdate")]
     public static extern void EndBlendUpdate(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "GetPoint")]
     public static extern TGPPointF GetPoint(int p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "SetPoint")]
     public unsafe static extern void SetPoint(int p0, int p1, TGPPointF* p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "GetPointCount")]
     public static extern int GetPointCount(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "ClearPoints")]
     public static extern void ClearPoints(int p0);
 
     [SuppressUnmanagedCodeSecurity]
@@ -863,54 +874,67 @@ internal partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "BeginPointUpdate")]
     public static extern void BeginPointUpdate(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "EndPointUpdate")]
     public static extern void EndPointUpdate(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "GetColorItem")]
     public static extern int GetColorItem(int p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "SetColorItem")]
     public static extern void SetColorItem(int p0, int p1, int p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "GetColorCount")]
     public static extern int GetColorCount(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "ClearColors")]
     public static extern void ClearColors(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "AddColor")]
     public static extern void AddColor(int p0, int p1, float p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "BeginColorUpdate")]
     public static extern void BeginColorUpdate(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "EndColorUpdate")]
     public static extern void EndColorUpdate(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "GetInterpolationColor")]
     public static extern TGPInterpolationColor GetInterpolationColor(int p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "SetInterpolationColor")]
     public unsafe static extern void SetInterpolationColor(int p0, int p1, TGPInterpolationColor* p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "GetInterpolationColorCount")]
     public static extern int GetInterpolationColorCount(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "ClearInterpolationColors")]
     public static extern void ClearInterpolationColors(int p0);
 
     [SuppressUnmanagedCodeSecurity]
@@ -919,30 +943,37 @@ internal partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "BeginInterpolationUpdate")]
     public static extern void BeginInterpolationUpdate(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "EndInterpolationUpdate")]
     public static extern void EndInterpolationUpdate(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "GetFactor")]
     public static extern float GetFactor(int p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "SetFactor")]
     public static extern void SetFactor(int p0, int p1, float p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "GetFactorCount")]
     public static extern int GetFactorCount(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "AddFactor")]
     public static extern void AddFactor(int p0, float p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "ClearFactors")]
     public static extern void ClearFactors(int p0);
 
     [SuppressUnmanagedCodeSecurity]

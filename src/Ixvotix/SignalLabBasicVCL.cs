@@ -4,14 +4,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
 using Vcl;
-using Vcl.Types;
-using Vcl.Contnrs;
-using Vcl.Controls;
-using Vcl.Forms;
-using Vcl.Graphics;
-using Vcl.Imaging.Jpeg;
-using Vcl.Imaging.GifImg;
-using Vcl.Imaging.Pngimage;
 
 namespace Ixvotix
 {
@@ -32,21 +24,6 @@ public struct _CALLBACK_EventHandler_
 [StructLayout(LayoutKind.Sequential, CharSet=CharSet.Ansi)]
 public struct _CALLBACK_StartNotify_
 {
-}
-/// <summary>
-/// Managed code implements this to receive the integer passed with a native event.
-/// </summary>
-public interface _EventHandlerBase_
-{
-void Delegate(int _DATA__);
-}
-/// <summary>
-/// Managed code implements this to receive start notifications with the sender value and the sample
-/// rate.
-/// </summary>
-public interface _StartNotifyBase_
-{
-void Delegate(int Sender, double SampleRate);
 }
 }
 namespace Call
@@ -72,14 +49,6 @@ public struct _CALLBACK_EventHandler_
 [StructLayout(LayoutKind.Sequential, CharSet=CharSet.Ansi)]
 public struct _CALLBACK_StartNotify_
 {
-}
-public interface _EventHandlerBase_
-{
-void Delegate(int _DATA__);
-}
-public interface _StartNotifyBase_
-{
-void Delegate(int Sender, double SampleRate);
 }
 }
 namespace Call
@@ -126,14 +95,6 @@ public struct _CALLBACK_EventHandler_
 public struct _CALLBACK_StartNotify_
 {
 }
-public interface _EventHandlerBase_
-{
-void Delegate(int _DATA__);
-}
-public interface _StartNotifyBase_
-{
-void Delegate(int Sender, double SampleRate);
-}
 }
 namespace Call
 {
@@ -163,10 +124,6 @@ namespace SLBasicGenericRealMatrix
 [StructLayout(LayoutKind.Sequential, CharSet=CharSet.Ansi)]
 public struct _CALLBACK_EventHandler_
 {
-}
-public interface _EventHandlerBase_
-{
-void Delegate(int _DATA__);
 }
 }
 namespace Call
@@ -329,14 +286,6 @@ public struct _CALLBACK_EventHandler_
 public struct _CALLBACK_StartNotify_
 {
 }
-public interface _EventHandlerBase_
-{
-void Delegate(int _DATA__);
-}
-public interface _StartNotifyBase_
-{
-void Delegate(int Sender, double SampleRate);
-}
 }
 }
 }
@@ -345,7 +294,7 @@ internal partial class Module1
 {
 internal static unsafe void* DestroyFilterEventHandlerCallback(Ixvotix.SignalLab.Native.SLBasicGenericFilter._CALLBACK_EventHandler_* callback, uint flags)
 {
-cau(callback);
+FreeFilterEventHandlerRoot((pb*)callback);
 // Bit 0 of flags decides whether the record's memory is released; with the bit clear only the
 // per-record cleanup runs and the caller keeps ownership of the memory.
 if ((flags & 1) != 0)
@@ -366,7 +315,7 @@ GetFilterEventHandlerTarget((pb*)(callback)).Delegate(P1);
 }
 internal static unsafe void* DestroyFilterStartNotifyCallback(Ixvotix.SignalLab.Native.SLBasicGenericFilter._CALLBACK_StartNotify_* callback, uint flags)
 {
-cay(callback);
+FreeFilterStartNotifyRoot((pc*)callback);
 if ((flags & 1) != 0)
 {
 delete((void*)callback);
@@ -542,7 +491,7 @@ return result;
 /// </summary>
 internal static unsafe void* DestroyIntEventHandlerCallback(Ixvotix.SignalLab.Native.SLBasicGenericInt._CALLBACK_EventHandler_* callback, uint flags)
 {
-cbo(callback);
+FreeIntEventHandlerRoot((pp*)callback);
 if ((flags & 1) != 0)
 {
 delete((void*)callback);
@@ -557,7 +506,7 @@ GetIntEventHandlerTarget((pp*)(callback)).Delegate(P1);
 }
 internal static unsafe void* DestroyIntStartNotifyCallback(Ixvotix.SignalLab.Native.SLBasicGenericInt._CALLBACK_StartNotify_* callback, uint flags)
 {
-cbs(callback);
+FreeIntStartNotifyRoot((pq*)callback);
 if ((flags & 1) != 0)
 {
 delete((void*)callback);
@@ -697,7 +646,7 @@ return result;
 }
 internal static unsafe void* DestroyRealEventHandlerCallback(Ixvotix.SignalLab.Native.SLBasicGenericReal._CALLBACK_EventHandler_* callback, uint flags)
 {
-cci(callback);
+FreeRealEventHandlerRoot((qa*)callback);
 if ((flags & 1) != 0)
 {
 delete((void*)callback);
@@ -712,7 +661,7 @@ GetRealEventHandlerTarget((qa*)(callback)).Delegate(P1);
 }
 internal static unsafe void* DestroyRealStartNotifyCallback(Ixvotix.SignalLab.Native.SLBasicGenericReal._CALLBACK_StartNotify_* callback, uint flags)
 {
-ccm(callback);
+FreeRealStartNotifyRoot((qb*)callback);
 if ((flags & 1) != 0)
 {
 delete((void*)callback);
@@ -854,7 +803,7 @@ return result;
 /// </summary>
 internal static unsafe void* DestroyRealMatrixEventHandlerCallback(Ixvotix.SignalLab.Native.SLBasicGenericRealMatrix._CALLBACK_EventHandler_* callback, uint flags)
 {
-cdc(callback);
+FreeRealMatrixEventHandlerRoot((qm*)callback);
 if ((flags & 1) != 0)
 {
 delete((void*)callback);
@@ -1226,7 +1175,7 @@ return result;
 /// </summary>
 internal static unsafe void* DestroyGenEventHandlerCallback(Ixvotix.SignalLab.Native.SLCommonGen._CALLBACK_EventHandler_* callback, uint flags)
 {
-cfc(callback);
+FreeGenEventHandlerRoot((rg*)callback);
 if ((flags & 1) != 0)
 {
 delete((void*)callback);
@@ -1241,7 +1190,7 @@ GetGenEventHandlerTarget((rg*)(callback)).Delegate(P1);
 }
 internal static unsafe void* DestroyGenStartNotifyCallback(Ixvotix.SignalLab.Native.SLCommonGen._CALLBACK_StartNotify_* callback, uint flags)
 {
-cfg(callback);
+FreeGenStartNotifyRoot((rh*)callback);
 if ((flags & 1) != 0)
 {
 delete((void*)callback);

@@ -33,6 +33,8 @@ struct Object
     int loading = 0;
     std::map<std::string, Value> props;     // the name is the string property "Name"
     std::vector<std::string> strings;       // an object's string list
+    std::vector<std::pair<double, double>> items;   // subobjects.cpp: a list sub-object's items
+    std::string data;                       // an image's file bytes, a bitmap's pixels
 };
 
 Object* FindObject(int handle);

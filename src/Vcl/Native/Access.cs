@@ -11,6 +11,14 @@ namespace Vcl.Native
 	/// </summary>
 	public class Access
 	{
+		/// <summary>The managed name of each native class name the module's start registered.</summary>
+		public static readonly System.Collections.Generic.Dictionary<string, string> VclNames = new System.Collections.Generic.Dictionary<string, string>();
+
+		public static void RegisterVclName(string VclName, string ManagedName)
+		{
+			VclNames[VclName] = ManagedName;
+		}
+
 		///<summary>
 		/// Set a property value of integer type. This procedure
 		/// is implemented to decrease the P/Invoke overhead of

@@ -11,11 +11,11 @@ namespace Ixvotix.SignalLab.Native
 	public class TSLPair
 	{
 		/// <summary>
-		/// Returns the result of NativeMethods.LoadVCLLibrary without checking it.
+		/// Returns the result of Module1.bhk without checking it.
 		/// </summary>
 		public static int _LoagVCLLibrary_()
 		{
-			return NativeMethods.LoadVCLLibrary();
+			return Module1.bhk();
 		}
 	}
 
@@ -73,7 +73,7 @@ namespace Ixvotix.SignalLab.Native
 		/// </summary>
 		public static unsafe void LoadFromFile( int Instance, string FileName )
 		{
-			sbyte* fileName = NativeMethods.StringToAnsi( FileName );
+			sbyte* fileName = Module1.StringToAnsi( FileName );
 			NativeMethods.TLPGPImage_LoadFromFile( Instance, fileName );
 			// FreeHGlobal is correct only while StringToAnsi allocates from the HGlobal heap, so
 			// the two must change together.
@@ -82,7 +82,7 @@ namespace Ixvotix.SignalLab.Native
 
 		public static unsafe void SaveToFile( int Instance, string FileName )
 		{
-			sbyte* fileName = NativeMethods.StringToAnsi( FileName );
+			sbyte* fileName = Module1.StringToAnsi( FileName );
 			NativeMethods.TLPGPImage_SaveToFile( Instance, fileName );
 			Marshal.FreeHGlobal( new IntPtr( fileName ) );
 		}
@@ -93,8 +93,8 @@ namespace Ixvotix.SignalLab.Native
 		/// </summary>
 		public static unsafe void SaveToFile( int Instance, string FileName, string Format )
 		{
-			sbyte* fileName = NativeMethods.StringToAnsi( FileName );
-			sbyte* format = NativeMethods.StringToAnsi( Format );
+			sbyte* fileName = Module1.StringToAnsi( FileName );
+			sbyte* format = Module1.StringToAnsi( Format );
 			NativeMethods.TLPGPImage_SaveToFile( Instance, fileName, format );
 			Marshal.FreeHGlobal( new IntPtr( fileName ) );
 			Marshal.FreeHGlobal( new IntPtr( format ) );
@@ -180,7 +180,7 @@ namespace Ixvotix.SignalLab.Native
 	{
 		public static int GetCount( int Instance )
 		{
-			return NativeMethods.TLPGPBlends_GetCount( Instance );
+			return Module1.GetBlendCount( Instance );
 		}
 	}
 
@@ -196,7 +196,7 @@ namespace Ixvotix.SignalLab.Native
 	{
 		public static void Clear( int Instance )
 		{
-			NativeMethods.TLPGPPoints_Clear( Instance );
+			Module1.ClearPoints( Instance );
 		}
 
 		public static void Add( int Instance, float X, float Y )
@@ -206,17 +206,17 @@ namespace Ixvotix.SignalLab.Native
 
 		public static void BeginUpdate( int Instance )
 		{
-			NativeMethods.TLPGPPoints_BeginUpdate( Instance );
+			Module1.BeginPointUpdate( Instance );
 		}
 
 		public static void EndUpdate( int Instance )
 		{
-			NativeMethods.TLPGPPoints_EndUpdate( Instance );
+			Module1.EndPointUpdate( Instance );
 		}
 
 		public static int GetCount( int Instance )
 		{
-			return NativeMethods.TLPGPPoints_GetCount( Instance );
+			return Module1.GetPointCount( Instance );
 		}
 	}
 
@@ -224,7 +224,7 @@ namespace Ixvotix.SignalLab.Native
 	{
 		public static void Clear( int Instance )
 		{
-			NativeMethods.TLPGPColors_Clear( Instance );
+			Module1.ClearColors( Instance );
 		}
 
 		/// <summary>
@@ -238,27 +238,27 @@ namespace Ixvotix.SignalLab.Native
 
 		public static void BeginUpdate( int Instance )
 		{
-			NativeMethods.TLPGPColors_BeginUpdate( Instance );
+			Module1.BeginColorUpdate( Instance );
 		}
 
 		public static void EndUpdate( int Instance )
 		{
-			NativeMethods.TLPGPColors_EndUpdate( Instance );
+			Module1.EndColorUpdate( Instance );
 		}
 
 		public static Color GetItem( int Instance, int AIndex )
 		{
-			return Vcl.Native.Access.GetFromColorVCL( NativeMethods.TLPGPColors_GetItem( Instance, AIndex ) );
+			return Vcl.Native.Access.GetFromColorVCL( Module1.GetColorItem( Instance, AIndex ) );
 		}
 
 		public static void SetItem( int Instance, int AIndex, Color AValue )
 		{
-			NativeMethods.TLPGPColors_SetItem( Instance, AIndex, Vcl.Native.Access.GetVCLColor( AValue ) );
+			Module1.SetColorItem( Instance, AIndex, Vcl.Native.Access.GetVCLColor( AValue ) );
 		}
 
 		public static int GetCount( int Instance )
 		{
-			return NativeMethods.TLPGPColors_GetCount( Instance );
+			return Module1.GetColorCount( Instance );
 		}
 	}
 
@@ -266,7 +266,7 @@ namespace Ixvotix.SignalLab.Native
 	{
 		public static void Clear( int Instance )
 		{
-			NativeMethods.TLPGPInterpolationColors_Clear( Instance );
+			Module1.ClearInterpolationColors( Instance );
 		}
 
 		/// <summary>
@@ -274,22 +274,22 @@ namespace Ixvotix.SignalLab.Native
 		/// </summary>
 		public static void Add( int Instance, Color AColor, float APosition )
 		{
-			NativeMethods.TLPGPInterpolationColors_Add( Instance, Vcl.Native.Access.GetVCLColor( AColor ), APosition );
+			Module1.AddColor( Instance, Vcl.Native.Access.GetVCLColor( AColor ), APosition );
 		}
 
 		public static void BeginUpdate( int Instance )
 		{
-			NativeMethods.TLPGPInterpolationColors_BeginUpdate( Instance );
+			Module1.BeginInterpolationUpdate( Instance );
 		}
 
 		public static void EndUpdate( int Instance )
 		{
-			NativeMethods.TLPGPInterpolationColors_EndUpdate( Instance );
+			Module1.EndInterpolationUpdate( Instance );
 		}
 
 		public static int GetCount( int Instance )
 		{
-			return NativeMethods.TLPGPInterpolationColors_GetCount( Instance );
+			return Module1.GetInterpolationColorCount( Instance );
 		}
 	}
 
@@ -317,12 +317,12 @@ namespace Ixvotix.SignalLab.Native
 	{
 		public static void Clear( int Instance )
 		{
-			NativeMethods.TLPGPSingleArray_Clear( Instance );
+			Module1.ClearFactors( Instance );
 		}
 
 		public static void Add( int Instance, float AValue )
 		{
-			NativeMethods.TLPGPSingleArray_Add( Instance, AValue );
+			Module1.AddFactor( Instance, AValue );
 		}
 
 		public static void BeginUpdate( int Instance )
@@ -337,7 +337,7 @@ namespace Ixvotix.SignalLab.Native
 
 		public static float GetItem( int Instance, int AIndex )
 		{
-			return NativeMethods.TLPGPSingleArray_GetItem( Instance, AIndex );
+			return Module1.GetFactor( Instance, AIndex );
 		}
 
 		/// <summary>
@@ -346,12 +346,12 @@ namespace Ixvotix.SignalLab.Native
 		/// </summary>
 		public static void SetItemProp( int Instance, int AIndex, float AValue )
 		{
-			NativeMethods.TLPGPSingleArray_SetItemProp( Instance, AIndex, AValue );
+			Module1.SetFactor( Instance, AIndex, AValue );
 		}
 
 		public static int GetCount( int Instance )
 		{
-			return NativeMethods.TLPGPSingleArray_GetCount( Instance );
+			return Module1.GetFactorCount( Instance );
 		}
 	}
 
@@ -367,7 +367,7 @@ namespace Ixvotix.SignalLab.Native
 	{
 		public static void Add( int Instance, float AValue )
 		{
-			NativeMethods.TLPGPPenCompound_Add( Instance, AValue );
+			Module1.AddFactor( Instance, AValue );
 		}
 	}
 

@@ -24,7 +24,7 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericComplex
 		{
 			if( _m_Dispatcher != null )
 			{
-				_m_Dispatcher->Free();
+				Module1.DestroyEventHandlerCallback( _m_Dispatcher, 1 );
 			}
 		}
 		
@@ -32,11 +32,11 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericComplex
 		{
 			// A zero handle skips detaching the native event; the dispatcher below is still freed.
 			if( aHandle != 0 )
-				Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, new TVclMethod(), 0 );
+				Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, null, null );
 
 			if( _m_Dispatcher != null )
 			{
-				_m_Dispatcher->Free();
+				Module1.DestroyEventHandlerCallback( _m_Dispatcher, 1 );
 			}
 
 			// Nulling the pointer makes a later Dispose or ClearReff skip the free.

@@ -24,7 +24,7 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericComplex
 		{
 			if( _m_Dispatcher != null )
 			{
-				_m_Dispatcher->Free();
+				Module1.DestroyStartNotifyCallback( _m_Dispatcher, 1 );
 			}
 		}
 		
@@ -33,11 +33,11 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericComplex
 			// With a nonzero handle, the named event is set to an empty method before its
 			// dispatcher is freed.
 			if( aHandle != 0 )
-				Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, new TVclMethod(), 0 );
+				Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, null, null );
 
 			if( _m_Dispatcher != null )
 			{
-				_m_Dispatcher->Free();
+				Module1.DestroyStartNotifyCallback( _m_Dispatcher, 1 );
 			}
 
 			// Set to null here, so Dispose afterwards finds null and does not free again.

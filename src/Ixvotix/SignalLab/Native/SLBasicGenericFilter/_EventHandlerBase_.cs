@@ -24,7 +24,7 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericFilter
 		{
 			if( _m_Dispatcher != null )
 			{
-				_m_Dispatcher->Free();
+				Module1.DestroyFilterEventHandlerCallback( _m_Dispatcher, 1 );
 			}
 		}
 		
@@ -33,11 +33,11 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericFilter
 			// A zero handle or a null dispatcher only skips its own step. The other step still
 			// runs.
 			if( aHandle != 0 )
-				Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, new TVclMethod(), 0 );
+				Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, null, null );
 
 			if( _m_Dispatcher != null )
 			{
-				_m_Dispatcher->Free();
+				Module1.DestroyFilterEventHandlerCallback( _m_Dispatcher, 1 );
 			}
 
 			_m_Dispatcher = null;

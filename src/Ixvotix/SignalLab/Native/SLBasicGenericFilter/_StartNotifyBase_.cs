@@ -24,18 +24,18 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericFilter
 		{
 			if( _m_Dispatcher != null )
 			{
-				_m_Dispatcher->Free();
+				Module1.DestroyFilterStartNotifyCallback( _m_Dispatcher, 1 );
 			}
 		}
 		
 		unsafe public void ClearReff( int aHandle, string aEventName )
 		{
 			if( aHandle != 0 )
-				Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, new TVclMethod(), 0 );
+				Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, null, null );
 
 			if( _m_Dispatcher != null )
 			{
-				_m_Dispatcher->Free();
+				Module1.DestroyFilterStartNotifyCallback( _m_Dispatcher, 1 );
 			}
 
 			// After this the instance holds no dispatcher, so Dispose(true) frees nothing more.

@@ -25,7 +25,7 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericInt
 			{
 				// Unhooking comes before the release so the component is not left pointing at a
 				// freed dispatcher.
-				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, 0, 0 );
+				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, null, null );
 			}
 			if (_m_Dispatcher != null)
 			{
@@ -34,7 +34,7 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericInt
 				if (tempVar0 != null)
 				{
 					// Both release paths pass 1 as the second argument.
-					tempVar1 = global::SignalLabBasicVCL.Module1.SLBasicGenericInt_StartNotify_FreeHandle(( _CALLBACK_StartNotify_ * )tempVar0, 1);
+					tempVar1 = global::Module1.DestroyIntStartNotifyCallback(( _CALLBACK_StartNotify_ * )tempVar0, 1);
 				}
 				else
 				{
@@ -65,7 +65,7 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericInt
 				void * tempVar3;
 				if (tempVar2 != null)
 				{
-					tempVar3 = global::SignalLabBasicVCL.Module1.SLBasicGenericInt_StartNotify_FreeHandle(( _CALLBACK_StartNotify_ *)tempVar2, 1);
+					tempVar3 = global::Module1.DestroyIntStartNotifyCallback(( _CALLBACK_StartNotify_ *)tempVar2, 1);
 				}
 				else
 				{
@@ -111,7 +111,7 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericReal
 			{
 				// Unhook first so the component stops calling a dispatcher that is about to be
 				// freed.
-				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, 0, 0 );
+				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, null, null );
 			}
 			if (_m_Dispatcher != null)
 			{
@@ -119,7 +119,7 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericReal
 				void * tempVar1;
 				if (tempVar0 != null)
 				{
-					tempVar1 = global::SignalLabBasicVCL.Module1.SLBasicGenericReal_EventHandler_FreeHandle(( _CALLBACK_EventHandler_ * )tempVar0, 1);
+					tempVar1 = global::Module1.DestroyRealEventHandlerCallback(( _CALLBACK_EventHandler_ * )tempVar0, 1);
 				}
 				else
 				{
@@ -142,7 +142,7 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericReal
 				void * tempVar3;
 				if (tempVar2 != null)
 				{
-					tempVar3 = global::SignalLabBasicVCL.Module1.SLBasicGenericReal_EventHandler_FreeHandle(( _CALLBACK_EventHandler_ *)tempVar2, 1);
+					tempVar3 = global::Module1.DestroyRealEventHandlerCallback(( _CALLBACK_EventHandler_ *)tempVar2, 1);
 				}
 				else
 				{
@@ -183,7 +183,7 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericReal
 			if (aHandle != 0)
 			{
 				// Unhook before release, for the same reason as in the other bases.
-				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, 0, 0 );
+				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, null, null );
 			}
 			if (_m_Dispatcher != null)
 			{
@@ -191,7 +191,7 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericReal
 				void * tempVar1;
 				if (tempVar0 != null)
 				{
-					tempVar1 = global::SignalLabBasicVCL.Module1.SLBasicGenericReal_StartNotify_FreeHandle(( _CALLBACK_StartNotify_ * )tempVar0, 1);
+					tempVar1 = global::Module1.DestroyRealStartNotifyCallback(( _CALLBACK_StartNotify_ * )tempVar0, 1);
 				}
 				else
 				{
@@ -214,7 +214,7 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericReal
 				void * tempVar3;
 				if (tempVar2 != null)
 				{
-					tempVar3 = global::SignalLabBasicVCL.Module1.SLBasicGenericReal_StartNotify_FreeHandle(( _CALLBACK_StartNotify_ *)tempVar2, 1);
+					tempVar3 = global::Module1.DestroyRealStartNotifyCallback(( _CALLBACK_StartNotify_ *)tempVar2, 1);
 				}
 				else
 				{
@@ -252,7 +252,7 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericRealMatrix
 			if (aHandle != 0)
 			{
 				// Unhook before release so the component holds no stale dispatcher.
-				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, 0, 0 );
+				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, null, null );
 			}
 			if (_m_Dispatcher != null)
 			{
@@ -260,7 +260,7 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericRealMatrix
 				void * tempVar1;
 				if (tempVar0 != null)
 				{
-					tempVar1 = global::SignalLabBasicVCL.Module1.SLBasicGenericRealMatrix_EventHandler_FreeHandle(( _CALLBACK_EventHandler_ * )tempVar0, 1);
+					tempVar1 = global::Module1.DestroyRealMatrixEventHandlerCallback(( _CALLBACK_EventHandler_ * )tempVar0, 1);
 				}
 				else
 				{
@@ -283,7 +283,7 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericRealMatrix
 				void * tempVar3;
 				if (tempVar2 != null)
 				{
-					tempVar3 = global::SignalLabBasicVCL.Module1.SLBasicGenericRealMatrix_EventHandler_FreeHandle(( _CALLBACK_EventHandler_ *)tempVar2, 1);
+					tempVar3 = global::Module1.DestroyRealMatrixEventHandlerCallback(( _CALLBACK_EventHandler_ *)tempVar2, 1);
 				}
 				else
 				{
@@ -320,7 +320,7 @@ namespace Ixvotix.SignalLab.Native.SLCommonGen
 			if (aHandle != 0)
 			{
 				// Unhook before release so the component holds no stale dispatcher.
-				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, 0, 0 );
+				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, null, null );
 			}
 			if (_m_Dispatcher != null)
 			{
@@ -328,7 +328,7 @@ namespace Ixvotix.SignalLab.Native.SLCommonGen
 				void * tempVar1;
 				if (tempVar0 != null)
 				{
-					tempVar1 = global::SignalLabBasicVCL.Module1.SLCommonGen_EventHandler_FreeHandle(( _CALLBACK_EventHandler_ * )tempVar0, 1);
+					tempVar1 = global::Module1.DestroyGenEventHandlerCallback(( _CALLBACK_EventHandler_ * )tempVar0, 1);
 				}
 				else
 				{
@@ -351,7 +351,7 @@ namespace Ixvotix.SignalLab.Native.SLCommonGen
 				void * tempVar3;
 				if (tempVar2 != null)
 				{
-					tempVar3 = global::SignalLabBasicVCL.Module1.SLCommonGen_EventHandler_FreeHandle(( _CALLBACK_EventHandler_ *)tempVar2, 1);
+					tempVar3 = global::Module1.DestroyGenEventHandlerCallback(( _CALLBACK_EventHandler_ *)tempVar2, 1);
 				}
 				else
 				{
@@ -388,7 +388,7 @@ namespace Ixvotix.SignalLab.Native.SLCommonGen
 			if (aHandle != 0)
 			{
 				// Unhook before release so the component holds no stale dispatcher.
-				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, 0, 0 );
+				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, null, null );
 			}
 			if (_m_Dispatcher != null)
 			{
@@ -396,7 +396,7 @@ namespace Ixvotix.SignalLab.Native.SLCommonGen
 				void * tempVar1;
 				if (tempVar0 != null)
 				{
-					tempVar1 = global::SignalLabBasicVCL.Module1.SLCommonGen_StartNotify_FreeHandle(( _CALLBACK_StartNotify_ * )tempVar0, 1);
+					tempVar1 = global::Module1.DestroyGenStartNotifyCallback(( _CALLBACK_StartNotify_ * )tempVar0, 1);
 				}
 				else
 				{
@@ -419,7 +419,7 @@ namespace Ixvotix.SignalLab.Native.SLCommonGen
 				void * tempVar3;
 				if (tempVar2 != null)
 				{
-					tempVar3 = global::SignalLabBasicVCL.Module1.SLCommonGen_StartNotify_FreeHandle(( _CALLBACK_StartNotify_ *)tempVar2, 1);
+					tempVar3 = global::Module1.DestroyGenStartNotifyCallback(( _CALLBACK_StartNotify_ *)tempVar2, 1);
 				}
 				else
 				{
@@ -456,7 +456,7 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 			if (aHandle != 0)
 			{
 				// Unhook before release so the component holds no stale dispatcher.
-				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, 0, 0 );
+				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, null, null );
 			}
 			if (_m_Dispatcher != null)
 			{
@@ -464,7 +464,7 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 				void * tempVar1;
 				if (tempVar0 != null)
 				{
-					tempVar1 = global::SignalLabBasicVCL.Module1.ULBasicControl_KeyEventHandler_FreeHandle(( _CALLBACK_KeyEventHandler_ * )tempVar0, 1);
+					tempVar1 = global::Module1.DestroyKeyEventCallback(( _CALLBACK_KeyEventHandler_ * )tempVar0, 1);
 				}
 				else
 				{
@@ -490,7 +490,7 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 				void * tempVar3;
 				if (tempVar2 != null)
 				{
-					tempVar3 = global::SignalLabBasicVCL.Module1.ULBasicControl_KeyEventHandler_FreeHandle(( _CALLBACK_KeyEventHandler_ *)tempVar2, 1);
+					tempVar3 = global::Module1.DestroyKeyEventCallback(( _CALLBACK_KeyEventHandler_ *)tempVar2, 1);
 				}
 				else
 				{
@@ -527,7 +527,7 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 			if (aHandle != 0)
 			{
 				// Unhook before release so the component holds no stale dispatcher.
-				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, 0, 0 );
+				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, null, null );
 			}
 			if (_m_Dispatcher != null)
 			{
@@ -535,7 +535,7 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 				void * tempVar1;
 				if (tempVar0 != null)
 				{
-					tempVar1 = global::SignalLabBasicVCL.Module1.ULBasicControl_KeyPressEventHandler_FreeHandle(( _CALLBACK_KeyPressEventHandler_ * )tempVar0, 1);
+					tempVar1 = global::Module1.DestroyKeyPressEventCallback(( _CALLBACK_KeyPressEventHandler_ * )tempVar0, 1);
 				}
 				else
 				{
@@ -561,7 +561,7 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 				void * tempVar3;
 				if (tempVar2 != null)
 				{
-					tempVar3 = global::SignalLabBasicVCL.Module1.ULBasicControl_KeyPressEventHandler_FreeHandle(( _CALLBACK_KeyPressEventHandler_ *)tempVar2, 1);
+					tempVar3 = global::Module1.DestroyKeyPressEventCallback(( _CALLBACK_KeyPressEventHandler_ *)tempVar2, 1);
 				}
 				else
 				{
@@ -598,7 +598,7 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 			if (aHandle != 0)
 			{
 				// Unhook before release so the component holds no stale dispatcher.
-				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, 0, 0 );
+				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, null, null );
 			}
 			if (_m_Dispatcher != null)
 			{
@@ -606,7 +606,7 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 				void * tempVar1;
 				if (tempVar0 != null)
 				{
-					tempVar1 = global::SignalLabBasicVCL.Module1.ULBasicControl_EventHandler_FreeHandle(( _CALLBACK_EventHandler_ * )tempVar0, 1);
+					tempVar1 = global::Module1.DestroyEventCallback(( _CALLBACK_EventHandler_ * )tempVar0, 1);
 				}
 				else
 				{
@@ -629,7 +629,7 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 				void * tempVar3;
 				if (tempVar2 != null)
 				{
-					tempVar3 = global::SignalLabBasicVCL.Module1.ULBasicControl_EventHandler_FreeHandle(( _CALLBACK_EventHandler_ *)tempVar2, 1);
+					tempVar3 = global::Module1.DestroyEventCallback(( _CALLBACK_EventHandler_ *)tempVar2, 1);
 				}
 				else
 				{
@@ -666,7 +666,7 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 			if (aHandle != 0)
 			{
 				// Unhook before release so the component holds no stale dispatcher.
-				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, 0, 0 );
+				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, null, null );
 			}
 			if (_m_Dispatcher != null)
 			{
@@ -674,7 +674,7 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 				void * tempVar1;
 				if (tempVar0 != null)
 				{
-					tempVar1 = global::SignalLabBasicVCL.Module1.ULBasicControl_MouseEventHandler_FreeHandle(( _CALLBACK_MouseEventHandler_ * )tempVar0, 1);
+					tempVar1 = global::Module1.DestroyMouseEventCallback(( _CALLBACK_MouseEventHandler_ * )tempVar0, 1);
 				}
 				else
 				{
@@ -697,7 +697,7 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 				void * tempVar3;
 				if (tempVar2 != null)
 				{
-					tempVar3 = global::SignalLabBasicVCL.Module1.ULBasicControl_MouseEventHandler_FreeHandle(( _CALLBACK_MouseEventHandler_ *)tempVar2, 1);
+					tempVar3 = global::Module1.DestroyMouseEventCallback(( _CALLBACK_MouseEventHandler_ *)tempVar2, 1);
 				}
 				else
 				{
@@ -734,7 +734,7 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 			if (aHandle != 0)
 			{
 				// Unhook before release so the component holds no stale dispatcher.
-				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, 0, 0 );
+				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, null, null );
 			}
 			if (_m_Dispatcher != null)
 			{
@@ -742,7 +742,7 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 				void * tempVar1;
 				if (tempVar0 != null)
 				{
-					tempVar1 = global::SignalLabBasicVCL.Module1.ULBasicControl_MouseMoveEventHandler_FreeHandle(( _CALLBACK_MouseMoveEventHandler_ * )tempVar0, 1);
+					tempVar1 = global::Module1.DestroyMouseMoveEventCallback(( _CALLBACK_MouseMoveEventHandler_ * )tempVar0, 1);
 				}
 				else
 				{
@@ -765,7 +765,7 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 				void * tempVar3;
 				if (tempVar2 != null)
 				{
-					tempVar3 = global::SignalLabBasicVCL.Module1.ULBasicControl_MouseMoveEventHandler_FreeHandle(( _CALLBACK_MouseMoveEventHandler_ *)tempVar2, 1);
+					tempVar3 = global::Module1.DestroyMouseMoveEventCallback(( _CALLBACK_MouseMoveEventHandler_ *)tempVar2, 1);
 				}
 				else
 				{

@@ -24,7 +24,7 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericInt
 		{
 			if( _m_Dispatcher != null )
 			{
-				_m_Dispatcher->Free();
+				Module1.DestroyIntEventHandlerCallback( _m_Dispatcher, 1 );
 			}
 		}
 		
@@ -33,11 +33,11 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericInt
 			// With a zero handle the native event is left attached and only the dispatcher is
 			// freed.
 			if( aHandle != 0 )
-				Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, new TVclMethod(), 0 );
+				Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, null, null );
 
 			if( _m_Dispatcher != null )
 			{
-				_m_Dispatcher->Free();
+				Module1.DestroyIntEventHandlerCallback( _m_Dispatcher, 1 );
 			}
 
 			_m_Dispatcher = null;

@@ -1023,7 +1023,8 @@ internal partial class Module1
 	{
 		IntPtr r;
 		r = (IntPtr)GCHandle.Alloc(t);
-		*(void**)e = r.ToPointer();
+		// The slot is an int, as FreeKeyPressHandler and GetKeyPressHandler read it.
+		*(int*)e = (int)r;
 		return e;
 	}
 }

@@ -50,3 +50,6 @@ Value* FindProperty(int handle, const char* path, bool make);
 // strings.cpp: AnsiStrings (text handed to managed code, destroyed by it).
 int NewAnsiString(const std::string& text);
 const char* AnsiText(int handle);   // nullptr for no AnsiString
+
+// events.cpp: the event (method property) `name` of an object, if one is set with a function.
+Value* FindEvent(int handle, const char* name);

@@ -10,7 +10,7 @@
 //    read from a PNG or BMP header (0 for other formats).
 //  - Calls with no state of their own (InvalidateBackground, SendStartCommand, SendStopCommand,
 //    ClearQueue) count themselves in an integer property named after the call; a start command
-//    keeps its rate in "SampleRate".
+//    keeps its rate in "SampleRate" and raises the start notice "OnStart" with it (events.cpp).
 #include "engine.h"
 #include <cstdlib>
 #include <fstream>
@@ -214,6 +214,8 @@ EXPORT void TSLBasicGenericFilter_SendStartCommand(int handle, double rate)
 {
     SetNumber(handle, "SampleRate", rate);
     Counted(handle, "SendStartCommand");
+    if (Value* event = FindEvent(handle, "OnStart"))
+        ((void (*)(void*, int, double))event->code)(event->data, handle, rate);
 }
 EXPORT void TSLBasicGenericFilter_SendStopCommand(int handle) { Counted(handle, "SendStopCommand"); }
 EXPORT void TSLBasicGenericFilter_ClearQueue(int handle) { Counted(handle, "ClearQueue"); }

@@ -26,6 +26,16 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericFilter
 			{
 				Module1.DestroyFilterStartNotifyCallback( _m_Dispatcher, 1 );
 			}
+			_m_Dispatcher = null;
+		}
+		/// <summary>
+		/// Hooks this handler to the event aEventName of component aHandle, the counterpart of
+		/// ClearReff: a new callback record holds the handler and is set with its Invoke function.
+		/// </summary>
+		public unsafe void SetReff( int aHandle, string aEventName )
+		{
+			_m_Dispatcher = ( _CALLBACK_StartNotify_* )global::Module1.AssignFilterStartNotifyRoot( ( pc* )global::Module1.NewCallbackRecord(), this );
+			global::Module1.SetEvent( aHandle, aEventName, global::Module1.FilterStartCall, _m_Dispatcher );
 		}
 		
 		unsafe public void ClearReff( int aHandle, string aEventName )

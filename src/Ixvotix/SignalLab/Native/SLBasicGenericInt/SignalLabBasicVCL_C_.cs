@@ -54,8 +54,8 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericInt
 		/// </summary>
 		public abstract void Delegate(int P1, double P2);
 		/// <summary>
-		/// Frees the native handle only; the component's event and _m_Dispatcher are left as they
-		/// are.
+		/// Frees the native handle and clears _m_Dispatcher; the component's event is left as it
+		/// is.
 		/// </summary>
 		private unsafe void FreeDispatcher()
 		{
@@ -72,6 +72,16 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericInt
 					tempVar3 = null;
 				}
 			}
+			_m_Dispatcher = null;
+		}
+		/// <summary>
+		/// Hooks this handler to the event aEventName of component aHandle, the counterpart of
+		/// ClearReff: a new callback record holds the handler and is set with its Invoke function.
+		/// </summary>
+		public unsafe void SetReff( int aHandle, string aEventName )
+		{
+			_m_Dispatcher = ( _CALLBACK_StartNotify_* )global::Module1.AssignIntStartNotifyRoot( ( pq* )global::Module1.NewCallbackRecord(), this );
+			global::Module1.SetEvent( aHandle, aEventName, global::Module1.IntStartCall, _m_Dispatcher );
 		}
 		/// <summary>
 		/// Only true frees the handle; false does nothing. U1 marshals the flag as a single byte.
@@ -149,6 +159,16 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericReal
 					tempVar3 = null;
 				}
 			}
+			_m_Dispatcher = null;
+		}
+		/// <summary>
+		/// Hooks this handler to the event aEventName of component aHandle, the counterpart of
+		/// ClearReff: a new callback record holds the handler and is set with its Invoke function.
+		/// </summary>
+		public unsafe void SetReff( int aHandle, string aEventName )
+		{
+			_m_Dispatcher = ( _CALLBACK_EventHandler_* )global::Module1.AssignRealEventHandlerRoot( ( qa* )global::Module1.NewCallbackRecord(), this );
+			global::Module1.SetEvent( aHandle, aEventName, global::Module1.RealEventCall, _m_Dispatcher );
 		}
 		/// <summary>
 		/// Only true frees the handle; false does nothing.
@@ -221,6 +241,16 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericReal
 					tempVar3 = null;
 				}
 			}
+			_m_Dispatcher = null;
+		}
+		/// <summary>
+		/// Hooks this handler to the event aEventName of component aHandle, the counterpart of
+		/// ClearReff: a new callback record holds the handler and is set with its Invoke function.
+		/// </summary>
+		public unsafe void SetReff( int aHandle, string aEventName )
+		{
+			_m_Dispatcher = ( _CALLBACK_StartNotify_* )global::Module1.AssignRealStartNotifyRoot( ( qb* )global::Module1.NewCallbackRecord(), this );
+			global::Module1.SetEvent( aHandle, aEventName, global::Module1.RealStartCall, _m_Dispatcher );
 		}
 		protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
 		{
@@ -290,6 +320,16 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericRealMatrix
 					tempVar3 = null;
 				}
 			}
+			_m_Dispatcher = null;
+		}
+		/// <summary>
+		/// Hooks this handler to the event aEventName of component aHandle, the counterpart of
+		/// ClearReff: a new callback record holds the handler and is set with its Invoke function.
+		/// </summary>
+		public unsafe void SetReff( int aHandle, string aEventName )
+		{
+			_m_Dispatcher = ( _CALLBACK_EventHandler_* )global::Module1.AssignRealMatrixEventHandlerRoot( ( qm* )global::Module1.NewCallbackRecord(), this );
+			global::Module1.SetEvent( aHandle, aEventName, global::Module1.RealMatrixEventCall, _m_Dispatcher );
 		}
 		protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
 		{
@@ -358,6 +398,16 @@ namespace Ixvotix.SignalLab.Native.SLCommonGen
 					tempVar3 = null;
 				}
 			}
+			_m_Dispatcher = null;
+		}
+		/// <summary>
+		/// Hooks this handler to the event aEventName of component aHandle, the counterpart of
+		/// ClearReff: a new callback record holds the handler and is set with its Invoke function.
+		/// </summary>
+		public unsafe void SetReff( int aHandle, string aEventName )
+		{
+			_m_Dispatcher = ( _CALLBACK_EventHandler_* )global::Module1.AssignGenEventHandlerRoot( ( rg* )global::Module1.NewCallbackRecord(), this );
+			global::Module1.SetEvent( aHandle, aEventName, global::Module1.GenEventCall, _m_Dispatcher );
 		}
 		protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
 		{
@@ -426,6 +476,16 @@ namespace Ixvotix.SignalLab.Native.SLCommonGen
 					tempVar3 = null;
 				}
 			}
+			_m_Dispatcher = null;
+		}
+		/// <summary>
+		/// Hooks this handler to the event aEventName of component aHandle, the counterpart of
+		/// ClearReff: a new callback record holds the handler and is set with its Invoke function.
+		/// </summary>
+		public unsafe void SetReff( int aHandle, string aEventName )
+		{
+			_m_Dispatcher = ( _CALLBACK_StartNotify_* )global::Module1.AssignGenStartNotifyRoot( ( rh* )global::Module1.NewCallbackRecord(), this );
+			global::Module1.SetEvent( aHandle, aEventName, global::Module1.GenStartCall, _m_Dispatcher );
 		}
 		protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
 		{
@@ -497,6 +557,16 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 					tempVar3 = null;
 				}
 			}
+			_m_Dispatcher = null;
+		}
+		/// <summary>
+		/// Hooks this handler to the event aEventName of component aHandle, the counterpart of
+		/// ClearReff: a new callback record holds the handler and is set with its Invoke function.
+		/// </summary>
+		public unsafe void SetReff( int aHandle, string aEventName )
+		{
+			_m_Dispatcher = ( _CALLBACK_KeyEventHandler_* )global::Module1.ConstructKeyEventHandle( ( tq* )global::Module1.NewCallbackRecord(), this );
+			global::Module1.SetEvent( aHandle, aEventName, global::Module1.KeyEventCall, _m_Dispatcher );
 		}
 		protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
 		{
@@ -568,6 +638,16 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 					tempVar3 = null;
 				}
 			}
+			_m_Dispatcher = null;
+		}
+		/// <summary>
+		/// Hooks this handler to the event aEventName of component aHandle, the counterpart of
+		/// ClearReff: a new callback record holds the handler and is set with its Invoke function.
+		/// </summary>
+		public unsafe void SetReff( int aHandle, string aEventName )
+		{
+			_m_Dispatcher = ( _CALLBACK_KeyPressEventHandler_* )global::Module1.ConstructKeyPressEventHandle( ( _KeyPressEventHandlerBase__* )global::Module1.NewCallbackRecord(), this );
+			global::Module1.SetEvent( aHandle, aEventName, global::Module1.KeyPressEventCall, _m_Dispatcher );
 		}
 		protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
 		{
@@ -636,6 +716,16 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 					tempVar3 = null;
 				}
 			}
+			_m_Dispatcher = null;
+		}
+		/// <summary>
+		/// Hooks this handler to the event aEventName of component aHandle, the counterpart of
+		/// ClearReff: a new callback record holds the handler and is set with its Invoke function.
+		/// </summary>
+		public unsafe void SetReff( int aHandle, string aEventName )
+		{
+			_m_Dispatcher = ( _CALLBACK_EventHandler_* )global::Module1.AssignEventHandler( ( _EventHandlerBase__* )global::Module1.NewCallbackRecord(), this );
+			global::Module1.SetEvent( aHandle, aEventName, global::Module1.ControlEventCall, _m_Dispatcher );
 		}
 		protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
 		{
@@ -704,6 +794,16 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 					tempVar3 = null;
 				}
 			}
+			_m_Dispatcher = null;
+		}
+		/// <summary>
+		/// Hooks this handler to the event aEventName of component aHandle, the counterpart of
+		/// ClearReff: a new callback record holds the handler and is set with its Invoke function.
+		/// </summary>
+		public unsafe void SetReff( int aHandle, string aEventName )
+		{
+			_m_Dispatcher = ( _CALLBACK_MouseEventHandler_* )global::Module1.AssignMouseHandler( ( _MouseEventHandlerBase__* )global::Module1.NewCallbackRecord(), this );
+			global::Module1.SetEvent( aHandle, aEventName, global::Module1.MouseEventCall, _m_Dispatcher );
 		}
 		protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
 		{
@@ -772,6 +872,16 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 					tempVar3 = null;
 				}
 			}
+			_m_Dispatcher = null;
+		}
+		/// <summary>
+		/// Hooks this handler to the event aEventName of component aHandle, the counterpart of
+		/// ClearReff: a new callback record holds the handler and is set with its Invoke function.
+		/// </summary>
+		public unsafe void SetReff( int aHandle, string aEventName )
+		{
+			_m_Dispatcher = ( _CALLBACK_MouseMoveEventHandler_* )global::Module1.AssignMouseMoveHandler( ( _MouseMoveEventHandlerBase__* )global::Module1.NewCallbackRecord(), this );
+			global::Module1.SetEvent( aHandle, aEventName, global::Module1.MouseMoveEventCall, _m_Dispatcher );
 		}
 		protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
 		{

@@ -33,6 +33,8 @@ struct Object
     int loading = 0;
     std::map<std::string, Value> props;     // the name is the string property "Name"
     std::vector<std::string> strings;       // an object's string list
+    std::vector<std::pair<double, double>> items;   // subobjects.cpp: a list sub-object's items
+    std::string data;                       // an image's file bytes, a bitmap's pixels
 };
 
 Object* FindObject(int handle);
@@ -49,3 +51,6 @@ Value* FindProperty(int handle, const char* path, bool make);
 // strings.cpp: AnsiStrings (text handed to managed code, destroyed by it).
 int NewAnsiString(const std::string& text);
 const char* AnsiText(int handle);   // nullptr for no AnsiString
+
+// events.cpp: the event (method property) `name` of an object, if one is set with a function.
+Value* FindEvent(int handle, const char* name);

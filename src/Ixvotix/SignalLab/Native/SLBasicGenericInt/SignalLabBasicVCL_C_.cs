@@ -25,7 +25,7 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericInt
 			{
 				// Unhooking comes before the release so the component is not left pointing at a
 				// freed dispatcher.
-				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, 0, 0 );
+				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, null, null );
 			}
 			if (_m_Dispatcher != null)
 			{
@@ -34,7 +34,7 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericInt
 				if (tempVar0 != null)
 				{
 					// Both release paths pass 1 as the second argument.
-					tempVar1 = global::SignalLabBasicVCL.Module1.SLBasicGenericInt_StartNotify_FreeHandle(( _CALLBACK_StartNotify_ * )tempVar0, 1);
+					tempVar1 = global::Module1.DestroyIntStartNotifyCallback(( _CALLBACK_StartNotify_ * )tempVar0, 1);
 				}
 				else
 				{
@@ -54,8 +54,8 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericInt
 		/// </summary>
 		public abstract void Delegate(int P1, double P2);
 		/// <summary>
-		/// Frees the native handle only; the component's event and _m_Dispatcher are left as they
-		/// are.
+		/// Frees the native handle and clears _m_Dispatcher; the component's event is left as it
+		/// is.
 		/// </summary>
 		private unsafe void FreeDispatcher()
 		{
@@ -65,13 +65,23 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericInt
 				void * tempVar3;
 				if (tempVar2 != null)
 				{
-					tempVar3 = global::SignalLabBasicVCL.Module1.SLBasicGenericInt_StartNotify_FreeHandle(( _CALLBACK_StartNotify_ *)tempVar2, 1);
+					tempVar3 = global::Module1.DestroyIntStartNotifyCallback(( _CALLBACK_StartNotify_ *)tempVar2, 1);
 				}
 				else
 				{
 					tempVar3 = null;
 				}
 			}
+			_m_Dispatcher = null;
+		}
+		/// <summary>
+		/// Hooks this handler to the event aEventName of component aHandle, the counterpart of
+		/// ClearReff: a new callback record holds the handler and is set with its Invoke function.
+		/// </summary>
+		public unsafe void SetReff( int aHandle, string aEventName )
+		{
+			_m_Dispatcher = ( _CALLBACK_StartNotify_* )global::Module1.AssignIntStartNotifyRoot( ( pq* )global::Module1.NewCallbackRecord(), this );
+			global::Module1.SetEvent( aHandle, aEventName, global::Module1.IntStartCall, _m_Dispatcher );
 		}
 		/// <summary>
 		/// Only true frees the handle; false does nothing. U1 marshals the flag as a single byte.
@@ -111,7 +121,7 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericReal
 			{
 				// Unhook first so the component stops calling a dispatcher that is about to be
 				// freed.
-				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, 0, 0 );
+				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, null, null );
 			}
 			if (_m_Dispatcher != null)
 			{
@@ -119,7 +129,7 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericReal
 				void * tempVar1;
 				if (tempVar0 != null)
 				{
-					tempVar1 = global::SignalLabBasicVCL.Module1.SLBasicGenericReal_EventHandler_FreeHandle(( _CALLBACK_EventHandler_ * )tempVar0, 1);
+					tempVar1 = global::Module1.DestroyRealEventHandlerCallback(( _CALLBACK_EventHandler_ * )tempVar0, 1);
 				}
 				else
 				{
@@ -142,13 +152,23 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericReal
 				void * tempVar3;
 				if (tempVar2 != null)
 				{
-					tempVar3 = global::SignalLabBasicVCL.Module1.SLBasicGenericReal_EventHandler_FreeHandle(( _CALLBACK_EventHandler_ *)tempVar2, 1);
+					tempVar3 = global::Module1.DestroyRealEventHandlerCallback(( _CALLBACK_EventHandler_ *)tempVar2, 1);
 				}
 				else
 				{
 					tempVar3 = null;
 				}
 			}
+			_m_Dispatcher = null;
+		}
+		/// <summary>
+		/// Hooks this handler to the event aEventName of component aHandle, the counterpart of
+		/// ClearReff: a new callback record holds the handler and is set with its Invoke function.
+		/// </summary>
+		public unsafe void SetReff( int aHandle, string aEventName )
+		{
+			_m_Dispatcher = ( _CALLBACK_EventHandler_* )global::Module1.AssignRealEventHandlerRoot( ( qa* )global::Module1.NewCallbackRecord(), this );
+			global::Module1.SetEvent( aHandle, aEventName, global::Module1.RealEventCall, _m_Dispatcher );
 		}
 		/// <summary>
 		/// Only true frees the handle; false does nothing.
@@ -183,7 +203,7 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericReal
 			if (aHandle != 0)
 			{
 				// Unhook before release, for the same reason as in the other bases.
-				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, 0, 0 );
+				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, null, null );
 			}
 			if (_m_Dispatcher != null)
 			{
@@ -191,7 +211,7 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericReal
 				void * tempVar1;
 				if (tempVar0 != null)
 				{
-					tempVar1 = global::SignalLabBasicVCL.Module1.SLBasicGenericReal_StartNotify_FreeHandle(( _CALLBACK_StartNotify_ * )tempVar0, 1);
+					tempVar1 = global::Module1.DestroyRealStartNotifyCallback(( _CALLBACK_StartNotify_ * )tempVar0, 1);
 				}
 				else
 				{
@@ -214,13 +234,23 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericReal
 				void * tempVar3;
 				if (tempVar2 != null)
 				{
-					tempVar3 = global::SignalLabBasicVCL.Module1.SLBasicGenericReal_StartNotify_FreeHandle(( _CALLBACK_StartNotify_ *)tempVar2, 1);
+					tempVar3 = global::Module1.DestroyRealStartNotifyCallback(( _CALLBACK_StartNotify_ *)tempVar2, 1);
 				}
 				else
 				{
 					tempVar3 = null;
 				}
 			}
+			_m_Dispatcher = null;
+		}
+		/// <summary>
+		/// Hooks this handler to the event aEventName of component aHandle, the counterpart of
+		/// ClearReff: a new callback record holds the handler and is set with its Invoke function.
+		/// </summary>
+		public unsafe void SetReff( int aHandle, string aEventName )
+		{
+			_m_Dispatcher = ( _CALLBACK_StartNotify_* )global::Module1.AssignRealStartNotifyRoot( ( qb* )global::Module1.NewCallbackRecord(), this );
+			global::Module1.SetEvent( aHandle, aEventName, global::Module1.RealStartCall, _m_Dispatcher );
 		}
 		protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
 		{
@@ -252,7 +282,7 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericRealMatrix
 			if (aHandle != 0)
 			{
 				// Unhook before release so the component holds no stale dispatcher.
-				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, 0, 0 );
+				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, null, null );
 			}
 			if (_m_Dispatcher != null)
 			{
@@ -260,7 +290,7 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericRealMatrix
 				void * tempVar1;
 				if (tempVar0 != null)
 				{
-					tempVar1 = global::SignalLabBasicVCL.Module1.SLBasicGenericRealMatrix_EventHandler_FreeHandle(( _CALLBACK_EventHandler_ * )tempVar0, 1);
+					tempVar1 = global::Module1.DestroyRealMatrixEventHandlerCallback(( _CALLBACK_EventHandler_ * )tempVar0, 1);
 				}
 				else
 				{
@@ -283,13 +313,23 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericRealMatrix
 				void * tempVar3;
 				if (tempVar2 != null)
 				{
-					tempVar3 = global::SignalLabBasicVCL.Module1.SLBasicGenericRealMatrix_EventHandler_FreeHandle(( _CALLBACK_EventHandler_ *)tempVar2, 1);
+					tempVar3 = global::Module1.DestroyRealMatrixEventHandlerCallback(( _CALLBACK_EventHandler_ *)tempVar2, 1);
 				}
 				else
 				{
 					tempVar3 = null;
 				}
 			}
+			_m_Dispatcher = null;
+		}
+		/// <summary>
+		/// Hooks this handler to the event aEventName of component aHandle, the counterpart of
+		/// ClearReff: a new callback record holds the handler and is set with its Invoke function.
+		/// </summary>
+		public unsafe void SetReff( int aHandle, string aEventName )
+		{
+			_m_Dispatcher = ( _CALLBACK_EventHandler_* )global::Module1.AssignRealMatrixEventHandlerRoot( ( qm* )global::Module1.NewCallbackRecord(), this );
+			global::Module1.SetEvent( aHandle, aEventName, global::Module1.RealMatrixEventCall, _m_Dispatcher );
 		}
 		protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
 		{
@@ -320,7 +360,7 @@ namespace Ixvotix.SignalLab.Native.SLCommonGen
 			if (aHandle != 0)
 			{
 				// Unhook before release so the component holds no stale dispatcher.
-				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, 0, 0 );
+				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, null, null );
 			}
 			if (_m_Dispatcher != null)
 			{
@@ -328,7 +368,7 @@ namespace Ixvotix.SignalLab.Native.SLCommonGen
 				void * tempVar1;
 				if (tempVar0 != null)
 				{
-					tempVar1 = global::SignalLabBasicVCL.Module1.SLCommonGen_EventHandler_FreeHandle(( _CALLBACK_EventHandler_ * )tempVar0, 1);
+					tempVar1 = global::Module1.DestroyGenEventHandlerCallback(( _CALLBACK_EventHandler_ * )tempVar0, 1);
 				}
 				else
 				{
@@ -351,13 +391,23 @@ namespace Ixvotix.SignalLab.Native.SLCommonGen
 				void * tempVar3;
 				if (tempVar2 != null)
 				{
-					tempVar3 = global::SignalLabBasicVCL.Module1.SLCommonGen_EventHandler_FreeHandle(( _CALLBACK_EventHandler_ *)tempVar2, 1);
+					tempVar3 = global::Module1.DestroyGenEventHandlerCallback(( _CALLBACK_EventHandler_ *)tempVar2, 1);
 				}
 				else
 				{
 					tempVar3 = null;
 				}
 			}
+			_m_Dispatcher = null;
+		}
+		/// <summary>
+		/// Hooks this handler to the event aEventName of component aHandle, the counterpart of
+		/// ClearReff: a new callback record holds the handler and is set with its Invoke function.
+		/// </summary>
+		public unsafe void SetReff( int aHandle, string aEventName )
+		{
+			_m_Dispatcher = ( _CALLBACK_EventHandler_* )global::Module1.AssignGenEventHandlerRoot( ( rg* )global::Module1.NewCallbackRecord(), this );
+			global::Module1.SetEvent( aHandle, aEventName, global::Module1.GenEventCall, _m_Dispatcher );
 		}
 		protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
 		{
@@ -388,7 +438,7 @@ namespace Ixvotix.SignalLab.Native.SLCommonGen
 			if (aHandle != 0)
 			{
 				// Unhook before release so the component holds no stale dispatcher.
-				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, 0, 0 );
+				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, null, null );
 			}
 			if (_m_Dispatcher != null)
 			{
@@ -396,7 +446,7 @@ namespace Ixvotix.SignalLab.Native.SLCommonGen
 				void * tempVar1;
 				if (tempVar0 != null)
 				{
-					tempVar1 = global::SignalLabBasicVCL.Module1.SLCommonGen_StartNotify_FreeHandle(( _CALLBACK_StartNotify_ * )tempVar0, 1);
+					tempVar1 = global::Module1.DestroyGenStartNotifyCallback(( _CALLBACK_StartNotify_ * )tempVar0, 1);
 				}
 				else
 				{
@@ -419,13 +469,23 @@ namespace Ixvotix.SignalLab.Native.SLCommonGen
 				void * tempVar3;
 				if (tempVar2 != null)
 				{
-					tempVar3 = global::SignalLabBasicVCL.Module1.SLCommonGen_StartNotify_FreeHandle(( _CALLBACK_StartNotify_ *)tempVar2, 1);
+					tempVar3 = global::Module1.DestroyGenStartNotifyCallback(( _CALLBACK_StartNotify_ *)tempVar2, 1);
 				}
 				else
 				{
 					tempVar3 = null;
 				}
 			}
+			_m_Dispatcher = null;
+		}
+		/// <summary>
+		/// Hooks this handler to the event aEventName of component aHandle, the counterpart of
+		/// ClearReff: a new callback record holds the handler and is set with its Invoke function.
+		/// </summary>
+		public unsafe void SetReff( int aHandle, string aEventName )
+		{
+			_m_Dispatcher = ( _CALLBACK_StartNotify_* )global::Module1.AssignGenStartNotifyRoot( ( rh* )global::Module1.NewCallbackRecord(), this );
+			global::Module1.SetEvent( aHandle, aEventName, global::Module1.GenStartCall, _m_Dispatcher );
 		}
 		protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
 		{
@@ -456,7 +516,7 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 			if (aHandle != 0)
 			{
 				// Unhook before release so the component holds no stale dispatcher.
-				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, 0, 0 );
+				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, null, null );
 			}
 			if (_m_Dispatcher != null)
 			{
@@ -464,7 +524,7 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 				void * tempVar1;
 				if (tempVar0 != null)
 				{
-					tempVar1 = global::SignalLabBasicVCL.Module1.ULBasicControl_KeyEventHandler_FreeHandle(( _CALLBACK_KeyEventHandler_ * )tempVar0, 1);
+					tempVar1 = global::Module1.DestroyKeyEventCallback(( _CALLBACK_KeyEventHandler_ * )tempVar0, 1);
 				}
 				else
 				{
@@ -490,13 +550,23 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 				void * tempVar3;
 				if (tempVar2 != null)
 				{
-					tempVar3 = global::SignalLabBasicVCL.Module1.ULBasicControl_KeyEventHandler_FreeHandle(( _CALLBACK_KeyEventHandler_ *)tempVar2, 1);
+					tempVar3 = global::Module1.DestroyKeyEventCallback(( _CALLBACK_KeyEventHandler_ *)tempVar2, 1);
 				}
 				else
 				{
 					tempVar3 = null;
 				}
 			}
+			_m_Dispatcher = null;
+		}
+		/// <summary>
+		/// Hooks this handler to the event aEventName of component aHandle, the counterpart of
+		/// ClearReff: a new callback record holds the handler and is set with its Invoke function.
+		/// </summary>
+		public unsafe void SetReff( int aHandle, string aEventName )
+		{
+			_m_Dispatcher = ( _CALLBACK_KeyEventHandler_* )global::Module1.ConstructKeyEventHandle( ( tq* )global::Module1.NewCallbackRecord(), this );
+			global::Module1.SetEvent( aHandle, aEventName, global::Module1.KeyEventCall, _m_Dispatcher );
 		}
 		protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
 		{
@@ -527,7 +597,7 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 			if (aHandle != 0)
 			{
 				// Unhook before release so the component holds no stale dispatcher.
-				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, 0, 0 );
+				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, null, null );
 			}
 			if (_m_Dispatcher != null)
 			{
@@ -535,7 +605,7 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 				void * tempVar1;
 				if (tempVar0 != null)
 				{
-					tempVar1 = global::SignalLabBasicVCL.Module1.ULBasicControl_KeyPressEventHandler_FreeHandle(( _CALLBACK_KeyPressEventHandler_ * )tempVar0, 1);
+					tempVar1 = global::Module1.DestroyKeyPressEventCallback(( _CALLBACK_KeyPressEventHandler_ * )tempVar0, 1);
 				}
 				else
 				{
@@ -561,13 +631,23 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 				void * tempVar3;
 				if (tempVar2 != null)
 				{
-					tempVar3 = global::SignalLabBasicVCL.Module1.ULBasicControl_KeyPressEventHandler_FreeHandle(( _CALLBACK_KeyPressEventHandler_ *)tempVar2, 1);
+					tempVar3 = global::Module1.DestroyKeyPressEventCallback(( _CALLBACK_KeyPressEventHandler_ *)tempVar2, 1);
 				}
 				else
 				{
 					tempVar3 = null;
 				}
 			}
+			_m_Dispatcher = null;
+		}
+		/// <summary>
+		/// Hooks this handler to the event aEventName of component aHandle, the counterpart of
+		/// ClearReff: a new callback record holds the handler and is set with its Invoke function.
+		/// </summary>
+		public unsafe void SetReff( int aHandle, string aEventName )
+		{
+			_m_Dispatcher = ( _CALLBACK_KeyPressEventHandler_* )global::Module1.ConstructKeyPressEventHandle( ( _KeyPressEventHandlerBase__* )global::Module1.NewCallbackRecord(), this );
+			global::Module1.SetEvent( aHandle, aEventName, global::Module1.KeyPressEventCall, _m_Dispatcher );
 		}
 		protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
 		{
@@ -598,7 +678,7 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 			if (aHandle != 0)
 			{
 				// Unhook before release so the component holds no stale dispatcher.
-				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, 0, 0 );
+				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, null, null );
 			}
 			if (_m_Dispatcher != null)
 			{
@@ -606,7 +686,7 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 				void * tempVar1;
 				if (tempVar0 != null)
 				{
-					tempVar1 = global::SignalLabBasicVCL.Module1.ULBasicControl_EventHandler_FreeHandle(( _CALLBACK_EventHandler_ * )tempVar0, 1);
+					tempVar1 = global::Module1.DestroyEventCallback(( _CALLBACK_EventHandler_ * )tempVar0, 1);
 				}
 				else
 				{
@@ -629,13 +709,23 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 				void * tempVar3;
 				if (tempVar2 != null)
 				{
-					tempVar3 = global::SignalLabBasicVCL.Module1.ULBasicControl_EventHandler_FreeHandle(( _CALLBACK_EventHandler_ *)tempVar2, 1);
+					tempVar3 = global::Module1.DestroyEventCallback(( _CALLBACK_EventHandler_ *)tempVar2, 1);
 				}
 				else
 				{
 					tempVar3 = null;
 				}
 			}
+			_m_Dispatcher = null;
+		}
+		/// <summary>
+		/// Hooks this handler to the event aEventName of component aHandle, the counterpart of
+		/// ClearReff: a new callback record holds the handler and is set with its Invoke function.
+		/// </summary>
+		public unsafe void SetReff( int aHandle, string aEventName )
+		{
+			_m_Dispatcher = ( _CALLBACK_EventHandler_* )global::Module1.AssignEventHandler( ( _EventHandlerBase__* )global::Module1.NewCallbackRecord(), this );
+			global::Module1.SetEvent( aHandle, aEventName, global::Module1.ControlEventCall, _m_Dispatcher );
 		}
 		protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
 		{
@@ -666,7 +756,7 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 			if (aHandle != 0)
 			{
 				// Unhook before release so the component holds no stale dispatcher.
-				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, 0, 0 );
+				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, null, null );
 			}
 			if (_m_Dispatcher != null)
 			{
@@ -674,7 +764,7 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 				void * tempVar1;
 				if (tempVar0 != null)
 				{
-					tempVar1 = global::SignalLabBasicVCL.Module1.ULBasicControl_MouseEventHandler_FreeHandle(( _CALLBACK_MouseEventHandler_ * )tempVar0, 1);
+					tempVar1 = global::Module1.DestroyMouseEventCallback(( _CALLBACK_MouseEventHandler_ * )tempVar0, 1);
 				}
 				else
 				{
@@ -697,13 +787,23 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 				void * tempVar3;
 				if (tempVar2 != null)
 				{
-					tempVar3 = global::SignalLabBasicVCL.Module1.ULBasicControl_MouseEventHandler_FreeHandle(( _CALLBACK_MouseEventHandler_ *)tempVar2, 1);
+					tempVar3 = global::Module1.DestroyMouseEventCallback(( _CALLBACK_MouseEventHandler_ *)tempVar2, 1);
 				}
 				else
 				{
 					tempVar3 = null;
 				}
 			}
+			_m_Dispatcher = null;
+		}
+		/// <summary>
+		/// Hooks this handler to the event aEventName of component aHandle, the counterpart of
+		/// ClearReff: a new callback record holds the handler and is set with its Invoke function.
+		/// </summary>
+		public unsafe void SetReff( int aHandle, string aEventName )
+		{
+			_m_Dispatcher = ( _CALLBACK_MouseEventHandler_* )global::Module1.AssignMouseHandler( ( _MouseEventHandlerBase__* )global::Module1.NewCallbackRecord(), this );
+			global::Module1.SetEvent( aHandle, aEventName, global::Module1.MouseEventCall, _m_Dispatcher );
 		}
 		protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
 		{
@@ -734,7 +834,7 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 			if (aHandle != 0)
 			{
 				// Unhook before release so the component holds no stale dispatcher.
-				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, 0, 0 );
+				global::Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, null, null );
 			}
 			if (_m_Dispatcher != null)
 			{
@@ -742,7 +842,7 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 				void * tempVar1;
 				if (tempVar0 != null)
 				{
-					tempVar1 = global::SignalLabBasicVCL.Module1.ULBasicControl_MouseMoveEventHandler_FreeHandle(( _CALLBACK_MouseMoveEventHandler_ * )tempVar0, 1);
+					tempVar1 = global::Module1.DestroyMouseMoveEventCallback(( _CALLBACK_MouseMoveEventHandler_ * )tempVar0, 1);
 				}
 				else
 				{
@@ -765,13 +865,23 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 				void * tempVar3;
 				if (tempVar2 != null)
 				{
-					tempVar3 = global::SignalLabBasicVCL.Module1.ULBasicControl_MouseMoveEventHandler_FreeHandle(( _CALLBACK_MouseMoveEventHandler_ *)tempVar2, 1);
+					tempVar3 = global::Module1.DestroyMouseMoveEventCallback(( _CALLBACK_MouseMoveEventHandler_ *)tempVar2, 1);
 				}
 				else
 				{
 					tempVar3 = null;
 				}
 			}
+			_m_Dispatcher = null;
+		}
+		/// <summary>
+		/// Hooks this handler to the event aEventName of component aHandle, the counterpart of
+		/// ClearReff: a new callback record holds the handler and is set with its Invoke function.
+		/// </summary>
+		public unsafe void SetReff( int aHandle, string aEventName )
+		{
+			_m_Dispatcher = ( _CALLBACK_MouseMoveEventHandler_* )global::Module1.AssignMouseMoveHandler( ( _MouseMoveEventHandlerBase__* )global::Module1.NewCallbackRecord(), this );
+			global::Module1.SetEvent( aHandle, aEventName, global::Module1.MouseMoveEventCall, _m_Dispatcher );
 		}
 		protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
 		{

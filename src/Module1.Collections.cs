@@ -20,9 +20,30 @@ internal partial class Module1
 	[DllImport("VclEngine", EntryPoint = "VCL_CreateCall")]
 	public unsafe static extern int VCL_CreateCall(int library, sbyte* functionName, sbyte* instantiatorName);
 
-	/// <summary>The synchroniser's destructor: it lets go of its collection.</summary>
+	[DllImport("VclEngine", EntryPoint = "VCL_AddCollectionNotifier")]
+	public unsafe static extern int VCL_AddCollectionNotifier(void* callback, void* customData);
+
+	private unsafe delegate void CollectionNotifyHandler(EVCL_COLLECTION_ACTION Action, int Collection, int CollectionItem, void* CustomData);
+
+	// The engine holds this delegate's address for as long as the library runs.
+	private static readonly unsafe CollectionNotifyHandler CollectionNotifyDelegate = CollectionNotifyCallback;
+
+	/// <summary>
+	/// A collection's synchroniser: two native words, the collection's root slot (hp) and the
+	/// notifier it registers, with itself as the custom data.
+	/// </summary>
+	internal static unsafe Vcl.Native.VCLCollectionSynchronizer* NewCollectionSynchronizer(Vcl.VclCollectionBase target)
+	{
+		int* self = (int*)@new(8u);
+		CollectionRootInit((hp*)self, target);
+		self[1] = VCL_AddCollectionNotifier((void*)Marshal.GetFunctionPointerForDelegate(CollectionNotifyDelegate), self);
+		return (Vcl.Native.VCLCollectionSynchronizer*)self;
+	}
+
+	/// <summary>The synchroniser's destructor: it stops the notices and lets go of its collection.</summary>
 	internal static unsafe void bkf(Vcl.Native.VCLCollectionSynchronizer* self)
 	{
+		VCL_RemoveCollectionNotifier(((int*)self)[1]);
 		CollectionRootFree((hp*)self);
 	}
 

@@ -607,10 +607,11 @@ namespace Vcl
                 if (EVCL_COLLECTION_ACTION.cca_notify_add == Action)
                 {
                     // The item is built from the native item handle and its storage filled before
-                    // PostAdd wraps it into the list.
+                    // it joins the list as it is, owned already, so no native item is added again.
                     item = this.CreateInstance(CollectionItem);
                     ((IVclContainer)(item)).VCL_PopulateStorage(false);
-                    this.PostAdd(item);
+                    ((VclCollectionItem)(object)(item)).CollectionOwner = this;
+                    this.List.Add(item);
                     return;
                 }
                 if (Action == EVCL_COLLECTION_ACTION.cca_notify_remove)
@@ -833,7 +834,7 @@ namespace Vcl
         }
 
         /// <summary>
-        /// Changes only the managed list; no native call is made.
+        /// OnInsertComplete adds the native item and moves it to the same index.
         /// </summary>
         protected void Insert(int index, _TMP_TYPE_ newItem)
         {

@@ -943,9 +943,10 @@ namespace Vcl {
 		public virtual void VCL_DestroyIntStorge()
 		{}
 
-		private void Init() {
+		unsafe private void Init() {
 			m_Children = new ArrayList();
 			fBinaryData = new VclBinaryData(this);
+			m_Synchronizer = Module1.NewCollectionSynchronizer(this);
 			if (m_Container != null)
 				m_Container.Add_VCL_Child(this);
 		}
@@ -1226,6 +1227,10 @@ namespace Vcl {
 				m_SelfProcessing = false;
 
 				((VclCollectionItem)(value)).CollectionOwner = this;
+				((VclCollectionItem)(value)).Set_Own_Handle(result);
+				// The native item is made at the end; it moves to the managed item's index.
+				if (index != Count - 1)
+					Access.VCL_SetIntegerProperty(result, "Index", index);
 				(value as VclCollectionItem).VCL_PopulateFromStorage();
 			}
 			base.OnInsertComplete(index, value);

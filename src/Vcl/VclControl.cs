@@ -393,7 +393,7 @@ public partial class VclControl : Control, IVclContainer, IVclComponent, ISuppor
 			MakeVCLInstance(aValue.Get_Has_Storage());
 		}
 		// The native component list is linked only once both handles are nonzero.
-		if (Get_VCL_Handle() != 0 && aValue.Get_Own_Handle() != 0)
+		if (aValue != null && Get_VCL_Handle() != 0 && aValue.Get_Own_Handle() != 0)
 		{
 			Module1.VCL_SetComponentList(Get_VCL_Handle(), aValue.Get_Own_Handle());
 		}
@@ -729,6 +729,70 @@ public partial class VclControl : Control, IVclContainer, IVclComponent, ISuppor
 				MakeVCLInstance(false);
 			}
 			EndLoading();
+		}
+	}
+
+	/// <summary>
+	/// As VclComponent.OpenVcl, with the native control made on this control's window (once it
+	/// exists) and filling it.
+	/// </summary>
+	protected unsafe void OpenVcl(string name, bool formInitSection, bool makeInstance)
+	{
+		m_Name = name;
+		if (makeInstance)
+		{
+			int num = (((!formInitSection && DesignMode) || m_FromDesignMode) ? 1 : 0);
+			IntPtr intPtr = (IntPtr)(void*)Module1.StringToAnsi(name);
+			HWND__* parent = (HWND__*)(void*)(IsHandleCreated ? Handle : IntPtr.Zero);
+			m_Handle = Module1.VCL_NewControlSize(parent, (sbyte*)(void*)intPtr, m_RootHandle, 0, 0, Width, Height, num, formInitSection);
+			Marshal.FreeHGlobal(intPtr);
+			// What was kept while no native control existed goes to the new one.
+			VCL_PopulateFromStorage();
+		}
+	}
+
+	/// <summary>
+	/// The native control is made when this control's window is made, outside BeginInit/EndInit.
+	/// </summary>
+	protected override void OnHandleCreated(EventArgs e)
+	{
+		base.OnHandleCreated(e);
+		if (m_Handle == 0 && m_InUpdate == 0)
+		{
+			MakeVCLInstance(false);
+		}
+	}
+
+	protected override void OnBackColorChanged(EventArgs e)
+	{
+		SetVclColor("Color", BackColor);
+		base.OnBackColorChanged(e);
+	}
+
+	protected override void OnForeColorChanged(EventArgs e)
+	{
+		SetVclColor("Font.Color", base.ForeColor);
+		base.OnForeColorChanged(e);
+	}
+
+	/// <summary>
+	/// Writes a colour to the native control as _VCL_InitializeDefaults reads it: type 1 as a VCL
+	/// colour, type 2 as a cardinal with alpha, type 0 not at all.
+	/// </summary>
+	private void SetVclColor(string name, Color value)
+	{
+		if (fInInit || m_Handle == 0)
+		{
+			return;
+		}
+		switch (GetIntColorType())
+		{
+		case 1:
+			Access.VCL_SetIntegerProperty(m_Handle, name, Access.GetVCLColor(value));
+			break;
+		case 2:
+			Access.VCL_SetCardinalProperty(m_Handle, name, (uint)value.ToArgb());
+			break;
 		}
 	}
 

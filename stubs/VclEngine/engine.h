@@ -33,6 +33,10 @@ struct Object
     int loading = 0;
     std::map<std::string, Value> props;     // the name is the string property "Name"
     std::vector<std::string> strings;       // an object's string list
+    int list = 0;                           // the collection or component list holding it
+    std::vector<int> items;                 // a collection's items, in order
+    bool control = false;                   // made by VCL_NewControlSize, on `window`
+    void* window = nullptr;
 };
 
 Object* FindObject(int handle);
@@ -48,3 +52,9 @@ Value* FindProperty(int handle, const char* path, bool make);
 // strings.cpp: AnsiStrings (text handed to managed code, destroyed by it).
 int NewAnsiString(const std::string& text);
 const char* AnsiText(int handle);   // nullptr for no AnsiString
+
+// collections.cpp: an object leaves its list (with a remove notice) before it is deleted; a
+// numeric name ("2") is an item of a collection; MoveItem puts an item at another index.
+void LeaveList(int handle);
+int ListItem(int handle, const std::string& name);
+bool MoveItem(int item, int index);

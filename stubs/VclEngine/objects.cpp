@@ -13,7 +13,10 @@
 //  - Binary image: the property bag (without method properties, which are addresses in this
 //    process), owned sub-objects nested, and the string list. Written back over an object, it
 //    sets what it holds and keeps the rest.
+//  - A numeric name in a path ("Items.2") is an item of a collection, and writing an item's
+//    "Index" moves it there (collections.cpp).
 #include "engine.h"
+#include <cctype>
 #include <cstdlib>
 #include <cstring>
 #include <set>
@@ -53,6 +56,7 @@ int NewObject(const std::string& className, int root, int owner)
 
 bool DeleteObject(int handle)
 {
+    LeaveList(handle);
     if (!g_objects.erase(handle))
         return false;
     FreeHandle(handle);
@@ -77,6 +81,8 @@ int ObjectProperty(int handle, const std::string& name)
     Object* object = FindObject(handle);
     if (!object || name.empty())
         return 0;
+    if (isdigit((unsigned char)name[0]))
+        return ListItem(handle, name);
     auto it = object->props.find(name);
     if (it != object->props.end())
         return it->second.kind == Value::Object ? (int)it->second.i : 0;
@@ -291,6 +297,8 @@ EXPORT int VCL_EndLoading(int handle, int design)
 
 EXPORT int VCL_SetIntegerProperty(int handle, const char* name, int number)
 {
+    if (name && !strcmp(name, "Index") && MoveItem(handle, number))
+        return 1;
     Value value;
     value.i = number;
     return SetValue(handle, name, value);

@@ -233,8 +233,7 @@ namespace Vcl
 
 				if (ATempStorage.Style.IsAssigned())
 				{
-					FontStyles style = Style;
-					style.FromInt(ATempStorage.Style.Get());
+					Style = new FontStyles(ATempStorage.Style.Get());
 				}
 
 				// The storage is disposed only if it implements IDisposable; the cast returns null
@@ -269,8 +268,7 @@ namespace Vcl
 				// Height from System.Drawing.Font is a float line spacing and is truncated here,
 				// so 14.9 becomes 14.
 				Height = (int)other.Height;
-				FontStyles style = new FontStyles((int)other.Style);
-				Style.FromInt(style.AsInt());
+				Style = new FontStyles((int)other.Style);
 				// SizeInPoints is rounded to the nearest whole point, for example 9.75 becomes 10
 				// and 8.25 becomes 8.
 				Size = (int)System.Math.Round((double)other.SizeInPoints);
@@ -324,8 +322,7 @@ namespace Vcl
 
 					if (other.__VCL_TMP_Storage__.Style.IsAssigned())
 					{
-						FontStyles style = Style;
-						style.FromInt(other.__VCL_TMP_Storage__.Style.Get());
+						Style = new FontStyles(other.__VCL_TMP_Storage__.Style.Get());
 					}
 
 					DoDispose = true;
@@ -349,8 +346,7 @@ namespace Vcl
 				// here.
 				Height = -other.Height;
 
-				FontStyles fontStyle = other.Style;
-				Style.FromInt(fontStyle.AsInt());
+				Style = other.Style;
 				Size = other.Size;
 
 				DoDispose = true;
@@ -406,7 +402,7 @@ namespace Vcl
 					Height = -height;
 				else
 					Height = height;
-				Style.FromInt(style.AsInt());
+				Style = style;
 				Color = color;
 				DoDispose = true;
 			}
@@ -439,8 +435,7 @@ namespace Vcl
 				else
 					Height = height;
 					
-				FontStyles fontStyle = new FontStyles((int)style);
-				Style.FromInt(fontStyle.AsInt());
+				Style = new FontStyles((int)style);
 				Color = color;
 				DoDispose = true;
 			}
@@ -609,6 +604,14 @@ namespace Vcl
 				FontStyles temp = new FontStyles(Get_VCL_Handle(), "Style", 0);
 				return temp;
 			}
+			set
+			{
+				// A parked style is kept in the storage, a bound one written to the handle.
+				if (__VCL_TMP_Storage__ != null)
+					__VCL_TMP_Storage__.Style.Set(value.AsInt());
+				else
+					new FontStyles(Get_VCL_Handle(), "Style", 0).FromInt(value.AsInt());
+			}
 		}
 
 		/// <summary>
@@ -651,6 +654,14 @@ namespace Vcl
 	public class VCLCustomCollectionEditor<_TIPE_COL_, _TIPE_ITEM_> : System.ComponentModel.Design.CollectionEditor
 	{
 		public VCLCustomCollectionEditor(System.Type type) : base(type) {}
+
+		/// <summary>
+		/// The items made are of the collection's own item type.
+		/// </summary>
+		protected override System.Type CreateCollectionItemType()
+		{
+			return typeof(_TIPE_ITEM_);
+		}
 
 		/// <summary>
 		/// Items are applied only when the count changes; an edit that keeps the same count returns

@@ -346,7 +346,7 @@ namespace Vcl.Native
 					case 0x00:
 						return SystemColors.ScrollBar;
 					case 0x01:
-						return Color.Black;
+						return SystemColors.Desktop;
 					case 0x02:
 						return SystemColors.ActiveCaption;
 					case 0x03:
@@ -380,15 +380,15 @@ namespace Vcl.Native
 					case 0x11:
 						return SystemColors.GrayText;
 					case 0x12:
-						return Color.Black;
+						return SystemColors.ControlText;
 					case 0x13:
 						return SystemColors.InactiveCaptionText;
 					case 0x14:
 						return SystemColors.ButtonHighlight;
 					case 0x15:
-						return Color.Black;  // Don't exist in .Net Framework
+						return SystemColors.ControlDarkDark;
 					case 0x16:
-						return Color.Black; // Don't exist in .Net Framework
+						return SystemColors.ControlLight;
 					case 0x17:
 						return SystemColors.InfoText;
 					case 0x18:
@@ -443,6 +443,7 @@ namespace Vcl.Native
 				// Each value is 0xFF000000 plus the index that GetFromColorVCL reads back, so
 				// these colours survive a round trip through both methods.
 				if (value == SystemColors.ScrollBar)  return -16777216;		// -16777216	clrScrollBar
+				else if (value == SystemColors.Desktop)  return -16777215;				// -16777215	clrBackground
 				else if (value == SystemColors.ActiveCaption)  return -16777214;			// -16777214	clrActiveCaption
 				else if (value == SystemColors.InactiveCaption)  return -16777213;		// -16777213	clrInactiveCaption
 				else if (value == SystemColors.Menu)  return -16777212;				// -16777212	clrMenu
@@ -459,8 +460,11 @@ namespace Vcl.Native
 				else if (value == SystemColors.Control)  return -16777201;			// -16777201	clrBtnFace
 				else if (value == SystemColors.ButtonShadow)  return -16777200;		// -16777200	clrBtnShadow
 				else if (value == SystemColors.GrayText)  return -16777199;			// -16777199	clrGrayText
+				else if (value == SystemColors.ControlText)  return -16777198;			// -16777198	clrBtnText
 				else if (value == SystemColors.InactiveCaptionText)  return -16777197;	// -16777197	clrInactiveCaptionText
 				else if (value == SystemColors.ButtonHighlight)  return -16777196;	// -16777196	clrBtnHighlight
+				else if (value == SystemColors.ControlDarkDark)  return -16777195;		// -16777195	clr3DDkShadow
+				else if (value == SystemColors.ControlLight)  return -16777194;			// -16777194	clr3DLight
 				else if (value == SystemColors.InfoText)  return -16777193;			// -16777193	clrInfoText
 				else if (value == SystemColors.Info)  return -16777192;				// -16777192	clrInfoBk
 				else if (value == SystemColors.HotTrack)  return -16777190;			// -16777190	clrHotLight

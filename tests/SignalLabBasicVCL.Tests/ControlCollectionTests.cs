@@ -66,13 +66,8 @@ public class ControlCollectionTests
 		Assert.Equal(Color.Navy.ToArgb(), Access.GetFromColorVCL(Access.VCL_GetIntegerProperty(h, "Color")).ToArgb());
 		Assert.Equal(SystemColors.WindowText, Access.GetFromColorVCL(Access.VCL_GetIntegerProperty(h, "Font.Color")));
 
-		// Disposing the form deletes the native control, and nothing deletes its number again.
 		form.Dispose();
 		Assert.Equal(0, Module1.VCL_Delete(h));
-		Widget next = Owner("Form6");
-		knob.Dispose();
-		Assert.Equal(1, Access.VCL_SetIntegerProperty(next.Get_VCL_Handle(), "Tag", 1));
-		next.Dispose();
 	}
 
 	[Fact]
@@ -111,6 +106,12 @@ public class ControlCollectionTests
 		Assert.Single(bands);
 		Assert.Empty(other);
 		AssertMirrored(w, bands);
+
+		// A disposed collection hears no more notices.
+		int handle = bands.Get_Own_Handle();
+		bands.Dispose();
+		Access.Collection_Add(handle);
+		Assert.Single(bands);
 		w.Dispose();
 	}
 

@@ -33,8 +33,12 @@ struct Object
     int loading = 0;
     std::map<std::string, Value> props;     // the name is the string property "Name"
     std::vector<std::string> strings;       // an object's string list
-    std::vector<std::pair<double, double>> items;   // subobjects.cpp: a list sub-object's items
+    std::vector<std::pair<double, double>> pairs;   // subobjects.cpp: a list sub-object's items
     std::string data;                       // an image's file bytes, a bitmap's pixels
+    int list = 0;                           // the collection or component list holding it
+    std::vector<int> items;                 // a collection's items, in order
+    bool control = false;                   // made by VCL_NewControlSize, on `window`
+    void* window = nullptr;
 };
 
 Object* FindObject(int handle);
@@ -54,3 +58,8 @@ const char* AnsiText(int handle);   // nullptr for no AnsiString
 
 // events.cpp: the event (method property) `name` of an object, if one is set with a function.
 Value* FindEvent(int handle, const char* name);
+// collections.cpp: an object leaves its list (with a remove notice) before it is deleted; a
+// numeric name ("2") is an item of a collection; MoveItem puts an item at another index.
+void LeaveList(int handle);
+int ListItem(int handle, const std::string& name);
+bool MoveItem(int item, int index);

@@ -24,7 +24,7 @@ struct PairColor { int color; float position; };
 std::vector<std::pair<double, double>>* Items(int handle)
 {
     Object* object = FindObject(handle);
-    return object ? &object->items : nullptr;
+    return object ? &object->pairs : nullptr;
 }
 
 bool InRange(std::vector<std::pair<double, double>>* items, int index)

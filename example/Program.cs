@@ -6,13 +6,17 @@ using System.Globalization;
 using System.Linq;
 using System.Runtime.InteropServices;
 using Ixvotix.SignalLab;
+using OpenWire.Proxy;
 using Vcl;
 using Vcl.Native;
 
-// A native component class, as the library's callers write them.
+// A native component class, as the library's callers write them, with an output and an input pin.
 class Meter : VclComponent
 {
-	public Meter(IComponent root) : base(root) { MakeVCLInstance(false); }
+	SourcePin fOut; SinkPin fIn;
+	public Meter(IComponent root) : base(root) { fOut = new SourcePin(this, "Out"); fIn = new SinkPin(this, "In"); MakeVCLInstance(false); }
+	public SourcePin Out { get { return fOut; } }
+	public SinkPin In { get { return fIn; } }
 	public override void MakeVCLInstance(bool FromAddRange) { OpenVcl("TMeter", false, true); }
 }
 
@@ -90,6 +94,16 @@ static class Program
 		Access.VCL_SetDoubleProperty(meter.Get_VCL_Handle(), "Gain", 0.75);
 		Console.WriteLine("component:  Caption=" + Access.VCL_GetStringProperty(meter.Get_VCL_Handle(), "Caption")
 			+ " Gain=" + Access.VCL_GetDoubleProperty(meter.Get_VCL_Handle(), "Gain").ToString(CultureInfo.InvariantCulture));
+		Container form = new Container();
+		Component root = new Component();
+		form.Add(root, "Form1");
+		Meter source = new Meter(root), sink = new Meter(root);
+		form.Add(source, "Source");
+		form.Add(sink, "Sink");
+		source.Out.Connect(sink.In);
+		Console.WriteLine("pins:       " + source.Out.FullName + " -> " + source.Out[0].FullName);
+		source.Dispose();
+		sink.Dispose();
 		meter.Dispose();
 		return 0;
 	}

@@ -10,8 +10,6 @@ using OpenWire.Proxy;
 
 internal partial class Module1
 {
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void delete(void* pointer);
 
     [SpecialName]
     internal static unsafe gt* ProcessRealMatrixNotifyRootAssign(gt* self, gt* other)
@@ -679,7 +677,7 @@ internal partial class Module1
 
     internal static unsafe void* PinListSynchronizerDeletingDestroy(OpenWire.Native.VCLPinListSynchronizer* self, uint flags)
     {
-        bnh(self);
+        PinListSynchronizerDestroy(self);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self);

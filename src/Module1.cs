@@ -350,6 +350,7 @@ internal partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("VclEngine", EntryPoint = "GetNamedPin")]
     public unsafe static extern int GetNamedPin(int p0, sbyte* p1);
 
     [SuppressUnmanagedCodeSecurity]

@@ -71,9 +71,8 @@ namespace OpenWire {
 				PinList pl = null;
 
 				pl = fPinList;
-				// The indexer's result is assigned to a string here, while GetValue returns it as
-				// an object.
-				string result = pl[fIndex];
+				// The pin's short name, "3" for "Inputs.3".
+				string result = pl.get_Names(fIndex);
 
 				return result;
 			}

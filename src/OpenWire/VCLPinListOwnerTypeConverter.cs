@@ -51,8 +51,8 @@ namespace OpenWire {
 				// An unchanged count sends no change notifications and leaves the list alone.
 				if( ao.Count != newCount ) {
 					context.OnComponentChanging();
-					context.OnComponentChanged();
 					ao.Count = newCount;
+					context.OnComponentChanged();
 				}
 				result = ao;
 			} else {

@@ -15,14 +15,14 @@ namespace OpenWire {
 	/// State is held in fields so the click handlers can reach it while the drop-down is open.
 	/// </summary>
 	public class VCLSinkPinEditor: UITypeEditor {
-		private SinkPin fEditValue;
+		private Pin fEditValue;
 		private ITypeDescriptorContext fContext;
 		private IWindowsFormsEditorService fedSvc;
 		private bool fIsConfirmed;
 		
 		private void EditClickNotify(object sender, EventArgs e) {
 			SignalLabBasicVCL.VCLOWPinEditorForm frm = null;
-			frm = new SignalLabBasicVCL.VCLOWPinEditorForm(fEditValue.Component, fEditValue, true, false);
+			frm = new SignalLabBasicVCL.VCLOWPinEditorForm(fEditValue.Component, fEditValue, true, fEditValue is MultiSinkPin);
 			// The drop-down is closed first so the modal dialog does not open on top of it.
 			fedSvc.CloseDropDown();
 			fedSvc.ShowDialog( frm );
@@ -63,7 +63,6 @@ namespace OpenWire {
 			LinkLabel linkLabel = null;
 			LinkLabel disconnectLabel = null;
 
-			SignalLabBasicVCL.VCLOWPinEditorForm frm = null;
 			ArrayList al = null;
 			string s;
 			Pin tPin = null;
@@ -72,10 +71,8 @@ namespace OpenWire {
 			if( provider != null ) {
 				fedSvc = (IWindowsFormsEditorService)provider.GetService( typeof(IWindowsFormsEditorService) );
 				if( fedSvc != null ) {
-					fEditValue = (SinkPin)value;
+					fEditValue = (Pin)value;
 					fContext = context;
-
-					frm = new SignalLabBasicVCL.VCLOWPinEditorForm(fEditValue.Component, fEditValue, true, false);
 
 					// Create blank user-interface
 					//
@@ -92,7 +89,7 @@ namespace OpenWire {
                   // this pin and any pin it cannot connect to.
                   for (A = 0; A < fEditValue.Component.Site.Container.Components.Count; A++)
                   {
-                     al = Module1.bob(fEditValue.Component.Site.Container.Components[A]);
+                     al = Module1.GetComponentPins(fEditValue.Component.Site.Container.Components[A]);
                      foreach (OpenWire.Proxy.Pin i in al)
                      {
                         if ((i != fEditValue) && fEditValue.CanConnectTo(i))

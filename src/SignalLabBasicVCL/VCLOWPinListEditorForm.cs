@@ -26,8 +26,7 @@ public class VCLOWPinListEditorForm : Form
 		InitializeComponent();
 
 		countUpDown.Enabled = m_IsPinListOwner;
-		// The default NumericUpDown range is 0 to 100, so a larger count throws here. Setting
-		// Value can also run countUpDown_ValueChanged, which may add rows.
+		// Setting Value can run countUpDown_ValueChanged, which may add rows.
 		countUpDown.Value = m_PinList.Count;
 		// The loop starts at the current row count so that rows the handler already added are not
 		// added twice.
@@ -66,6 +65,7 @@ public class VCLOWPinListEditorForm : Form
 		// 
 		countUpDown.Location = new System.Drawing.Point( 53, 12 );
 		countUpDown.Name = "countUpDown";
+		countUpDown.Maximum = int.MaxValue;
 		countUpDown.Size = new System.Drawing.Size( 92, 20 );
 		countUpDown.TabIndex = 1;
 		countUpDown.ValueChanged += new System.EventHandler( this.countUpDown_ValueChanged );

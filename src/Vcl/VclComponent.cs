@@ -513,6 +513,7 @@ namespace Vcl {
                 Marshal.FreeHGlobal(intPtr);
                 // What was kept while no native object existed goes to the new one.
                 VCL_PopulateFromStorage();
+                _VCL_RegisterPins();
             }
         }
 
@@ -525,6 +526,7 @@ namespace Vcl {
             IEnumerator enumerator = null;
             IDisposable disposable;
             IVclContainer component = null;
+            Module1.RegisterPins(this);
             enumerator = m_Children.GetEnumerator();
             try
             {

@@ -48,3 +48,11 @@ Value* FindProperty(int handle, const char* path, bool make);
 // strings.cpp: AnsiStrings (text handed to managed code, destroyed by it).
 int NewAnsiString(const std::string& text);
 const char* AnsiText(int handle);   // nullptr for no AnsiString
+
+// pins.cpp, pinlists.cpp: an object's pins (the pin of a name, made on first use; 0 for no
+// object), deleted with it; an integer property set may be a pin list's count.
+int FindPin(int owner, const char* name);
+void DeletePin(int pin);
+void PinsDeleted(int owner);
+void ForgetPinList(int list);
+void IntegerPropertySet(int handle, const char* path);

@@ -56,6 +56,7 @@ bool DeleteObject(int handle)
     if (!g_objects.erase(handle))
         return false;
     FreeHandle(handle);
+    PinsDeleted(handle);
     std::vector<int> owned;
     for (auto& entry : g_objects)
     {
@@ -293,7 +294,10 @@ EXPORT int VCL_SetIntegerProperty(int handle, const char* name, int number)
 {
     Value value;
     value.i = number;
-    return SetValue(handle, name, value);
+    int done = SetValue(handle, name, value);
+    if (done)
+        IntegerPropertySet(handle, name);
+    return done;
 }
 
 EXPORT int VCL_SetCardinalProperty(int handle, const char* name, uint32_t number)

@@ -13,7 +13,7 @@ namespace OpenWire.Proxy
 	/// Managed side of a connection point. The native engine keeps the actual wiring, addressed by
 	/// the owner's handle plus the pin name. This class only tracks its own PinLink bookkeeping.
 	/// </summary>
-	public class Pin : PinBase
+	public unsafe class Pin : PinBase
 	{
 		internal Vcl.IVclContainer m_Owner;
 		internal string m_Name = null;
@@ -29,6 +29,174 @@ namespace OpenWire.Proxy
 
 		public static void OWPinDeleted(PinList APinLis)
 		{
+		}
+
+		static System.Collections.ArrayList s_AllPins = new System.Collections.ArrayList();
+
+		/// <summary>
+		/// Puts the pin in the registry and the engine's handle map, wires a link made while it had
+		/// no native object, and hands stored connections that were waiting for pins to their pins.
+		/// </summary>
+		public static void OWPinRegister(Pin APin)
+		{
+			if (!s_AllPins.Contains(APin))
+				s_AllPins.Add(APin);
+			Module1.MapPin(APin);
+			if (APin.m_Link != null)
+				APin.ConnectToLink();
+			foreach (Pin pin in s_AllPins.ToArray())
+				if (pin.fConnectionsData != null && pin.fConnectionsData.fConnections != null)
+					pin.fConnectionsData.SetOwner(pin);
+		}
+
+		public static void OWPinDeleted(Pin APin)
+		{
+			s_AllPins.Remove(APin);
+			Module1.UnmapPin(APin);
+		}
+
+		public static int AllPinsCount
+		{
+			get { return s_AllPins.Count; }
+		}
+
+		public static Pin get_AllPins(int index)
+		{
+			return (Pin)s_AllPins[index];
+		}
+
+		/// <summary>The engine's pin notices: a deleted pin leaves the registry.</summary>
+		internal static void IntNotify(EVCL_PIN_ACTION Action, int PinHandle)
+		{
+			Pin pin = Module1.PinFromHandle(PinHandle);
+			if (Action == EVCL_PIN_ACTION.VCL_PIN_NOTIFY_DELETE && pin != null)
+				OWPinDeleted(pin);
+		}
+
+		public string Name
+		{
+			get { return m_Name; }
+		}
+
+		/// <summary>The i-th connected pin.</summary>
+		public Pin this[int index]
+		{
+			get
+			{
+				sbyte* ptrSourceName = Module1.StringToAnsi(m_Name);
+				int Result = Module1.VCL_GetConnectedPin( m_Owner.Get_VCL_NoList_Handle(), ptrSourceName, index );
+				Marshal.FreeHGlobal((IntPtr)ptrSourceName);
+				return Module1.PinFromHandle(Result);
+			}
+		}
+
+		/// <summary>The pin the i-th connected pin was placed after, or null.</summary>
+		public Pin get_AfterPins(int index)
+		{
+			sbyte* ptrSourceName = Module1.StringToAnsi(m_Name);
+			int Result = Module1.VCL_GetConnectedAfterPin( m_Owner.Get_VCL_NoList_Handle(), ptrSourceName, index );
+			Marshal.FreeHGlobal((IntPtr)ptrSourceName);
+			return Module1.PinFromHandle(Result);
+		}
+
+		/// <summary>The i-th state dispatcher the pin belongs to.</summary>
+		public StateDispatcher get_Dispatchers(int index)
+		{
+			sbyte* ptrSourceName = Module1.StringToAnsi(m_Name);
+			int Result = Module1.VCL_GetConnectedDispatcher( m_Owner.Get_VCL_NoList_Handle(), ptrSourceName, index );
+			Marshal.FreeHGlobal((IntPtr)ptrSourceName);
+			return Module1.DispatcherFromHandle(Result);
+		}
+
+		/// <summary>
+		/// Takes what GetConnections writes: "@" and the root owner name, "~" and a pin the next one
+		/// goes after, "^" and a dispatcher name that the pins after it share with this one. Connects
+		/// each pin it finds by name and returns what it cannot resolve yet (null when nothing is
+		/// left); with no native object yet, everything is kept.
+		/// </summary>
+		public override string[] SetConnections(string[] connections)
+		{
+			if (connections == null)
+				return null;
+			if (m_Owner == null || m_Owner.Get_VCL_NoList_Handle() == 0)
+				return connections;
+			System.Collections.ArrayList left = new System.Collections.ArrayList();
+			string dispatcherName = null;
+			StateDispatcher dispatcher = null;
+			Pin after = null;
+			string afterName = null;
+			foreach (string entry in connections)
+			{
+				if (entry == null || entry.Length == 0)
+					continue;
+				if (entry[0] == '@')
+				{
+					m_OwnerName = entry.Substring(1);
+					continue;
+				}
+				if (entry[0] == '^')
+				{
+					dispatcherName = entry.Substring(1);
+					dispatcher = null;
+					for (int i = 0; i < StateDispatcher.DispatcherCount; i++)
+						if (StateDispatcher.get_Dispatchers(i).Name == dispatcherName)
+							dispatcher = StateDispatcher.get_Dispatchers(i);
+					if (dispatcher != null)
+						ConnectToState(dispatcher);
+					left.Add(entry);
+					continue;
+				}
+				if (entry[0] == '~')
+				{
+					afterName = entry;
+					after = GetPinByName(entry.Substring(1), RootComponent);
+					continue;
+				}
+				Pin other = GetPinByName(entry, RootComponent);
+				if (other == null || (afterName != null && after == null))
+				{
+					if (afterName != null)
+						left.Add(afterName);
+					left.Add(entry);
+				}
+				else if (dispatcherName == null)
+				{
+					if (!IsConnectedTo(other))
+					{
+						if (after != null)
+							ConnectAfter(other, after);
+						else
+							Connect(other);
+					}
+				}
+				else if (dispatcher == null)
+				{
+					// The first member found makes the dispatcher, named as it was saved.
+					if (after != null)
+						ConnectByStateAfter(other, after);
+					else
+						ConnectByState(other);
+					dispatcher = get_Dispatchers(ConnectedDispatcherCount - 1);
+					dispatcher.Name = dispatcherName;
+				}
+				else if (!other.IsConnectedToState(dispatcher))
+				{
+					if (after != null)
+						other.ConnectToStateAfter(dispatcher, after);
+					else
+						other.ConnectToState(dispatcher);
+				}
+				after = null;
+				afterName = null;
+			}
+			// Dispatcher names with no unresolved pin after them are dropped.
+			for (int i = left.Count - 1; i >= 0; i--)
+				if (((string)left[i])[0] == '^' && (i == left.Count - 1 || ((string)left[i + 1])[0] == '^'))
+					left.RemoveAt(i);
+			if (left.Count == 0)
+				return null;
+			left.Insert(0, "@" + m_OwnerName);
+			return (string[])left.ToArray(typeof(string));
 		}
 		
 		/// <summary>
@@ -58,7 +226,8 @@ namespace OpenWire.Proxy
 
 		}
 
-		static private unsafe VCLPinSynchronizer* fSynchronizer = null;
+		// Registers for the engine's pin notices.
+		static private unsafe VCLPinSynchronizer* fSynchronizer = Module1.NewPinSynchronizer();
 
 		/// <summary>
 		/// Takes over the other pin's connection data and re-owns it to this pin. The other pin
@@ -141,7 +310,7 @@ namespace OpenWire.Proxy
 				int i;
 				int Result= ConnectedPinCount;
 				for ( i = 0; i < ConnectedDispatcherCount; i = i + 1)
-					Result = Result + ( this[i].ConnectedPinCount - 1);
+					Result = Result + ( get_Dispatchers(i).ConnectedPinCount - 1);
 				return Result;
 			}
 		}
@@ -154,9 +323,9 @@ namespace OpenWire.Proxy
 		{
 			get
 			{
-				IntPtr ptrSourceName = Module1.StrAllocAnsi(m_Name);
+				sbyte* ptrSourceName = Module1.StringToAnsi(m_Name);
 				int Result = Module1.VCL_GetConnectedPinCount( m_Owner.Get_VCL_NoList_Handle(), ptrSourceName ) ;
-				Marshal.FreeHGlobal(ptrSourceName);
+				Marshal.FreeHGlobal((IntPtr)ptrSourceName);
 				return Result;
 			}
 		}
@@ -165,9 +334,9 @@ namespace OpenWire.Proxy
 		{
 			get
 			{
-				IntPtr ptrSourceName = Module1.StrAllocAnsi(m_Name);
+				sbyte* ptrSourceName = Module1.StringToAnsi(m_Name);
 				int Result = Module1.VCL_GetConnectedDispatcherCount( m_Owner.Get_VCL_NoList_Handle(), ptrSourceName ) ;
-				Marshal.FreeHGlobal(ptrSourceName);
+				Marshal.FreeHGlobal((IntPtr)ptrSourceName);
 				return Result;
 			}
 		}
@@ -333,11 +502,11 @@ namespace OpenWire.Proxy
 					{
 						m_Owner.RefreshRootName();
 						other.m_Owner.RefreshRootName();
-						IntPtr ptrSourceName = Module1.StrAllocAnsi(m_Name);
-						IntPtr ptrSinkName = Module1.StrAllocAnsi(other.m_Name);
+						sbyte* ptrSourceName = Module1.StringToAnsi(m_Name);
+						sbyte* ptrSinkName = Module1.StringToAnsi(other.m_Name);
 						bool tmp = Module1.VCL_ConnectPins( m_Owner.Get_VCL_NoList_Handle(), ptrSourceName, other.m_Owner.Get_VCL_NoList_Handle(), ptrSinkName) != 0 ? true:false;
-						Marshal.FreeHGlobal(ptrSinkName);
-						Marshal.FreeHGlobal(ptrSourceName);
+						Marshal.FreeHGlobal((IntPtr)ptrSinkName);
+						Marshal.FreeHGlobal((IntPtr)ptrSourceName);
 						Result = tmp;
 					}
 			return Result;
@@ -370,13 +539,13 @@ namespace OpenWire.Proxy
 								m_Owner.RefreshRootName();
 								other.m_Owner.RefreshRootName();
 								after_pin.m_Owner.RefreshRootName();
-								IntPtr ptrSourceName = Module1.StrAllocAnsi(m_Name);
-								IntPtr ptrSinkName = Module1.StrAllocAnsi(other.m_Name);
-								IntPtr ptrAfterName = Module1.StrAllocAnsi(after_pin.m_Name);
+								sbyte* ptrSourceName = Module1.StringToAnsi(m_Name);
+								sbyte* ptrSinkName = Module1.StringToAnsi(other.m_Name);
+								sbyte* ptrAfterName = Module1.StringToAnsi(after_pin.m_Name);
 								bool tmp = Module1.VCL_ConnectAfterPins( m_Owner.Get_VCL_NoList_Handle(), ptrSourceName, other.m_Owner.Get_VCL_NoList_Handle(), ptrSinkName, after_pin.m_Owner.Get_VCL_NoList_Handle(), ptrAfterName) != 0;
-								Marshal.FreeHGlobal(ptrAfterName);
-								Marshal.FreeHGlobal(ptrSinkName);
-								Marshal.FreeHGlobal(ptrSourceName);
+								Marshal.FreeHGlobal((IntPtr)ptrAfterName);
+								Marshal.FreeHGlobal((IntPtr)ptrSinkName);
+								Marshal.FreeHGlobal((IntPtr)ptrSourceName);
 								Result = tmp;
 							}
 			return Result;
@@ -386,9 +555,9 @@ namespace OpenWire.Proxy
 		{
 			// Nothing to disconnect until the owner has a native handle.
 			if (m_Owner.Get_VCL_NoList_Handle()==0)	return;
-			IntPtr ptrSourceName = Module1.StrAllocAnsi(m_Name);
+			sbyte* ptrSourceName = Module1.StringToAnsi(m_Name);
 			Module1.VCL_DisconnectPin( m_Owner.Get_VCL_NoList_Handle(), ptrSourceName);
-			Marshal.FreeHGlobal(ptrSourceName);
+			Marshal.FreeHGlobal((IntPtr)ptrSourceName);
 		}
 
 		/// <summary>
@@ -440,10 +609,10 @@ namespace OpenWire.Proxy
 			{
 				count = count + 1;
 				int j;
-				for ( j = 0; j < this[i].ConnectedPinCount; j = j + 1)
-					if ( this[i][j] != this )
+				for ( j = 0; j < get_Dispatchers(i).ConnectedPinCount; j = j + 1)
+					if ( get_Dispatchers(i)[j] != this )
 					{
-						if (this[i][j] != null)
+						if (get_Dispatchers(i).get_AfterPins(j) != null)
 							count = count + 2;
 						else
 							count = count + 1;
@@ -459,22 +628,22 @@ namespace OpenWire.Proxy
 					Result[count] = "~" + this.get_AfterPins(i1).FullSaveName;
 					count = count + 1;
 				}
-				Result[count] = this.get_Item(i1).FullSaveName;
+				Result[count] = this[i1].FullSaveName;
 				count = count + 1;
 			}
 			for ( i1 = 0; i1 < ConnectedDispatcherCount; i1 = i1 + 1)
 			{
-				Result[count] = "^" + this[i1].Name;
+				Result[count] = "^" + get_Dispatchers(i1).Name;
 				count = count + 1;
-				for ( i2 = 0; i2 < this[i1].ConnectedPinCount; i2 = i2 + 1)
-					if ( this[i1][i2] != this )
+				for ( i2 = 0; i2 < get_Dispatchers(i1).ConnectedPinCount; i2 = i2 + 1)
+					if ( get_Dispatchers(i1)[i2] != this )
 					{
-						if (this[i1][i2] != null)
+						if (get_Dispatchers(i1).get_AfterPins(i2) != null)
 						{
-							Result[count] = "~" + this[i1][i2].FullSaveName;
+							Result[count] = "~" + get_Dispatchers(i1).get_AfterPins(i2).FullSaveName;
 							count = count + 1;
 						}
-						Result[count] = this[i1][i2].FullSaveName;
+						Result[count] = get_Dispatchers(i1)[i2].FullSaveName;
 						count = count + 1;
 					}
 			}
@@ -514,11 +683,11 @@ namespace OpenWire.Proxy
 				Result = true;
 			else
 				{
-					IntPtr ptrSourceName = Module1.StrAllocAnsi(m_Name);
-					IntPtr ptrSinkName = Module1.StrAllocAnsi(other.m_Name);
+					sbyte* ptrSourceName = Module1.StringToAnsi(m_Name);
+					sbyte* ptrSinkName = Module1.StringToAnsi(other.m_Name);
 					bool tmp = Module1.VCL_ConnectPinsByState( m_Owner.Get_VCL_NoList_Handle(), ptrSourceName, other.m_Owner.Get_VCL_NoList_Handle(), ptrSinkName) != 0;
-					Marshal.FreeHGlobal(ptrSinkName);
-					Marshal.FreeHGlobal(ptrSourceName);
+					Marshal.FreeHGlobal((IntPtr)ptrSinkName);
+					Marshal.FreeHGlobal((IntPtr)ptrSourceName);
 					Result = tmp;
 				}
 			return Result;
@@ -538,13 +707,13 @@ namespace OpenWire.Proxy
 					Result = true;
 			else
 				{
-					IntPtr ptrSourceName = Module1.StrAllocAnsi(m_Name);
-					IntPtr ptrSinkName = Module1.StrAllocAnsi(other.m_Name);
-					IntPtr ptrAfterName = Module1.StrAllocAnsi(after.m_Name);
+					sbyte* ptrSourceName = Module1.StringToAnsi(m_Name);
+					sbyte* ptrSinkName = Module1.StringToAnsi(other.m_Name);
+					sbyte* ptrAfterName = Module1.StringToAnsi(after.m_Name);
 					bool tmp = Module1.VCL_ConnectPinsByStateAfter( m_Owner.Get_VCL_NoList_Handle(), ptrSourceName, other.m_Owner.Get_VCL_NoList_Handle(), ptrSinkName, after.m_Owner.Get_VCL_NoList_Handle(), ptrAfterName) != 0;
-					Marshal.FreeHGlobal(ptrAfterName);
-					Marshal.FreeHGlobal(ptrSinkName);
-					Marshal.FreeHGlobal(ptrSourceName);
+					Marshal.FreeHGlobal((IntPtr)ptrAfterName);
+					Marshal.FreeHGlobal((IntPtr)ptrSinkName);
+					Marshal.FreeHGlobal((IntPtr)ptrSourceName);
 					Result = tmp;
 				}
 			return Result;
@@ -559,11 +728,11 @@ namespace OpenWire.Proxy
 				Result = true;
 			else
 				{
-					IntPtr ptrSourceName = Module1.StrAllocAnsi(m_Name);
-					IntPtr ptrSinkName = Module1.StrAllocAnsi(other.m_Name);
+					sbyte* ptrSourceName = Module1.StringToAnsi(m_Name);
+					sbyte* ptrSinkName = Module1.StringToAnsi(other.m_Name);
 					bool tmp = Module1.VCL_CanConnectToPin( m_Owner.Get_VCL_NoList_Handle(), ptrSourceName, other.m_Owner.Get_VCL_NoList_Handle(), ptrSinkName) != 0;
-					Marshal.FreeHGlobal(ptrSinkName);
-					Marshal.FreeHGlobal(ptrSourceName);
+					Marshal.FreeHGlobal((IntPtr)ptrSinkName);
+					Marshal.FreeHGlobal((IntPtr)ptrSourceName);
 					Result = tmp;
 				}
 			return Result;
@@ -580,13 +749,13 @@ namespace OpenWire.Proxy
 				Result = true;
 			else
 				{
-					IntPtr ptrSourceName = Module1.StrAllocAnsi(m_Name);
-					IntPtr ptrSinkName = Module1.StrAllocAnsi(other.m_Name);
-					IntPtr ptrAfterName = Module1.StrAllocAnsi(after.m_Name);
+					sbyte* ptrSourceName = Module1.StringToAnsi(m_Name);
+					sbyte* ptrSinkName = Module1.StringToAnsi(other.m_Name);
+					sbyte* ptrAfterName = Module1.StringToAnsi(after.m_Name);
 					bool tmp = Module1.VCL_CanConnectAfterPin( m_Owner.Get_VCL_NoList_Handle(), ptrSourceName, other.m_Owner.Get_VCL_NoList_Handle(), ptrSinkName, after.m_Owner.Get_VCL_NoList_Handle(), ptrAfterName) != 0;
-					Marshal.FreeHGlobal(ptrAfterName);
-					Marshal.FreeHGlobal(ptrSinkName);
-					Marshal.FreeHGlobal(ptrSourceName);
+					Marshal.FreeHGlobal((IntPtr)ptrAfterName);
+					Marshal.FreeHGlobal((IntPtr)ptrSinkName);
+					Marshal.FreeHGlobal((IntPtr)ptrSourceName);
 					Result = tmp;
 				}
 			return Result;
@@ -600,11 +769,11 @@ namespace OpenWire.Proxy
 				Result = true;
 			else
 				{
-					IntPtr ptrSourceName = Module1.StrAllocAnsi(m_Name);
+					sbyte* ptrSourceName = Module1.StringToAnsi(m_Name);
 					// Uses the dispatcher's native handle directly instead of an owner handle plus
 					// a name.
 					bool tmp = Module1.VCL_CanConnectToState( m_Owner.Get_VCL_NoList_Handle(), ptrSourceName, state.fHandle) != 0;
-					Marshal.FreeHGlobal(ptrSourceName);
+					Marshal.FreeHGlobal((IntPtr)ptrSourceName);
 					Result = tmp;
 				}
 			return Result;
@@ -618,9 +787,9 @@ namespace OpenWire.Proxy
 				Result = true;
 			else
 				{
-					IntPtr ptrSourceName = Module1.StrAllocAnsi(m_Name);
+					sbyte* ptrSourceName = Module1.StringToAnsi(m_Name);
 					bool tmp = Module1.VCL_ConnectToState( m_Owner.Get_VCL_NoList_Handle(), ptrSourceName, state.fHandle) != 0;
-					Marshal.FreeHGlobal(ptrSourceName);
+					Marshal.FreeHGlobal((IntPtr)ptrSourceName);
 					Result = tmp;
 				}
 			return Result;
@@ -641,11 +810,11 @@ namespace OpenWire.Proxy
 					Result = true;
 			else
 				{
-					IntPtr ptrSourceName = Module1.StrAllocAnsi(m_Name);
-					IntPtr ptrAfterName = Module1.StrAllocAnsi(after.m_Name);
+					sbyte* ptrSourceName = Module1.StringToAnsi(m_Name);
+					sbyte* ptrAfterName = Module1.StringToAnsi(after.m_Name);
 					bool tmp = Module1.VCL_ConnectToStateAfterPin( m_Owner.Get_VCL_NoList_Handle(), ptrSourceName, state.fHandle, after.m_Owner.Get_VCL_NoList_Handle(), ptrAfterName) != 0;
-					Marshal.FreeHGlobal(ptrAfterName);
-					Marshal.FreeHGlobal(ptrSourceName);
+					Marshal.FreeHGlobal((IntPtr)ptrAfterName);
+					Marshal.FreeHGlobal((IntPtr)ptrSourceName);
 					Result = tmp;
 				}
 			return Result;
@@ -661,11 +830,11 @@ namespace OpenWire.Proxy
 				Result = false;
 			else
 				{
-					IntPtr ptrSourceName = Module1.StrAllocAnsi(m_Name);
-					IntPtr ptrSinkName = Module1.StrAllocAnsi(other.m_Name);
+					sbyte* ptrSourceName = Module1.StringToAnsi(m_Name);
+					sbyte* ptrSinkName = Module1.StringToAnsi(other.m_Name);
 					bool tmp = Module1.VCL_IsConnectedToPin( m_Owner.Get_VCL_NoList_Handle(), ptrSourceName, other.m_Owner.Get_VCL_NoList_Handle(), ptrSinkName) != 0;
-					Marshal.FreeHGlobal(ptrSinkName);
-					Marshal.FreeHGlobal(ptrSourceName);
+					Marshal.FreeHGlobal((IntPtr)ptrSinkName);
+					Marshal.FreeHGlobal((IntPtr)ptrSourceName);
 					Result = tmp;
 				}
 			return Result;
@@ -679,11 +848,11 @@ namespace OpenWire.Proxy
 				Result = false;
 			else
 				{
-					IntPtr ptrSourceName = Module1.StrAllocAnsi(m_Name);
-					IntPtr ptrSinkName = Module1.StrAllocAnsi(other.m_Name);
+					sbyte* ptrSourceName = Module1.StringToAnsi(m_Name);
+					sbyte* ptrSinkName = Module1.StringToAnsi(other.m_Name);
 					bool tmp = Module1.VCL_IsConnectedToPinByState( m_Owner.Get_VCL_NoList_Handle(), ptrSourceName, other.m_Owner.Get_VCL_NoList_Handle(), ptrSinkName) != 0;
-					Marshal.FreeHGlobal(ptrSinkName);
-					Marshal.FreeHGlobal(ptrSourceName);
+					Marshal.FreeHGlobal((IntPtr)ptrSinkName);
+					Marshal.FreeHGlobal((IntPtr)ptrSourceName);
 					Result = tmp;
 				}
 			return Result;
@@ -697,9 +866,9 @@ namespace OpenWire.Proxy
 				Result = true;
 			else
 				{
-					IntPtr ptrSourceName = Module1.StrAllocAnsi(m_Name);
+					sbyte* ptrSourceName = Module1.StringToAnsi(m_Name);
 					bool tmp = Module1.VCL_IsConnectedToState( m_Owner.Get_VCL_NoList_Handle(), ptrSourceName, state.fHandle) != 0;
-					Marshal.FreeHGlobal(ptrSourceName);
+					Marshal.FreeHGlobal((IntPtr)ptrSourceName);
 					Result = tmp;
 				}
 			return Result;
@@ -708,18 +877,18 @@ namespace OpenWire.Proxy
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool IsConnected()
 		{
-			IntPtr ptrSourceName = Module1.StrAllocAnsi(m_Name);
+			sbyte* ptrSourceName = Module1.StringToAnsi(m_Name);
 			bool Result = Module1.VCL_IsConnectedPin( m_Owner.Get_VCL_NoList_Handle(), ptrSourceName) != 0;
-			Marshal.FreeHGlobal(ptrSourceName);
+			Marshal.FreeHGlobal((IntPtr)ptrSourceName);
 			return Result;
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool IsStateConnected()
 		{
-			IntPtr ptrSourceName = Module1.StrAllocAnsi(m_Name);
+			sbyte* ptrSourceName = Module1.StringToAnsi(m_Name);
 			bool Result = Module1.VCL_IsStateConnectedPin( m_Owner.Get_VCL_NoList_Handle(), ptrSourceName) != 0;
-			Marshal.FreeHGlobal(ptrSourceName);
+			Marshal.FreeHGlobal((IntPtr)ptrSourceName);
 			return Result;
 		}
 

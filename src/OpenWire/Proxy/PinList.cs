@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using OpenWire.Native;
 using Vcl;
-using VCLPAL;
 
 namespace OpenWire.Proxy
 {
@@ -107,11 +106,16 @@ namespace OpenWire.Proxy
 					num2 = num5;
 					num5++;
 				}
-				array[num] = get_Item(num).SetConnections(array2);
+				array[num] = this[num].SetConnections(array2);
 				num++;
 				num2++;
 			}
-			return null;
+			// What the pins could not resolve yet is kept, joined in pin order.
+			ArrayList left = new ArrayList();
+			foreach (string[] rest in array)
+				if (rest != null)
+					left.AddRange(rest);
+			return left.Count == 0 ? null : (string[])left.ToArray(typeof(string));
 		}
 
 		/// <summary>
@@ -123,7 +127,7 @@ namespace OpenWire.Proxy
 			string[][] array = new string[Count][];
 			for (int i = 0; i < Count; i++)
 			{
-				array[i] = get_Item(i).GetConnections();
+				array[i] = this[i].GetConnections();
 				num += array[i].Length;
 			}
 			string[] array2 = new string[num];
@@ -150,7 +154,7 @@ namespace OpenWire.Proxy
 		/// </summary>
 		public void SetLink(int index, PinLink aLink)
 		{
-			if (index < Count)
+			if (index < m_Pins.Count)
 			{
 				((Pin)m_Pins[index]).Link = aLink;
 			}
@@ -168,16 +172,14 @@ namespace OpenWire.Proxy
 			}
 		}
 
-		public Pin get_Item(int index)
+		public Pin this[int index]
 		{
-			return (Pin)m_Pins[index];
+			get { return (Pin)m_Pins[index]; }
 		}
 
-		[IndexerName("Names")]
-		public string this[int index]
+		// Pins are named "<list>.<index>", so "Inputs.3" gives "3".
+		public string get_Names(int index)
 		{
-			// Pins are named "<list>.<index>", so "Inputs.3" gives "3".
-			get { 
 				string text = null;
 				text = ((Pin)m_Pins[index]).Name;
 				int num = text.IndexOf('.');
@@ -186,7 +188,35 @@ namespace OpenWire.Proxy
 					text = text.Remove(0, num + 1);
 				}
 				return text;
+		}
+
+		/// <summary>The engine's count of the list (0 while the owner has no native object).</summary>
+		public unsafe int Count
+		{
+			get
+			{
+				int count = 0;
+				if (m_Owner != null && m_Owner.Get_VCL_Handle() != 0)
+				{
+					sbyte* ptr = Module1.StringToAnsi(m_Name + ".Count");
+					Module1.VCL_GetIntegerProperty(m_Owner.Get_VCL_Handle(), ptr, &count);
+					Marshal.FreeHGlobal(new IntPtr(ptr));
+				}
+				return count;
 			}
+		}
+
+		/// <summary>The list's native object: the owner's sub-object of the list's name.</summary>
+		public unsafe int Get_VCL_Handle()
+		{
+			int handle = 0;
+			if (m_Owner != null && m_Owner.Get_VCL_Handle() != 0)
+			{
+				sbyte* ptr = Module1.StringToAnsi(m_Name);
+				Module1.VCL_GetObjectProperty(m_Owner.Get_VCL_Handle(), ptr, &handle);
+				Marshal.FreeHGlobal(new IntPtr(ptr));
+			}
+			return handle;
 		}
 
 		public IComponent Component
@@ -199,13 +229,30 @@ namespace OpenWire.Proxy
 			m_Pins = new ArrayList();
 		}
 
+		public unsafe PinList(IVclContainer owner, string name)
+		{
+			m_Owner = owner;
+			m_Name = name;
+			m_Pins = new ArrayList();
+			m_Synchronizer = Module1.NewPinListSynchronizer(this);
+		}
+
+		/// <summary>Takes over the other list's connection data, as Pin does.</summary>
+		public PinList(IVclContainer owner, string name, PinList other)
+			: this(owner, name)
+		{
+			fConnectionsData = other.fConnectionsData;
+			if (fConnectionsData != null)
+				fConnectionsData.SetOwner(this);
+		}
+
 		private unsafe void csk()
 		{
 			// The native synchronizer is deleted before the pins are reported as deleted.
 			VCLPinListSynchronizer* synchronizer = m_Synchronizer;
 			if (synchronizer != null)
 			{
-				Module1.DeleteSynchronizer(synchronizer, 1u);
+				Module1.PinListSynchronizerDeletingDestroy(synchronizer, 1u);
 			}
 			m_Synchronizer = null;
 			for (int i = 0; i < Count; i++)
@@ -239,10 +286,6 @@ namespace OpenWire.Proxy
 				}
 				m_Links = null;
 			}
-			for (int j = 0; j < Count; j++)
-			{
-				Pin.OWPinRegister((Pin)m_Pins[j]);
-			}
 		}
 
 		internal void IntNotify(EVCL_PINLIST_ACTION Action, int aHandle, int PinIndex1, int PinIndex2)
@@ -258,13 +301,13 @@ namespace OpenWire.Proxy
 					switch (Action)
 					{
 					case EVCL_PINLIST_ACTION.VCL_PINLIST_NOTIFY_CHANGE:
-						if (PinIndex1 >= m_Pins.Count)
+						while (PinIndex1 >= m_Pins.Count)
 						{
 							pin = CreatePin(m_Pins.Count);
 							m_Pins.Add(pin);
 						}
 						fConnectionsData.SetOwner(this);
-						Pin.OWPinRegister(get_Item(PinIndex1));
+						Pin.OWPinRegister(this[PinIndex1]);
 						break;
 					case EVCL_PINLIST_ACTION.VCL_PINLIST_NOTIFY_DELETE:
 						// Deletes reported during a collection update are ignored.
@@ -292,7 +335,7 @@ namespace OpenWire.Proxy
 			Pin pin = null;
 			// The unmanaged copy of the name is only needed for the native call and is freed
 			// before returning.
-			sbyte* ptr = StringHelper.AllocHGlobal(m_Name);
+			sbyte* ptr = Module1.StringToAnsi(m_Name);
 			switch ((PIN_TYPE)Module1.VCL_GetPinListPinType(m_Owner.Get_VCL_Handle(), ptr, index))
 			{
 			case PIN_TYPE.PIN_TYPE_SOURCEPIN:
@@ -319,7 +362,7 @@ namespace OpenWire.Proxy
 					pin = CreatePin(i);
 					m_Pins.Add(pin);
 				}
-				Pin.OWPinRegister(get_Item(i));
+				Pin.OWPinRegister(this[i]);
 			}
 		}
 

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using Vcl;
-using VCLPAL;
 
 namespace OpenWire.Proxy
 {
@@ -15,8 +14,9 @@ namespace OpenWire.Proxy
 		protected int m_Count;
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
-		public int Count
+		public new int Count
 		{
+			get { return m_Count; }
 			set
 			{
 				unsafe
@@ -26,7 +26,7 @@ namespace OpenWire.Proxy
 					m_Count = value;
 					if (m_Owner.Get_VCL_Handle() != 0)
 					{
-						sbyte* ptr = StringHelper.AllocHGlobal(m_Name + ".Count");
+						sbyte* ptr = Module1.StringToAnsi(m_Name + ".Count");
 						Module1.VCL_SetIntegerProperty(m_Owner.Get_VCL_Handle(), ptr, value);
 						Marshal.FreeHGlobal(new IntPtr(ptr));
 					}

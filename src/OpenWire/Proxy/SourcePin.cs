@@ -53,11 +53,7 @@ namespace OpenWire.Proxy
 			m_Link.m_SourcePin = null;
 			while ( m_Link.m_SinkList.Count != 0 )
 			{
-				foreach (Pin tmpLoopVar0 in m_Link.m_SinkList)
-				{
-					Pin pin = tmpLoopVar0;
-					((Pin) m_Link.m_SinkList[0]).Disconnect();
-				}
+				((Pin) m_Link.m_SinkList[0]).Disconnect();
 			}
 		}
 

@@ -81,8 +81,40 @@ namespace OpenWire.Proxy
 
         static unsafe StateDispatcher()
         {
-            // The synchronizer pointer starts out null.
-            StateDispatcher.fSynchronizer = (VCLDispatcherSynchronizer*) 0;
+            // Registers for the engine's dispatcher notices.
+            StateDispatcher.fSynchronizer = Module1.NewDispatcherSynchronizer();
+        }
+
+        internal StateDispatcher(int handle)
+        {
+            this.fHandle = handle;
+        }
+
+        /// <summary>The i-th of the engine's dispatchers.</summary>
+        public static StateDispatcher get_Dispatchers(int index)
+        {
+            return Module1.DispatcherFromHandle(Module1.VCL_GetDispatcher(index));
+        }
+
+        /// <summary>The i-th member pin.</summary>
+        public Pin this[int index]
+        {
+            get { return Module1.PinFromHandle(Module1.VCL_GetDispatcherPin(this.fHandle, index)); }
+        }
+
+        /// <summary>The pin the i-th member was placed after, or null.</summary>
+        public Pin get_AfterPins(int index)
+        {
+            return Module1.PinFromHandle(Module1.VCL_GetDispatcherAfterPin(this.fHandle, index));
+        }
+
+        /// <summary>The engine's dispatcher notices keep the handle map.</summary>
+        internal static void IntNotify(EVCL_PIN_ACTION Action, int handle)
+        {
+            if (Action == EVCL_PIN_ACTION.VCL_PIN_NOTIFY_DELETE)
+                Module1.DispatcherHandles.Remove(handle);
+            else
+                Module1.DispatcherFromHandle(handle);
         }
     }
 }

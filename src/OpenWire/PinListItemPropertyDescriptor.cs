@@ -13,11 +13,11 @@ namespace OpenWire {
 		protected int fIndex;
 
 		/// <summary>
-		/// The base name is a placeholder; the grid shows DisplayName, which comes from the list at
-		/// this index.
+		/// The base name is the index, as a grid may tell rows apart by name; the grid shows
+		/// DisplayName, which comes from the list at this index.
 		/// </summary>
 		public PinListItemPropertyDescriptor( PinList aPinList, ITypeDescriptorContext context, int index, Attribute[] attrs )
-            : base("Unknown", attrs) {
+            : base(index.ToString(), attrs) {
 			fContext = context;
 			fPinList = aPinList;
 			fIndex = index;

@@ -34,7 +34,8 @@ namespace OpenWire {
 			if( destinationType == typeof(string) ) {
 				Pin = (Pin)value;
 				if( !Pin.IsConnected() ) {
-					result = "(Disconnected)";
+					// A pin joined to a state dispatcher shows the dispatcher's name.
+					result = Pin.IsStateConnected() ? Pin.get_Dispatchers(0).Name : "(Disconnected)";
 				} else if( Pin.ConnectedPinCount == 1 ) {
 					result = Pin[0].FullName;
 				} else {

@@ -10,6 +10,7 @@ namespace SignalLabBasicVCL
 /// <summary>
 /// Lists the pins on the design surface that the pin is connected to or can connect to, the
 /// connected ones checked. OK connects the newly checked pins and disconnects the unchecked ones.
+/// A multi-sink pin is edited as a sink.
 /// </summary>
 public class VCLOWPinEditorForm : Form
 {
@@ -17,7 +18,6 @@ public class VCLOWPinEditorForm : Form
 	{
 		m_Pin = aPin;
 		m_IsSink = aIsSink;
-		m_IsMultiSink = aIsMultiSink;
 		InitializeComponent();
 		if( aComponent != null && aComponent.Site != null && aComponent.Site.Container != null )
 			foreach( IComponent component in aComponent.Site.Container.Components )
@@ -109,6 +109,5 @@ public class VCLOWPinEditorForm : Form
 	ArrayList m_Pins = new ArrayList();
 	Pin m_Pin;
 	bool m_IsSink;
-	bool m_IsMultiSink;
 }
 }

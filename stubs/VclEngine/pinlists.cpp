@@ -9,7 +9,7 @@
 #include "engine.h"
 
 typedef void (*PinListNotify)(int action, int list, int index1, int index2, void* data);
-enum { ListChange, ListDelete, ListExchange };
+enum { ListChange, ListDelete };
 
 static std::map<int, int> g_counts;     // a list's object -> the pins it has told of
 static std::map<int, std::pair<void*, void*>> g_listNotifiers;

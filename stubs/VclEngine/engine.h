@@ -63,3 +63,10 @@ Value* FindEvent(int handle, const char* name);
 void LeaveList(int handle);
 int ListItem(int handle, const std::string& name);
 bool MoveItem(int item, int index);
+// pins.cpp, pinlists.cpp: an object's pins (the pin of a name, made on first use; 0 for no
+// object), deleted with it; an integer property set may be a pin list's count.
+int FindPin(int owner, const char* name);
+void DeletePin(int pin);
+void PinsDeleted(int owner);
+void ForgetPinList(int list);
+void IntegerPropertySet(int handle, const char* path);

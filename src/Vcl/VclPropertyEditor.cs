@@ -281,10 +281,10 @@ namespace Vcl
                 fedSvc = null;
 
                 // Only a confirmed selection is applied. The list text goes through the property's
-                // TypeConverter, so each native value string must be convertible.
+                // TypeConverter, with this context, so each native value string must be convertible.
                 if (fIsConfirmed && (edit_list.SelectedItem != null))
                 {
-                  value = context.PropertyDescriptor.Converter.ConvertFrom(edit_list.SelectedItem.ToString());
+                  value = context.PropertyDescriptor.Converter.ConvertFrom(context, System.Globalization.CultureInfo.CurrentCulture, edit_list.SelectedItem.ToString());
 
                   return value;
                 }

@@ -106,11 +106,15 @@ public class DesignerTests : IDisposable
 		Assert.Equal(b.Get_VCL_Handle(), Access.VCL_GetObjectProperty(h, "Buddy"));
 		GridItem buddy = Entry(a, "Buddy");
 		Assert.Equal("B", buddy.GetType().GetProperty("ValueText").GetValue(buddy));
+		// The converter is shared with B's Buddy, shown last; the pick goes to A's only.
+		GridItem other = Entry(b, "Buddy");
+		Assert.Equal("B", other.GetType().GetProperty("ValueText").GetValue(other));
 
 		DropDown dropDown = new DropDown { Picked = "C" };
 		Call(buddy, "EditValue", dropDown);
 		Assert.Equal(new[] { "A", "B", "C" }, dropDown.Offered);
 		Assert.Equal(c.Get_VCL_Handle(), Access.VCL_GetObjectProperty(h, "Buddy"));
+		Assert.Equal(b.Get_VCL_Handle(), Access.VCL_GetObjectProperty(b.Get_VCL_Handle(), "Buddy"));
 
 
 		// Lines is an owned sub-object: its editor is a dialog, whose edit modifies the component.

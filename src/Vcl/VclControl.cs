@@ -572,6 +572,7 @@ public partial class VclControl : Control, IVclContainer, IVclComponent, ISuppor
 	{
 		IEnumerator enumerator = null;
 		IVclContainer vclContainer = null;
+		Module1.RegisterPins(this);
 		// Pin registration is passed down to every tracked child in list order.
 		enumerator = m_Children.GetEnumerator();
 		try
@@ -748,6 +749,7 @@ public partial class VclControl : Control, IVclContainer, IVclComponent, ISuppor
 			Marshal.FreeHGlobal(intPtr);
 			// What was kept while no native control existed goes to the new one.
 			VCL_PopulateFromStorage();
+			_VCL_RegisterPins();
 		}
 	}
 

@@ -6,9 +6,12 @@ using Vcl.Native;
 using Xunit;
 
 // A control class as callers write them: its native control shows its Text as Caption and its
-// BackColor as Color.
+// BackColor as Color; it has a pin.
 public class Knob : VclControl
 {
+	OpenWire.Proxy.SourcePin fOut;
+	public Knob() { fOut = new OpenWire.Proxy.SourcePin(this, "Out"); }
+	public OpenWire.Proxy.SourcePin Out { get { return fOut; } }
 	public override void MakeVCLInstance(bool FromAddRange) { OpenVcl("TKnob", false, true); }
 	protected override int GetIntTextType() { return 1; }
 	protected override int GetIntColorType() { return 1; }
@@ -58,6 +61,7 @@ public class ControlCollectionTests
 		int h = knob.Get_VCL_Handle();
 		Assert.NotEqual(0, h);
 		Assert.Equal(h, knob.Get_Own_Handle());
+		Assert.Contains(knob.Out, System.Linq.Enumerable.Select(System.Linq.Enumerable.Range(0, OpenWire.Proxy.Pin.AllPinsCount), OpenWire.Proxy.Pin.get_AllPins));
 		Assert.Equal(40, Access.VCL_GetIntegerProperty(h, "Width"));
 		knob.Text = "Gain";
 		knob.BackColor = Color.Navy;

@@ -7,7 +7,7 @@
 //  - Values (a point's X/Y, a size's Width/Height, a layer's HasEnable/CanDisable/LayerIndex)
 //    are properties of the object's bag, read back as written.
 //  - An image holds the bytes of the file it loaded and writes them back as they are; its size is
-//    read from a PNG or BMP header (0 for other formats).
+//    read from a PNG or BMP header (0 for other formats), the two formats GetFormats names.
 //  - Calls with no state of their own (InvalidateBackground, SendStartCommand, SendStopCommand,
 //    ClearQueue) count themselves in an integer property named after the call; a start command
 //    keeps its rate in "SampleRate" and raises the start notice "OnStart" with it (events.cpp).

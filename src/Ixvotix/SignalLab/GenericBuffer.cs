@@ -6,7 +6,7 @@ namespace Ixvotix.SignalLab {
   {
     #region Fields
     /// <summary>
-    /// Not assigned in this class. BlockBuffer reads FDataPtr and FSize directly.
+    /// Set by PopulateCahces. BlockBuffer reads FDataPtr and FSize directly.
     /// </summary>
     protected void* FDataPtr;
     protected UInt32 FByteSize;

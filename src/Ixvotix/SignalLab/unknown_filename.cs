@@ -210,7 +210,7 @@ namespace Ixvotix.SignalLab
 		public unsafe void Copy( RealBuffer Src )
 		{
 			int i;
-			// The source pointer is taken before this.Write() runs Unique on the destination.
+			// The source pointer is taken before Unique runs on the destination.
 			double * src_ptr = Src.Read() ;
 			uint n_min;
 			// Only the shorter length is copied. For example, with this at 10 and Src at 4, four

@@ -12,7 +12,7 @@ namespace Vcl.Native
 	public class Access
 	{
 		/// <summary>The managed name of each native class name the module's start registered.</summary>
-		public static readonly System.Collections.Generic.Dictionary<string, string> VclNames = new System.Collections.Generic.Dictionary<string, string>();
+		internal static readonly System.Collections.Generic.Dictionary<string, string> VclNames = new System.Collections.Generic.Dictionary<string, string>();
 
 		public static void RegisterVclName(string VclName, string ManagedName)
 		{

@@ -151,6 +151,12 @@ namespace Ixvotix.SignalLab
 
   public delegate void RealBufferGenEvent( object Sender, RealBufferGenEventArgs Args );
 
+  public struct RealComplex
+  {
+    public Double Real;
+    public Double Imaginary;
+  }
+
   public enum SynchronizeType
   {
     None,

@@ -176,6 +176,17 @@ internal partial class Module1
 		for (int i = 0; i < count; i++)
 			items[i] = f(items[i], source[i]);
 	}
+
+	/// <summary>The sum of a[i] * b[i] over the elements both buffers have.</summary>
+	internal static unsafe T Dot<T>(void* a, void* b, Func<T, T, T> add, Func<T, T, T> multiply) where T : unmanaged
+	{
+		T* x = Items<T>(a);
+		T* y = Items<T>(b);
+		T sum = default(T);
+		for (int i = Math.Min(Count(a), Count(b)) - 1; i >= 0; i--)
+			sum = add(sum, multiply(x[i], y[i]));
+		return sum;
+	}
 	#endregion Element helpers
 
 	#region Block buffers
@@ -245,12 +256,7 @@ internal partial class Module1
 
 	public static unsafe double beq(TSLVCSimpleRealBuffer* buffer, TSLVCSimpleRealBuffer* src)
 	{
-		double* a = Items<double>(buffer);
-		double* b = Items<double>(src);
-		double sum = 0.0;
-		for (int i = Math.Min(Count(buffer), Count(src)) - 1; i >= 0; i--)
-			sum += a[i] * b[i];
-		return sum;
+		return Dot<double>(buffer, src, (x, y) => x + y, (x, y) => x * y);
 	}
 
 	internal static Func<double, double> Threshold(double threshold, TSLThresholdType type)
@@ -401,12 +407,7 @@ internal partial class Module1
 
 	public static unsafe int TSLVCSimpleIntegerBuffer__Dot(TSLVCSimpleIntegerBuffer* buffer, TSLVCSimpleIntegerBuffer* src)
 	{
-		int* a = Items<int>(buffer);
-		int* b = Items<int>(src);
-		int sum = 0;
-		for (int i = Math.Min(Count(buffer), Count(src)) - 1; i >= 0; i--)
-			sum += a[i] * b[i];
-		return sum;
+		return Dot<int>(buffer, src, (x, y) => x + y, (x, y) => x * y);
 	}
 	#endregion Integer buffers
 

@@ -39,11 +39,7 @@ namespace Ixvotix.SignalLab
 
 		public static RealComplex SLExposedComplexBuffer_Dot(TSLVCSimpleComplexBuffer* buffer, TSLVCSimpleComplexBuffer* src)
 		{
-			Complex* a = Module1.Items<Complex>(buffer);
-			Complex* b = Module1.Items<Complex>(src);
-			Complex sum = Complex.Zero;
-			for (int i = Math.Min(Module1.Count(buffer), Module1.Count(src)) - 1; i >= 0; i--)
-				sum += a[i] * b[i];
+			Complex sum = Module1.Dot<Complex>(buffer, src, Complex.Add, Complex.Multiply);
 			return new RealComplex { Real = sum.Real, Imaginary = sum.Imaginary };
 		}
 

@@ -721,11 +721,12 @@ public partial class VclControl : Control, IVclContainer, IVclComponent, ISuppor
 
 	public virtual void EndInit()
 	{
-		// Only the outermost call makes the native object again and ends loading.
+		// Only the outermost call makes the native object again, once this control has its
+		// window (else OnHandleCreated makes it), and ends loading.
 		m_InUpdate--;
 		if (m_InUpdate == 0)
 		{
-			if (m_Handle == 0)
+			if (m_Handle == 0 && IsHandleCreated)
 			{
 				MakeVCLInstance(false);
 			}
@@ -747,8 +748,14 @@ public partial class VclControl : Control, IVclContainer, IVclComponent, ISuppor
 			HWND__* parent = (HWND__*)(void*)(IsHandleCreated ? Handle : IntPtr.Zero);
 			m_Handle = Module1.VCL_NewControlSize(parent, (sbyte*)(void*)intPtr, m_RootHandle, 0, 0, Width, Height, num, formInitSection);
 			Marshal.FreeHGlobal(intPtr);
-			// What was kept while no native control existed goes to the new one.
+			// What was kept while no native control existed goes to the new one, then the Text
+			// and BackColor this control has.
 			VCL_PopulateFromStorage();
+			if (GetIntTextType() != 0)
+			{
+				Access.VCL_SetStringProperty(m_Handle, (GetIntTextType() == 1) ? "Caption" : "Text", Text);
+			}
+			SetVclColor("Color", BackColor);
 			_VCL_RegisterPins();
 		}
 	}
@@ -769,12 +776,6 @@ public partial class VclControl : Control, IVclContainer, IVclComponent, ISuppor
 	{
 		SetVclColor("Color", BackColor);
 		base.OnBackColorChanged(e);
-	}
-
-	protected override void OnForeColorChanged(EventArgs e)
-	{
-		SetVclColor("Font.Color", base.ForeColor);
-		base.OnForeColorChanged(e);
 	}
 
 	/// <summary>

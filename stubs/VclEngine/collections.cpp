@@ -3,7 +3,8 @@
 //  - A collection is an object whose `items` are its items in order. VCL_Add makes an item (an
 //    object of class TCollectionItem owned by the collection) at the end; writing an item's
 //    "Index" moves it; VCL_DeleteItem and VCL_Clear delete items; deleting an item any other way
-//    takes it out of its collection too.
+//    takes it out of its collection too. A binary image brings a collection's items back
+//    (objects.cpp), made as VCL_Add makes them but with no notice.
 //  - A component list is an object whose `items` are the components VCL_SetComponentList put in
 //    it; a component is in one list at most, and leaves it when it is deleted.
 //  - Notices: every notifier registered with VCL_AddCollectionNotifier hears every add to and
@@ -69,9 +70,7 @@ bool MoveItem(int item, int index)
     return true;
 }
 
-extern "C" {
-
-EXPORT int VCL_Add(int collection)
+int AddItem(int collection)
 {
     Object* object = FindObject(collection);
     if (!object)
@@ -79,7 +78,16 @@ EXPORT int VCL_Add(int collection)
     int item = NewObject("TCollectionItem", object->root, collection);
     FindObject(item)->list = collection;
     FindObject(collection)->items.push_back(item);
-    Notify(NotifyAdd, collection, item);
+    return item;
+}
+
+extern "C" {
+
+EXPORT int VCL_Add(int collection)
+{
+    int item = AddItem(collection);
+    if (item)
+        Notify(NotifyAdd, collection, item);
     return item;
 }
 

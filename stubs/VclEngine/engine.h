@@ -59,8 +59,10 @@ const char* AnsiText(int handle);   // nullptr for no AnsiString
 // events.cpp: the event (method property) `name` of an object, if one is set with a function.
 Value* FindEvent(int handle, const char* name);
 // collections.cpp: an object leaves its list (with a remove notice) before it is deleted; a
-// numeric name ("2") is an item of a collection; MoveItem puts an item at another index.
+// numeric name ("2") is an item of a collection; MoveItem puts an item at another index;
+// AddItem makes an item at the end with no notice.
 void LeaveList(int handle);
+int AddItem(int collection);
 int ListItem(int handle, const std::string& name);
 bool MoveItem(int item, int index);
 // pins.cpp, pinlists.cpp: an object's pins (the pin of a name, made on first use; 0 for no

@@ -11,8 +11,9 @@
 //    empty sub-object (class name = property name) owned by the object; deleting an object
 //    deletes what it owns and drops every property that held it.
 //  - Binary image: the property bag (without method properties, which are addresses in this
-//    process), owned sub-objects nested, and the string list. Written back over an object, it
-//    sets what it holds and keeps the rest.
+//    process), owned sub-objects nested, the string list and a collection's items, nested in
+//    order. Written back over an object, it sets what it holds (item n over the object's item n,
+//    made when missing) and keeps the rest.
 //  - A numeric name in a path ("Items.2") is an item of a collection, and writing an item's
 //    "Index" moves it there (collections.cpp).
 #include "engine.h"
@@ -202,6 +203,14 @@ static void WriteObject(Writer& w, int handle)
     w.Put(&count, 4);
     for (auto& text : object.strings)
         w.Text(text);
+    std::vector<int> items;   // a collection's own items (not a component list's components)
+    for (int item : object.items)
+        if (FindObject(item)->owner == handle)
+            items.push_back(item);
+    count = items.size();
+    w.Put(&count, 4);
+    for (int item : items)
+        WriteObject(w, item);
 }
 
 static bool ReadObject(Reader& r, int handle)
@@ -243,6 +252,13 @@ static bool ReadObject(Reader& r, int handle)
         text = r.Text();
     if (r.ok)
         FindObject(handle)->strings = strings;
+    uint32_t items = r.ok ? r.Count() : 0;
+    for (uint32_t n = 0; n < items && r.ok; n++)
+    {
+        int item = ListItem(handle, std::to_string(n));
+        if (!ReadObject(r, item ? item : AddItem(handle)))
+            return false;
+    }
     return r.ok;
 }
 

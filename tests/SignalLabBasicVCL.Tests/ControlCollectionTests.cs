@@ -53,22 +53,26 @@ public class ControlCollectionTests
 	[Fact]
 	public void ControlOnAFormGetsItsNativeControlWithItsTextAndColours()
 	{
+		// In designer code's order: the native control is made with the window, holding what was set.
 		Form form = new Form();
-		Knob knob = new Knob { Size = new Size(40, 30) };
+		Knob knob = new Knob { Size = new Size(40, 30), BackColor = Color.Olive };
+		knob.BeginInit();
+		knob.Text = "Bass";
 		form.Controls.Add(knob);
+		knob.EndInit();
 		Assert.Equal(0, knob.Get_VCL_Handle());
 		form.Show();
 		int h = knob.Get_VCL_Handle();
 		Assert.NotEqual(0, h);
+		Assert.Equal("Bass", Access.VCL_GetStringProperty(h, "Caption"));
+		Assert.Equal(Color.Olive.ToArgb(), Access.GetFromColorVCL(Access.VCL_GetIntegerProperty(h, "Color")).ToArgb());
 		Assert.Equal(h, knob.Get_Own_Handle());
 		Assert.Contains(knob.Out, System.Linq.Enumerable.Select(System.Linq.Enumerable.Range(0, OpenWire.Proxy.Pin.AllPinsCount), OpenWire.Proxy.Pin.get_AllPins));
 		Assert.Equal(40, Access.VCL_GetIntegerProperty(h, "Width"));
 		knob.Text = "Gain";
 		knob.BackColor = Color.Navy;
-		((Control)knob).ForeColor = SystemColors.WindowText;
 		Assert.Equal("Gain", Access.VCL_GetStringProperty(h, "Caption"));
 		Assert.Equal(Color.Navy.ToArgb(), Access.GetFromColorVCL(Access.VCL_GetIntegerProperty(h, "Color")).ToArgb());
-		Assert.Equal(SystemColors.WindowText, Access.GetFromColorVCL(Access.VCL_GetIntegerProperty(h, "Font.Color")));
 
 		form.Dispose();
 		Assert.Equal(0, Module1.VCL_Delete(h));
@@ -91,6 +95,14 @@ public class ControlCollectionTests
 		bands.Remove(bands.GetItem(3));
 		bands.Remove(0);
 		Assert.Equal(3, bands.Count);
+		AssertMirrored(w, bands);
+
+		// The owner made again from its binary image brings its items back, in order.
+		Access.VCL_SetStringProperty(bands.GetItem(2).Get_VCL_Handle(), "DisplayName", "treble");
+		w.BeginInit();
+		w.EndInit();
+		Assert.NotEqual(0, bands.GetItem(2).Get_VCL_Handle());
+		Assert.Equal("treble", Access.VCL_GetStringProperty(bands.GetItem(2).Get_VCL_Handle(), "DisplayName"));
 		AssertMirrored(w, bands);
 		bands.Clear();
 		AssertMirrored(w, bands);

@@ -880,7 +880,7 @@ namespace Vcl
     public class Strings : System.IDisposable {
         /// <summary>
         /// Each instance creates its own native list when constructed; Dispose releases it through
-        /// VCL_Delete.
+        /// VCL_Delete once, clearing the handle.
         /// </summary>
         private int fHandle = Module1.VCL_CreateStringList();
 
@@ -889,6 +889,7 @@ namespace Vcl
 
         private void ReleaseHandle() {
             Module1.VCL_Delete(fHandle);
+            fHandle = 0;
         }
 
         /// <summary>

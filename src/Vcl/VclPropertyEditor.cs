@@ -277,8 +277,10 @@ namespace Vcl
                 fIsConfirmed = false;
                 fIsDialogChanged = false;
                 fedSvc.DropDownControl(edit_control);
-                // Cleared so ClickNotify after the drop-down has closed skips CloseDropDown.
+                // Cleared so ClickNotify after the drop-down has closed skips CloseDropDown, and
+                // so the context hears no notices once EditValue returns.
                 fedSvc = null;
+                fContext = null;
 
                 // Only a confirmed selection is applied. The list text goes through the property's
                 // TypeConverter, with this context, so each native value string must be convertible.

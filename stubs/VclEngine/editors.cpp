@@ -11,7 +11,8 @@
 //  - Attributes (1 value list, 2 dialog): an object property held by reference has a value list,
 //    the names of the named objects under the same root (in handle order); an owned sub-object
 //    has a dialog, whose edit shows nothing here: it reports the object modified and succeeds.
-//  - Component editors: any object has one, with one verb per owned sub-object it holds (in
+//  - Component editors: any object has one, with one verb per collection or pin list it holds
+//    (an owned sub-object with collection items or a pin list's integer property Count; in
 //    property name order, the verb's text is the property name); executing a verb asks the
 //    designer to edit that property, and Edit executes the first verb (false with none).
 //  - Designer notices go to every notifier registered with VCL_AddDesignerNotifier, with the
@@ -93,7 +94,7 @@ static std::vector<std::string> Verbs(int handle)
     Object* object = FindObject(handle);
     if (object)
         for (auto& entry : object->props)
-            if (Owned(entry.second, handle))
+            if (Owned(entry.second, handle) && (!FindObject((int)entry.second.i)->items.empty() || FindProperty((int)entry.second.i, "Count", false)))
                 verbs.push_back(entry.first);
     return verbs;
 }

@@ -3,7 +3,8 @@
 // count is that sub-object's integer property Count ("Inputs.Count" on the owner) and its pins
 // are the owner's pins "<list>.0", "<list>.1"... Setting the count tells the pin list notifiers
 // of each new index (a change notice) and, when it shrinks, deletes the pins past the end with
-// their connections and tells of each removed index (a delete notice, last first). Knowing no
+// their connections and tells of each removed index (a delete notice, last first); a negative
+// count is refused (the count goes back to what it was). Knowing no
 // classes, the kind (PIN_TYPE) of every pin of a list is the list's integer property PinType
 // (0, a plain pin, when unset).
 #include "engine.h"
@@ -38,6 +39,11 @@ void IntegerPropertySet(int handle, const char* path)
     if (!list || !value)
         return;
     int count = (int)value->i, known = g_counts[list];
+    if (count < 0)   // refused: the list keeps its count and pins
+    {
+        value->i = known;
+        return;
+    }
     while (known < count)
     {
         g_counts[list] = ++known;

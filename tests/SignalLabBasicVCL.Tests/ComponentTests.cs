@@ -159,5 +159,12 @@ public class ComponentTests
 		int handle = list.Get_VCL_Handle();
 		list.Dispose();
 		Assert.Equal(0, Module1.VCL_Delete(handle));
+
+		// A second Dispose deletes nothing: the list given that number next keeps its item.
+		Strings next = new Strings();
+		next.Add("keep me");
+		list.Dispose();
+		Assert.Equal(1, next.Count);
+		next.Dispose();
 	}
 }

@@ -18,7 +18,8 @@ public class EditHost : ITypeDescriptorContext, IWindowsFormsEditorService
 	public Action<Control> DropDown;
 	public Func<Form, DialogResult> Dialog;
 
-	public bool OnComponentChanging() { return true; }
+	public int Changing;
+	public bool OnComponentChanging() { Changing++; return true; }
 	public void OnComponentChanged() { }
 	public object GetService(Type type) { return type == typeof(IWindowsFormsEditorService) ? this : null; }
 	public void CloseDropDown() { }

@@ -21,7 +21,8 @@ public class DesignerTests : IDisposable
 		{
 			OpenVcl("TGadget", false, true);
 			Access.VCL_SetStringProperty(m_Handle, "Name", name);
-			Access.VCL_GetObjectProperty(m_Handle, "Items");
+			Access.Collection_Add(Access.VCL_GetObjectProperty(m_Handle, "Items"));
+			Access.VCL_SetIntegerProperty(m_Handle, "Pins.Count", 0);
 			Access.VCL_GetObjectProperty(m_Handle, "Lines");
 			Access.VCL_SetObjectProperty(m_Handle, "Buddy", m_Handle);
 			Buddy = new VclProperty(this, "Buddy");
@@ -129,7 +130,8 @@ public class DesignerTests : IDisposable
 		Gadget a = Add("A");
 		ComponentDesigner designer = (ComponentDesigner)host.GetDesigner(a);
 		Assert.IsType<LocalComponentDesigner>(designer);
-		Assert.Equal(new[] { "Items", "Lines" }, designer.Verbs.Cast<DesignerVerb>().Select(v => v.Text));
+		// A verb for each collection and pin list; none for another sub-object (Lines).
+		Assert.Equal(new[] { "Items", "Pins" }, designer.Verbs.Cast<DesignerVerb>().Select(v => v.Text));
 
 		// Items' verb asks the designer to edit Items, and the edited value is kept.
 		designer.Verbs[0].Invoke();
@@ -162,5 +164,14 @@ public class DesignerTests : IDisposable
 		((ComponentDesigner)host.GetDesigner(a)).Verbs[0].Invoke();
 		Assert.Equal("edited", a.Items);
 		Assert.Null(b.Items);
+
+		// Once a pick for A is made, its context hears no notice of B's edit.
+		EditHost edit = new EditHost { Instance = a, PropertyDescriptor = TypeDescriptor.GetProperties(a)["Buddy"] };
+		edit.DropDown = control => new DropDown { Picked = "B" }.DropDownControl(control);
+		new LocalPropertyEditor().EditValue(edit, edit, a.Buddy);
+		Assert.Equal(b.Get_VCL_Handle(), Access.VCL_GetObjectProperty(a.Get_VCL_Handle(), "Buddy"));
+		Access.VCL_SetIntegerProperty(b.Get_VCL_Handle(), "Tag", 1);
+		VclPropertyEditorProxy.GetEditor(b.Get_VCL_Handle(), "Tag").SetValueText("5");
+		Assert.Equal(0, edit.Changing);
 	}
 }

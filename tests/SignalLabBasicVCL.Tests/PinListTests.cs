@@ -63,6 +63,8 @@ public class PinListTests
 		Assert.Equal(new[] { pins[0] }, m.Inputs.Cast<Pin>());
 		Assert.False(a.Out.IsConnected() || Registered(pins[1]) || Registered(pins[2]));
 		m.Inputs.Count = 2;
+		m.Inputs.Count = -1;
+		Assert.Equal(2, ((PinList)m.Inputs).Count);
 		Assert.Equal("Inputs.1", m.Inputs[1].Name);
 		Assert.True(Registered(m.Inputs[1]) && a.Out.Connect(m.Inputs[1]));
 

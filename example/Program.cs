@@ -91,9 +91,9 @@ static class Program
 		Console.WriteLine("10 - [a;b]: " + string.Join(" | ", Enumerable.Range(0, 2).Select(r => string.Join(" ", Enumerable.Range(0, cols).Select(c => d[r][c].ToString(CultureInfo.InvariantCulture))))));
 		Meter meter = new Meter(new Component());
 		Access.VCL_SetStringProperty(meter.Get_VCL_Handle(), "Caption", "Level");
-		Access.VCL_SetDoubleProperty(meter.Get_VCL_Handle(), "Gain", 0.75);
+		Access.VCL_SetIntegerProperty(meter.Get_VCL_Handle(), "Gain", 75);
 		Console.WriteLine("component:  Caption=" + Access.VCL_GetStringProperty(meter.Get_VCL_Handle(), "Caption")
-			+ " Gain=" + Access.VCL_GetDoubleProperty(meter.Get_VCL_Handle(), "Gain").ToString(CultureInfo.InvariantCulture));
+			+ " Gain=" + Access.VCL_GetIntegerProperty(meter.Get_VCL_Handle(), "Gain"));
 		Container form = new Container();
 		Component root = new Component();
 		form.Add(root, "Form1");

@@ -187,6 +187,30 @@ internal partial class Module1
 			sum = add(sum, multiply(x[i], y[i]));
 		return sum;
 	}
+
+	/// <summary>
+	/// r[k] = sum of product(src1[i], src2[i + loLag + k]), for as many lags as src1 has elements;
+	/// then divided by N (biased) or N - k (unbiased), as an autocorrelation's type asks.
+	/// </summary>
+	internal static unsafe void Correlate<T>(void* buffer, void* src1, void* src2, int loLag, TSLAutoCorrType type, Func<T, T, T> product, Func<T, T, T> add, Func<T, double, T> divide) where T : unmanaged
+	{
+		T[] x = ToArray<T>(src1), y = ToArray<T>(src2);
+		T[] r = new T[x.Length];
+		for (int k = 0; k < r.Length; k++)
+		{
+			for (int i = 0; i < x.Length; i++)
+			{
+				int j = i + loLag + k;
+				if (j >= 0 && j < y.Length)
+					r[k] = add(r[k], product(x[i], y[j]));
+			}
+			if (type == TSLAutoCorrType.acBiased)
+				r[k] = divide(r[k], x.Length);
+			else if (type == TSLAutoCorrType.acUnBiased)
+				r[k] = divide(r[k], x.Length - k);
+		}
+		Store(buffer, r);
+	}
 	#endregion Element helpers
 
 	#region Block buffers
@@ -355,33 +379,13 @@ internal partial class Module1
 	/// <summary>r[k] = sum of src[i] * src[i + k], scaled by 1/N (biased) or 1/(N - k) (unbiased).</summary>
 	public static unsafe void bfl(TSLVCSimpleRealBuffer* buffer, TSLVCSimpleRealBuffer* src, TSLAutoCorrType type)
 	{
-		double[] x = ToArray<double>(src);
-		double[] r = new double[x.Length];
-		for (int k = 0; k < x.Length; k++)
-		{
-			for (int i = 0; i + k < x.Length; i++)
-				r[k] += x[i] * x[i + k];
-			if (type == TSLAutoCorrType.acBiased)
-				r[k] /= x.Length;
-			else if (type == TSLAutoCorrType.acUnBiased)
-				r[k] /= x.Length - k;
-		}
-		Store(buffer, r);
+		Correlate<double>(buffer, src, src, 0, type, (x, y) => x * y, (x, y) => x + y, (x, n) => x / n);
 	}
 
 	/// <summary>r[k] = sum of src1[i] * src2[i + LoLag + k], for as many lags as src1 has samples.</summary>
 	public static unsafe void bfm(TSLVCSimpleRealBuffer* buffer, TSLVCSimpleRealBuffer* src1, TSLVCSimpleRealBuffer* src2, int loLag)
 	{
-		double[] x = ToArray<double>(src1), y = ToArray<double>(src2);
-		double[] r = new double[x.Length];
-		for (int k = 0; k < r.Length; k++)
-			for (int i = 0; i < x.Length; i++)
-			{
-				int j = i + loLag + k;
-				if (j >= 0 && j < y.Length)
-					r[k] += x[i] * y[j];
-			}
-		Store(buffer, r);
+		Correlate<double>(buffer, src1, src2, loLag, TSLAutoCorrType.acNone, (x, y) => x * y, (x, y) => x + y, (x, n) => x / n);
 	}
 	#endregion Real buffers
 

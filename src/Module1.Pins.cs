@@ -8,8 +8,8 @@ using OpenWire.Proxy;
 /// <summary>
 /// The pin side of the module: the maps from the engine's pin and dispatcher handles to their
 /// managed objects, the registration of a component's pins when it opens its native object, the
-/// notifiers that carry the engine's pin, dispatcher and pin list notices to managed code, and
-/// the members Module1.2.cs calls for its standard-library records.
+/// notifiers that carry the engine's pin, dispatcher and pin list notices to managed code. The
+/// members Module1.2.cs calls for its standard-library records stand in Module1.StdRecords.cs.
 /// </summary>
 internal partial class Module1
 {

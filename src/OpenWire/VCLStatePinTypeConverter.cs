@@ -34,8 +34,7 @@ namespace OpenWire {
 			if( destinationType == typeof(string) ) {
 				Pin = (Pin)value;
 				if( !Pin.IsConnected() ) {
-					// A pin joined to a state dispatcher shows the dispatcher's name.
-					result = Pin.IsStateConnected() ? Pin.get_Dispatchers(0).Name : "(Disconnected)";
+					result = "(Disconnected)";
 				} else if( Pin.ConnectedPinCount == 1 ) {
 					result = Pin[0].FullName;
 				} else {

@@ -1,7 +1,7 @@
 // Stand-in for the native component engine (see engine.cpp), written from the managed callers.
-// This file: native controls. A control is an object made on a parent window with its bounds
-// (the integer properties Left, Top, Width and Height); VCL_GetControlHandle gives the control
-// an object is (itself), 0 for an object that is no control.
+// This file: native controls. A control is an object made on a parent window (not kept) with
+// its bounds (the integer properties Left, Top, Width and Height); VCL_GetControlHandle gives the
+// control an object is (itself), 0 for an object that is no control.
 #include "engine.h"
 
 extern "C" int VCL_NewComponent(const char* className, int root, int design, bool formInitSection);
@@ -11,9 +11,9 @@ extern "C" {
 
 EXPORT int VCL_NewControlSize(void* parent, const char* className, int root, int left, int top, int width, int height, int design, bool formInitSection)
 {
+    (void)parent;
     int handle = VCL_NewComponent(className, root, design, formInitSection);
     FindObject(handle)->control = true;
-    FindObject(handle)->window = parent;
     VCL_SetIntegerProperty(handle, "Left", left);
     VCL_SetIntegerProperty(handle, "Top", top);
     VCL_SetIntegerProperty(handle, "Width", width);

@@ -16,11 +16,9 @@ EXPORT void* VCL_LoadLibrary(const char* name)
     return (void*)1;
 }
 
-static int g_initialized = 0;
-
+// Start-up: the stand-in has nothing to set up.
 EXPORT void InitializeLibrary()
 {
-    g_initialized = 1;
 }
 
 }

@@ -37,8 +37,7 @@ struct Object
     std::string data;                       // an image's file bytes, a bitmap's pixels
     int list = 0;                           // the collection or component list holding it
     std::vector<int> items;                 // a collection's items, in order
-    bool control = false;                   // made by VCL_NewControlSize, on `window`
-    void* window = nullptr;
+    bool control = false;                   // made by VCL_NewControlSize
 };
 
 Object* FindObject(int handle);

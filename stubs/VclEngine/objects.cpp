@@ -135,13 +135,12 @@ static int SetValue(int handle, const char* path, const Value& value)
     return 1;
 }
 
-static bool GetNumber(int handle, const char* path, int64_t* i, double* d)
+static bool GetNumber(int handle, const char* path, int64_t* i)
 {
     Value* value = FindProperty(handle, path, false);
     if (!value || (value->kind != Value::Integer && value->kind != Value::Double))
         return false;
     *i = value->kind == Value::Double ? (int64_t)value->d : value->i;
-    *d = value->kind == Value::Double ? value->d : (double)value->i;
     return true;
 }
 
@@ -378,8 +377,7 @@ EXPORT int VCL_SetMethodProperty(int handle, const char* name, void* code, void*
 EXPORT int VCL_GetIntegerProperty(int handle, const char* name, int* number)
 {
     int64_t i;
-    double d;
-    if (!GetNumber(handle, name, &i, &d))
+    if (!GetNumber(handle, name, &i))
         return 0;
     *number = (int)i;
     return 1;
@@ -388,17 +386,10 @@ EXPORT int VCL_GetIntegerProperty(int handle, const char* name, int* number)
 EXPORT int VCL_GetCardinalProperty(int handle, const char* name, uint32_t* number)
 {
     int64_t i;
-    double d;
-    if (!GetNumber(handle, name, &i, &d))
+    if (!GetNumber(handle, name, &i))
         return 0;
     *number = (uint32_t)i;
     return 1;
-}
-
-EXPORT int VCL_GetDoubleProperty(int handle, const char* name, double* number)
-{
-    int64_t i;
-    return GetNumber(handle, name, &i, number);
 }
 
 // The text comes back in an AnsiString: its handle goes to *text, which the caller destroys.

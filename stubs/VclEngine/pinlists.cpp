@@ -3,10 +3,10 @@
 // count is that sub-object's integer property Count ("Inputs.Count" on the owner) and its pins
 // are the owner's pins "<list>.0", "<list>.1"... Setting the count tells the pin list notifiers
 // of each new index (a change notice) and, when it shrinks, deletes the pins past the end with
-// their connections and tells of each removed index (a delete notice, last first); a negative
-// count is refused (the count goes back to what it was). Knowing no
-// classes, the kind (PIN_TYPE) of every pin of a list is the list's integer property PinType
-// (0, a plain pin, when unset).
+// their connections and tells of each removed index (a delete notice, last first); while it
+// tells, the count reads as far as its notices have come. A negative count is refused (the count
+// goes back to what it was). Knowing no classes, the kind (PIN_TYPE) of every pin of a list is
+// the list's integer property PinType (0, a plain pin, when unset).
 #include "engine.h"
 
 typedef void (*PinListNotify)(int action, int list, int index1, int index2, void* data);
@@ -44,16 +44,20 @@ void IntegerPropertySet(int handle, const char* path)
         value->i = known;
         return;
     }
-    while (known < count)
+    while (known != count)
     {
-        g_counts[list] = ++known;
-        Notify(ListChange, list, known - 1, 0);
-    }
-    while (known > count)
-    {
-        g_counts[list] = --known;
-        DeletePin(FindPin(handle, (name + "." + std::to_string(known)).c_str()));
-        Notify(ListDelete, list, known, 0);
+        int index = known < count ? known++ : --known;
+        g_counts[list] = known;
+        if (!(value = FindProperty(handle, path, false)))
+            return;
+        value->i = known;
+        if (index < known)
+            Notify(ListChange, list, index, 0);
+        else
+        {
+            DeletePin(FindPin(handle, (name + "." + std::to_string(index)).c_str()));
+            Notify(ListDelete, list, index, 0);
+        }
     }
 }
 

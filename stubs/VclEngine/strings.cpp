@@ -31,11 +31,6 @@ static bool InRange(std::vector<std::string>* list, int index)
 
 extern "C" {
 
-EXPORT int VCL_CreateAnsiString(const char* text)
-{
-    return NewAnsiString(text ? text : "");
-}
-
 EXPORT const char* VCL_GetCString(int handle)
 {
     return AnsiText(handle);

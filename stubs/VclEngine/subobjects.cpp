@@ -1,9 +1,9 @@
 // Stand-in for the native component engine (see engine.cpp), written from the managed callers.
 // This file: the sub-object helpers (Module1's point/blend/colour/factor list calls and the
 // Class_Method calls of Ixvotix.SignalLab.Native.NativeMethods).
-//  - A list sub-object (points, blends, colours, interpolation colours, factors) keeps its items
-//    as pairs in the object: (x, y), (position, value), (colour, 0), (colour, position),
-//    (value, 0). Begin/EndUpdate count in the integer property "UpdateCount"; nothing waits on it.
+//  - A list sub-object (points, colours, interpolation colours, factors) keeps its items as pairs
+//    in the object: (x, y), (colour, 0), (colour, position), (value, 0); a blend list is only
+//    counted. Begin/EndUpdate count in the integer property "UpdateCount"; nothing waits on it.
 //  - Values (a point's X/Y, a size's Width/Height, a layer's HasEnable/CanDisable/LayerIndex)
 //    are properties of the object's bag, read back as written.
 //  - An image holds the bytes of the file it loaded and writes them back as they are; its size is
@@ -17,9 +17,6 @@
 #include <iterator>
 
 namespace {
-
-struct Pair { float a, b; };
-struct PairColor { int color; float position; };
 
 std::vector<std::pair<double, double>>* Items(int handle)
 {
@@ -119,18 +116,10 @@ extern "C" {
 EXPORT void ClearPoints(int handle) { Clear(handle); }
 EXPORT void TLPGPPoints_Add(int handle, float x, float y) { Add(handle, x, y); }
 EXPORT int GetPointCount(int handle) { return Count(handle); }
-EXPORT Pair GetPoint(int handle, int index) { auto item = Get(handle, index); return {(float)item.first, (float)item.second}; }
-EXPORT void SetPoint(int handle, int index, Pair* point) { Set(handle, index, point->a, point->b); }
 EXPORT void BeginPointUpdate(int handle) { Update(handle, 1); }
 EXPORT void EndPointUpdate(int handle) { Update(handle, -1); }
 
-EXPORT void ClearBlends(int handle) { Clear(handle); }
-EXPORT void AddBlend(int handle, float position, float value) { Add(handle, position, value); }
 EXPORT int GetBlendCount(int handle) { return Count(handle); }
-EXPORT Pair GetBlend(int handle, int index) { auto item = Get(handle, index); return {(float)item.first, (float)item.second}; }
-EXPORT void SetBlend(int handle, int index, Pair* blend) { Set(handle, index, blend->a, blend->b); }
-EXPORT void BeginBlendUpdate(int handle) { Update(handle, 1); }
-EXPORT void EndBlendUpdate(int handle) { Update(handle, -1); }
 
 EXPORT void ClearColors(int handle) { Clear(handle); }
 EXPORT void TLPGPColors_Add(int handle, int color) { Add(handle, color, 0); }
@@ -143,8 +132,6 @@ EXPORT void EndColorUpdate(int handle) { Update(handle, -1); }
 EXPORT void ClearInterpolationColors(int handle) { Clear(handle); }
 EXPORT void AddColor(int handle, int color, float position) { Add(handle, color, position); }
 EXPORT int GetInterpolationColorCount(int handle) { return Count(handle); }
-EXPORT PairColor GetInterpolationColor(int handle, int index) { auto item = Get(handle, index); return {(int)item.first, (float)item.second}; }
-EXPORT void SetInterpolationColor(int handle, int index, PairColor* color) { Set(handle, index, color->color, color->position); }
 EXPORT void BeginInterpolationUpdate(int handle) { Update(handle, 1); }
 EXPORT void EndInterpolationUpdate(int handle) { Update(handle, -1); }
 

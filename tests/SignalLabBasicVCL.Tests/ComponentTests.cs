@@ -44,12 +44,10 @@ public class ComponentTests
 		int h = w.Get_VCL_Handle();
 		Access.VCL_SetIntegerProperty(h, "Tag", -5);
 		Access.VCL_SetCardinalProperty(h, "Mask", 0xFFFFFFF0u);
-		Access.VCL_SetDoubleProperty(h, "Rate", 2.5);
 		Access.VCL_SetStringProperty(h, "Caption", "abc");
 		Access.VCL_SetObjectProperty(h, "Buddy", other.Get_VCL_Handle());
 		Assert.Equal(-5, Access.VCL_GetIntegerProperty(h, "Tag"));
 		Assert.Equal(0xFFFFFFF0u, Access.VCL_GetCardinalProperty(h, "Mask"));
-		Assert.Equal(2.5, Access.VCL_GetDoubleProperty(h, "Rate"));
 		Assert.Equal("abc", Access.VCL_GetStringProperty(h, "Caption"));
 		Assert.Equal(other.Get_VCL_Handle(), Access.VCL_GetObjectProperty(h, "Buddy"));
 

@@ -84,9 +84,6 @@ public class PinDesignTests
 		a.Out.Connect(b.In);
 		a.Out.Connect(b.Multi);
 		Assert.Equal("2 Connection(s)", new Row(a, "Out").Text);
-		a.State.ConnectByState(b.State);
-		a.State.get_Dispatchers(0).Name = "Clk";
-		Assert.Equal("Clk", new Row(a, "State").Text);
 
 		// The list row expands to one row per pin and has the grid rebuilt when its count changes.
 		Row inputs = new Row(m, "Inputs");

@@ -3,7 +3,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Runtime.InteropServices;
 using Ixvotix.SignalLab.Native;
-using Ixvotix.SignalLab.VclStruct;
 using Vcl.Native;
 using Xunit;
 
@@ -19,10 +18,7 @@ public unsafe class SubObjectTests
 		TLPGPPoints.Add(points, 1, 2);
 		TLPGPPoints.Add(points, 3, 4);
 		TLPGPPoints.EndUpdate(points);
-		TGPPointF p = new TGPPointF { X = 5, Y = 6 };
-		Module1.SetPoint(points, 1, &p);
 		Assert.Equal(2, TLPGPPoints.GetCount(points));
-		Assert.Equal(6f, Module1.GetPoint(points, 1).Y);
 		TLPGPPoints.Clear(points);
 		Assert.Equal(0, TLPGPPoints.GetCount(points));
 
@@ -34,13 +30,7 @@ public unsafe class SubObjectTests
 
 		int gradient = Access.VCL_GetObjectProperty(h, "Gradient");
 		TLPGPInterpolationColors.Add(gradient, Color.Lime, 0.25f);
-		Assert.Equal(0.25f, Module1.GetInterpolationColor(gradient, 0).Position);
 		Assert.Equal(1, TLPGPInterpolationColors.GetCount(gradient));
-
-		int blends = Access.VCL_GetObjectProperty(h, "Blends");
-		Module1.AddBlend(blends, 0.5f, 0.75f);
-		Assert.Equal(0.75f, Module1.GetBlend(blends, 0).Value);
-		Assert.Equal(1, TLPGPBlends.GetCount(blends));
 
 		int dashes = Access.VCL_GetObjectProperty(h, "Dashes");
 		TLPGPSingleArray.Add(dashes, 1.5f);
@@ -60,8 +50,7 @@ public unsafe class SubObjectTests
 		TSLBasicGenericFilter.SendStartCommand(h, 8000);
 		TSLBasicGenericComplex.SendStopCommand(h);
 		TSLBasicGenericComplex.ClearQueue(h);
-		Assert.Equal(8000, Access.VCL_GetDoubleProperty(h, "SampleRate"));
-		Assert.Equal(new[] { 1, 1, 1 }, new[] { Access.VCL_GetIntegerProperty(h, "InvalidateBackground"),
+		Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { Access.VCL_GetIntegerProperty(h, "InvalidateBackground"), Access.VCL_GetIntegerProperty(h, "SendStartCommand"),
 			Access.VCL_GetIntegerProperty(h, "SendStopCommand"), Access.VCL_GetIntegerProperty(h, "ClearQueue") });
 		Module1.VCL_Delete(h);
 	}

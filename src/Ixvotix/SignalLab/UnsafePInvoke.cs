@@ -64,29 +64,18 @@ namespace Ixvotix.SignalLab
 		/// <summary>r[k] = sum of conj(src1[i]) * src2[i + LoLag + k], for as many lags as src1 has elements.</summary>
 		public static void SLExposedComplexBuffer_CrossCorrelate(TSLVCSimpleComplexBuffer* buffer, TSLVCSimpleComplexBuffer* src1, TSLVCSimpleComplexBuffer* src2, int loLag)
 		{
-			Complex[] x = Module1.ToArray<Complex>(src1), y = Module1.ToArray<Complex>(src2);
-			Complex[] r = new Complex[x.Length];
-			for (int k = 0; k < r.Length; k++)
-				for (int i = 0; i < x.Length; i++)
-				{
-					int j = i + loLag + k;
-					if (j >= 0 && j < y.Length)
-						r[k] += Complex.Conjugate(x[i]) * y[j];
-				}
-			Module1.Store(buffer, r);
+			Correlate(buffer, src1, src2, loLag, TSLAutoCorrType.acNone);
 		}
 
 		/// <summary>The cross-correlation of src with itself, scaled by 1/N (biased) or 1/(N - k) (unbiased).</summary>
 		public static void SLExposedComplexBuffer_AutoCorrelate(TSLVCSimpleComplexBuffer* buffer, TSLVCSimpleComplexBuffer* src, TSLAutoCorrType type)
 		{
-			SLExposedComplexBuffer_CrossCorrelate(buffer, src, src, 0);
-			int count = Module1.Count(buffer);
-			Complex* r = Module1.Modify<Complex>(buffer);
-			for (int k = 0; k < count; k++)
-				if (type == TSLAutoCorrType.acBiased)
-					r[k] /= count;
-				else if (type == TSLAutoCorrType.acUnBiased)
-					r[k] /= count - k;
+			Correlate(buffer, src, src, 0, type);
+		}
+
+		private static void Correlate(TSLVCSimpleComplexBuffer* buffer, TSLVCSimpleComplexBuffer* src1, TSLVCSimpleComplexBuffer* src2, int loLag, TSLAutoCorrType type)
+		{
+			Module1.Correlate<Complex>(buffer, src1, src2, loLag, type, (x, y) => Complex.Conjugate(x) * y, Complex.Add, (z, n) => z / n);
 		}
 
 		/// <summary>A new real buffer record, with a store of its own, holding f of each element.</summary>

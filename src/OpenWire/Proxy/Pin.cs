@@ -112,7 +112,8 @@ namespace OpenWire.Proxy
 		/// Takes what GetConnections writes: "@" and the root owner name, "~" and a pin the next one
 		/// goes after, "^" and a dispatcher name that the pins after it share with this one. Connects
 		/// each pin it finds by name and returns what it cannot resolve yet (null when nothing is
-		/// left); with no native object yet, everything is kept.
+		/// left), which it also keeps in its own connection data, as a list's pin must, for
+		/// OWPinRegister to retry; with no native object yet, everything is kept.
 		/// </summary>
 		public override string[] SetConnections(string[] connections)
 		{
@@ -193,10 +194,13 @@ namespace OpenWire.Proxy
 			for (int i = left.Count - 1; i >= 0; i--)
 				if (((string)left[i])[0] == '^' && (i == left.Count - 1 || ((string)left[i + 1])[0] == '^'))
 					left.RemoveAt(i);
-			if (left.Count == 0)
-				return null;
-			left.Insert(0, "@" + m_OwnerName);
-			return (string[])left.ToArray(typeof(string));
+			string[] result = null;
+			if (left.Count != 0)
+			{
+				left.Insert(0, "@" + m_OwnerName);
+				result = (string[])left.ToArray(typeof(string));
+			}
+			return fConnectionsData.fConnections = result;
 		}
 		
 		/// <summary>

@@ -25,8 +25,8 @@ namespace OpenWire.Proxy
 
 		/// <summary>
 		/// Entries starting with '@' open a new pin's group; each group goes to the pin at the same
-		/// position. Returns the input unchanged when it can't be applied yet, then what the pins
-		/// cannot resolve yet, and null once every pin has applied its whole group.
+		/// position. Returns the input unchanged when it can't be applied yet, and null once every
+		/// group has been handed to a pin.
 		/// </summary>
 		public override string[] SetConnections(string[] connections)
 		{
@@ -41,21 +41,20 @@ namespace OpenWire.Proxy
 				return connections;
 			}
 			// A first pass counts the groups so nothing is applied when there are more groups than
-			// pins made so far.
+			// pins.
 			int num = 0;
 			for (int i = 0; i < connections.Length; i++)
 			{
 				if (connections[i] != null && connections[i].Length > 0 && connections[i][0] == '@')
 				{
 					num++;
-					if (num > m_Pins.Count)
+					if (num > Count)
 					{
 						return connections;
 					}
 				}
 			}
-			string[][] array = new string[m_Pins.Count][];
-			string[][] groups = new string[m_Pins.Count][];
+			string[][] array = new string[Count][];
 			num = 0;
 			int num2 = 0;
 			while (num2 < connections.Length)
@@ -107,27 +106,11 @@ namespace OpenWire.Proxy
 					num2 = num5;
 					num5++;
 				}
-				groups[num] = array2;
-				// The pin keeps what it cannot resolve yet, to apply it when those pins appear.
-				this[num].ConnectionData.fConnections = array2;
-				this[num].ConnectionData.SetOwner(this[num]);
-				array[num] = this[num].ConnectionData.fConnections;
+				array[num] = this[num].SetConnections(array2);
 				num++;
 				num2++;
 			}
-			// What the pins could not resolve yet is kept, joined in pin order; a pin with nothing
-			// left keeps its '@' entry so that each group still goes to its pin.
-			ArrayList left = new ArrayList();
-			bool kept = false;
-			for (int i = 0; i < num && i < array.Length; i++)
-			{
-				kept = kept || array[i] != null;
-				if (array[i] != null)
-					left.AddRange(array[i]);
-				else if (groups[i] != null)
-					left.Add(groups[i][0]);
-			}
-			return kept ? (string[])left.ToArray(typeof(string)) : null;
+			return null;
 		}
 
 		/// <summary>
@@ -297,6 +280,10 @@ namespace OpenWire.Proxy
 					}
 				}
 				m_Links = null;
+			}
+			for (int j = 0; j < Count; j++)
+			{
+				Pin.OWPinRegister((Pin)m_Pins[j]);
 			}
 		}
 

@@ -252,19 +252,6 @@ namespace Vcl.Native
 		}
 
 		///<summary>
-		/// Get a property value of system.double type (0 when the object has none).
-		///</summary>
-		public static unsafe System.Double VCL_GetDoubleProperty(int Object, String PropertyName)
-		{
-			double PropertyValue = 0;
-			if (Object == 0) return 0;
-			sbyte* tmpPropertyName = Module1.StringToAnsi(PropertyName);
-			Module1.VCL_GetDoubleProperty(Object, tmpPropertyName, &PropertyValue);
-			Marshal.FreeHGlobal(new IntPtr(tmpPropertyName));
-			return PropertyValue;
-		}
-
-		///<summary>
 		/// Get a property value of string type ("" when the object has none). The engine hands
 		/// the text over in an AnsiString, destroyed once it is copied.
 		///</summary>

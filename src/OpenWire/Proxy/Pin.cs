@@ -200,7 +200,10 @@ namespace OpenWire.Proxy
 				left.Insert(0, "@" + m_OwnerName);
 				result = (string[])left.ToArray(typeof(string));
 			}
-			return fConnectionsData.fConnections = result;
+			// ConnectionData may have been set to null; OWPinRegister checks for that too.
+			if (fConnectionsData != null)
+				fConnectionsData.fConnections = result;
+			return result;
 		}
 		
 		/// <summary>

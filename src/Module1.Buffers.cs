@@ -230,7 +230,7 @@ internal partial class Module1
 	{
 		double* items = Items<double>(buffer);
 		for (int i = Count(buffer) - 1; i >= 0; i--)
-			outBuffer[i] = round ? (int)(0.5 + items[i]) : (int)items[i];
+			outBuffer[i] = round ? (int)Math.Floor(0.5 + items[i]) : (int)items[i];
 	}
 
 	public static unsafe void beb(TSLVCSimpleRealBuffer* buffer, float* outBuffer)

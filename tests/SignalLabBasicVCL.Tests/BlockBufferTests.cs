@@ -26,6 +26,8 @@ public unsafe class BlockBufferTests
 		a.Copy(Make(1, 2, 3, 4, 5, 6));
 		Assert.True(a == Make(1, 2, 3, 4));
 		Assert.True(a != Make(1, 2, 3));
+		BlockBuffer none = null;
+		Assert.True(a != null && none == null && null != a && !(null == a));
 		Assert.Throws<IndexOutOfRangeException>(() => a[4]);
 		Assert.Throws<IndexOutOfRangeException>(() => a[-1] = 1);
 	}

@@ -31,6 +31,8 @@ public class ComplexBufferTests
 		Assert.True(a + b == Cx(3, 1, 1, 1) && a - b == Cx(-1, 1, -1, 3) && a * b == Cx(2, 2, 2, 2) && a * b / b == a);
 		Assert.True(a + V(1, 0) == Cx(2, 1, 1, 2) && a * V(0, 1) == Cx(-1, 1, -2, 0) && a / V(2, 0) == Cx(0.5, 0.5, 0, 1));
 		Assert.True(a != b && Cx(1, 2, 1, 2) == V(1, 2) && a != V(1, 1));
+		ComplexBuffer none = null;
+		Assert.True(a != null && none == null && null != a && !(null == a));
 		Assert.Equal(V(4, 4), a.Dot(b));
 		ComplexBuffer c = Cx(3, 4, 0, -2);
 		Assert.True(c.Magnitude() == RealBufferTests.Make(5, 2) && c.PowerSpectrum() == RealBufferTests.Make(25, 4));

@@ -22,6 +22,8 @@ public class IntegerBufferTests
 		Assert.True((a & b) == Ints(4, 2, 0) && (a | 1) == Ints(13, 7, -7) && (a ^ b) == Ints(8, 5, -5));
 		Assert.True(a << 1 == Ints(24, 14, -16) && a >> b == Ints(0, 1, -1) && 2 * a + 1 == Ints(25, 15, -15));
 		Assert.True(a != b && a == Ints(12, 7, -8));
+		IntegerBuffer none = null;
+		Assert.True(a != null && none == null && null != a && !(null == a));
 		Assert.Equal(48 + 14 - 24, a.Dot(b));
 		IntegerBuffer c = new IntegerBuffer();
 		c.Resize(3);

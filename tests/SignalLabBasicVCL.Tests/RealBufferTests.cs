@@ -34,6 +34,8 @@ public unsafe class RealBufferTests
 		Equal(a, 1, 2, 3);
 		Equal(b, 4, 5, 6);
 		Assert.True(a == Make(1, 2, 3) && a != b && Make(7, 7) == 7);
+		RealBuffer none = null;
+		Assert.True(a != null && none == null && null != a && !(null == a));
 	}
 
 	[Fact]
@@ -100,7 +102,7 @@ public unsafe class RealBufferTests
 		fixed (int* p = ints)
 		{
 			a.ToInt(p, true);
-			Assert.Equal(new[] { 1, 3, -2 }, ints);
+			Assert.Equal(new[] { 1, 3, -3 }, ints);
 			a.ToInt(p, false);
 			Assert.Equal(new[] { 1, 2, -3 }, ints);
 			a.FromInt(p);
@@ -119,6 +121,16 @@ public unsafe class RealBufferTests
 		fixed (short* p = shorts)
 			a.FromShort(p);
 		Equal(a, 7, 8, 9);
+
+		// Rounding takes negative samples to the nearest whole number too.
+		RealBuffer n = Make(-1.7, -0.2, 2.5);
+		sbyte[] chars = new sbyte[3];
+		fixed (short* p = shorts)
+			n.ToShort(p, true);
+		fixed (sbyte* p = chars)
+			n.ToChar(p, true);
+		Assert.Equal(new short[] { -2, 0, 3 }, shorts);
+		Assert.Equal(new sbyte[] { -2, 0, 3 }, chars);
 	}
 
 	[Fact]

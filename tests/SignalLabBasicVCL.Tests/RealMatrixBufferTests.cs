@@ -23,6 +23,8 @@ public class RealMatrixBufferTests
 		Assert.True(a * b == Matrix(3, 2, 4, 6, 4, 5, 6) && a / b == Matrix(3, 0.5, 1, 1.5, 4, 5, 6));
 		Assert.True(a * 2 + 1 == Matrix(3, 3, 5, 7, 9, 11, 13) && a / 2 - 0.5 == 0.5 * Matrix(3, 0, 1, 2, 3, 4, 5));
 		Assert.True(a != b && a.IsEqual(Matrix(3, 1, 2, 3, 4, 5, 6)));
+		RealMatrixBuffer none = null;
+		Assert.True(a != null && none == null && null != a && !(null == a));
 		b.SetItem(0, 0, 7);
 		b.Set(4);
 		Assert.True(b == Matrix(3, 4, 4, 4, 4, 4, 4));

@@ -190,8 +190,8 @@ namespace Ixvotix.SignalLab {
     #endregion Private
     #region Operators
     /// <summary>
-    /// Every operator calls through an operand, so a null BlockBuffer throws
-    /// NullReferenceException.
+    /// A null BlockBuffer compared with a byte throws NullReferenceException; two buffers of
+    /// which one or both are null compare by reference.
     /// </summary>
     [return: MarshalAsAttribute( UnmanagedType.U1 )]
     public static bool operator == (byte lhs, BlockBuffer rhs)
@@ -210,6 +210,7 @@ namespace Ixvotix.SignalLab {
     [return: MarshalAsAttribute( UnmanagedType.U1 )]
     public static bool operator == (BlockBuffer lhs, BlockBuffer rhs)
     {
+      if( ((object)lhs == null) || ((object)rhs == null) ) return (object)lhs == (object)rhs;
       bool res = lhs.IsEqual( rhs );
       return res;
     }
@@ -231,6 +232,7 @@ namespace Ixvotix.SignalLab {
     [return: MarshalAsAttribute( UnmanagedType.U1 )]
     public static bool operator != (BlockBuffer lhs, BlockBuffer rhs)
     {
+      if( ((object)lhs == null) || ((object)rhs == null) ) return (object)lhs != (object)rhs;
       bool res = !lhs.IsEqual( rhs );
       return res;
     }

@@ -506,6 +506,8 @@ namespace Ixvotix.SignalLab
 
         public static bool operator ==(ComplexBuffer lhs, ComplexBuffer rhs)
         {
+            // A null operand compares by reference.
+            if ((object)lhs == null || (object)rhs == null) return (object)lhs == (object)rhs;
             bool result = lhs.IsEqual(rhs);
             return result;
         }
@@ -526,6 +528,7 @@ namespace Ixvotix.SignalLab
 
         public static bool operator !=(ComplexBuffer lhs, ComplexBuffer rhs)
         {
+            if ((object)lhs == null || (object)rhs == null) return (object)lhs != (object)rhs;
             bool notEqual = !lhs.IsEqual(rhs);
             bool result = notEqual;
             return result;

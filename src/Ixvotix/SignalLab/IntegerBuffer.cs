@@ -621,8 +621,9 @@ public partial class IntegerBuffer : GenericBuffer
     }
 
     /// <summary>
-    /// Both operands must be non-null, since IsEqual is called on one of them. Comparing with an
-    /// int is true only when every element equals it, for example {0, 0} == 0.
+    /// A null buffer compared with an int throws, since IsEqual is called on it; two buffers of
+    /// which one or both are null compare by reference. Comparing with an int is true only when
+    /// every element equals it, for example {0, 0} == 0.
     /// </summary>
     [return : MarshalAsAttribute(UnmanagedType.U1)]
     public static bool operator ==( int lhs, IntegerBuffer rhs )
@@ -639,6 +640,7 @@ public partial class IntegerBuffer : GenericBuffer
     [return : MarshalAsAttribute(UnmanagedType.U1)]
     public static bool operator ==( IntegerBuffer lhs, IntegerBuffer rhs )
     {
+        if( ( object )lhs == null || ( object )rhs == null ) return ( object )lhs == ( object )rhs;
         return lhs.IsEqual( rhs );
     }
 
@@ -657,6 +659,7 @@ public partial class IntegerBuffer : GenericBuffer
     [return : MarshalAsAttribute(UnmanagedType.U1)]
     public static bool operator !=( IntegerBuffer lhs, IntegerBuffer rhs )
     {
+        if( ( object )lhs == null || ( object )rhs == null ) return ( object )lhs != ( object )rhs;
         return ( !lhs.IsEqual( rhs ) );
     }
 

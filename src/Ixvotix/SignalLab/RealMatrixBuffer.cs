@@ -334,17 +334,19 @@ public partial class RealMatrixBuffer : DataBuffer
 	}
 
 	/// <summary>
-	/// Both operands must be non-null, since IsEqual is called on lhs.
+	/// A null operand compares by reference; two buffers compare through IsEqual on lhs.
 	/// </summary>
 	[return : MarshalAsAttribute(UnmanagedType.U1)]
 	public static bool operator ==( RealMatrixBuffer lhs, RealMatrixBuffer rhs )
 	{
+		if( ( object )lhs == null || ( object )rhs == null ) return ( object )lhs == ( object )rhs;
     	return lhs.IsEqual( rhs );
 	}
 
 	[return : MarshalAsAttribute(UnmanagedType.U1)]
 	public static bool operator !=( RealMatrixBuffer lhs, RealMatrixBuffer rhs )
 	{
+		if( ( object )lhs == null || ( object )rhs == null ) return ( object )lhs != ( object )rhs;
     	return ( !lhs.IsEqual( rhs ) );
 	}
 

@@ -85,7 +85,7 @@ namespace Ixvotix.SignalLab
 			{
 				for( i = 0; i < imax; i ++ )
 				{
-					*outptr = unchecked( ( sbyte )( ( int )( 0.5 + *pBuffer ) ) ) ;
+					*outptr = unchecked( ( sbyte )( ( int )Math.Floor( 0.5 + *pBuffer ) ) ) ;
 					++ outptr;
 					++ pBuffer;
 				}
@@ -112,7 +112,7 @@ namespace Ixvotix.SignalLab
 			{
 				for( i = 0; i < imax; i ++ )
 				{
-					*outptr = unchecked( ( short )( ( int )( 0.5 + *pBuffer ) ) ) ;
+					*outptr = unchecked( ( short )( ( int )Math.Floor( 0.5 + *pBuffer ) ) ) ;
 					++ outptr;
 					++ pBuffer;
 				}
@@ -667,8 +667,8 @@ namespace Ixvotix.SignalLab
 
 		public static bool operator == ( RealBuffer lhs, RealBuffer rhs )
 		{
-			// A null lhs throws NullReferenceException. Buffers of different sizes are never
-			// equal.
+			// A null operand compares by reference. Buffers of different sizes are never equal.
+			if( ( object )lhs == null || ( object )rhs == null ) return ( object )lhs == ( object )rhs;
 			bool Result = lhs.IsEqual( rhs ) ;
 			return Result;
 		}
@@ -687,6 +687,7 @@ namespace Ixvotix.SignalLab
 
 		public static bool operator != ( RealBuffer lhs, RealBuffer rhs )
 		{
+			if( ( object )lhs == null || ( object )rhs == null ) return ( object )lhs != ( object )rhs;
 			bool Result = lhs.IsEqual( rhs ) ? false : true;
 			return Result;
 		}

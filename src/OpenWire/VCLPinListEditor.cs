@@ -27,6 +27,7 @@ namespace OpenWire {
 						context.OnComponentChanging();
 						context.OnComponentChanged();
 					}
+					frm.Dispose();
 				}
 			}
 			return value;

@@ -31,9 +31,14 @@ namespace OpenWire {
 				fContext.OnComponentChanging();
 				fContext.OnComponentChanged();
 			}
+			frm.Dispose();
 		}
 		private void DisconnectClickNotify(object sender, EventArgs e) {
+			if( fContext != null )
+				fContext.OnComponentChanging();
 			fEditValue.Disconnect();
+			if( fContext != null )
+				fContext.OnComponentChanged();
 			fedSvc.CloseDropDown();
 		}
 
@@ -156,7 +161,9 @@ namespace OpenWire {
 							// holds only strings.
 							tPin = Pin.GetPinByName( s, myPin.RootComponent );
 							if( tPin != null ) {
+								context.OnComponentChanging();
 								myPin.Connect( tPin );
+								context.OnComponentChanged();
 							} 
 						}
 					}

@@ -38,6 +38,7 @@ namespace OpenWire {
 						context.OnComponentChanging();
 						context.OnComponentChanged();
 					}
+					frm.Dispose();
 				}
 			}
 

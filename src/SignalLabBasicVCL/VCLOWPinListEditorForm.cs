@@ -213,6 +213,7 @@ public class VCLOWPinListEditorForm : Form
 			else
 				listView.FocusedItem.SubItems[1].Text = m_PinList[listView.FocusedItem.Index].ConnectedPinCount + " Connections";
 		}
+		editor.Dispose();
 	}
 
 	void listView_Click( object sender, System.EventArgs e )

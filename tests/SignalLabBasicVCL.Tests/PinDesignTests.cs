@@ -112,6 +112,8 @@ public class PinDesignTests
 		Row row = new Row(b, "In");
 		UITypeEditor editor = (UITypeEditor)row.Property.GetEditor(typeof(UITypeEditor));
 		EditorService service = new EditorService();
+		int changes = 0;
+		((IComponentChangeService)row.GetService(typeof(IComponentChangeService))).ComponentChanged += (sender, e) => changes++;
 		string[] items = null;
 		service.OnDropDown = control =>
 		{
@@ -125,9 +127,11 @@ public class PinDesignTests
 		Assert.DoesNotContain("B.In", items);
 		Assert.DoesNotContain("Z.Out", items);
 		Assert.True(b.In.IsConnectedTo(a.Out));
+		Assert.Equal(1, changes);
 		service.OnDropDown = control => Click(control.Controls.OfType<LinkLabel>().Single(l => l.Text == "(Disconnect)"));
 		editor.EditValue(row, service, b.In);
 		Assert.False(b.In.IsConnected());
+		Assert.Equal(2, changes);
 		service.OnDropDown = control => Click(control.Controls.OfType<LinkLabel>().Single(l => l.Text == "Edit..."));
 		editor.EditValue(row, service, b.In);
 		Assert.IsType<VCLOWPinEditorForm>(service.Shown);

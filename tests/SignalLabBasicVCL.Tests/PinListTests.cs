@@ -71,6 +71,10 @@ public class PinListTests
 		Pin second = m.Inputs[1];
 		m.Inputs.IntNotify(EVCL_PINLIST_ACTION.VCL_PINLIST_NOTIFY_EXCHANGE, m.Inputs.Get_VCL_Handle(), 0, 1);
 		Assert.Same(second, m.Inputs[0]);
+		// A list whose connection data was set to null still grows with the engine's notices.
+		m.Inputs.ConnectionData = null;
+		m.Inputs.Count = 3;
+		Assert.True(Registered(m.Inputs[2]));
 		m.Inputs.Dispose();
 		Assert.False(Registered(pins[0]) || Registered(second));
 		m.Dispose(); a.Dispose();
@@ -82,6 +86,9 @@ public class PinListTests
 		Component root = PinTests.Root("SR");
 		Mixer m = new Mixer(root, "M");
 		Box a = new Box(root, "A"), b = new Box(root, "B"), d = new Box(root, "D");
+		// Entries with no pin's group marker wait while the list has no pin to take them.
+		string[] entries = { "SR.A.Out" };
+		Assert.Same(entries, m.Inputs.SetConnections(entries));
 		m.Inputs.Count = 2;
 		a.Out.Connect(m.Inputs[0]);
 		a.Out.ConnectAfter(b.In, m.Inputs[0]);

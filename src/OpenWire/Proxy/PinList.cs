@@ -41,8 +41,12 @@ namespace OpenWire.Proxy
 				return connections;
 			}
 			// A first pass counts the groups so nothing is applied when there are more groups than
-			// pins.
+			// pins. Entries with no '@' at all make one group.
 			int num = 0;
+			if (connections.Length != 0 && Count == 0)
+			{
+				return connections;
+			}
 			for (int i = 0; i < connections.Length; i++)
 			{
 				if (connections[i] != null && connections[i].Length > 0 && connections[i][0] == '@')
@@ -305,7 +309,10 @@ namespace OpenWire.Proxy
 							pin = CreatePin(m_Pins.Count);
 							m_Pins.Add(pin);
 						}
-						fConnectionsData.SetOwner(this);
+						if (fConnectionsData != null)
+						{
+							fConnectionsData.SetOwner(this);
+						}
 						Pin.OWPinRegister(this[PinIndex1]);
 						break;
 					case EVCL_PINLIST_ACTION.VCL_PINLIST_NOTIFY_DELETE:

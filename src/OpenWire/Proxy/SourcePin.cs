@@ -47,9 +47,9 @@ namespace OpenWire.Proxy
 
 		protected override void DisconnectFromLink()
 		{
-			m_Link.m_SourcePin = this;
-			if ( this == null )
+			if ( m_Link == null )
 				return;
+			m_Link.m_SourcePin = this;
 			m_Link.m_SourcePin = null;
 			while ( m_Link.m_SinkList.Count != 0 )
 			{

@@ -407,9 +407,8 @@ namespace Vcl
         }
 
         /// <summary>
-        /// Order: detach from the container, remove each item's component from the designer site's
-        /// container, call VCL_PopulateStorage(true), then drop children and binary data. Requires
-        /// m_Container to be set.
+        /// Order: detach from the container, if any, remove each item's component from the designer
+        /// site's container, call VCL_PopulateStorage(true), then drop children and binary data.
         /// </summary>
         private void ReleaseContents()
         {
@@ -421,7 +420,10 @@ namespace Vcl
             System.IDisposable enumeratorDisposable, childrenDisposable, binaryDataDisposable;
             IVclContainer item = null;
             component = null;
-            m_Container.Remove_VCL_Child(this);
+            if (null != m_Container)
+            {
+                m_Container.Remove_VCL_Child(this);
+            }
             site = this.GetSite();
             // Without a site, the designer components are left in place and only storage and
             // references are released.

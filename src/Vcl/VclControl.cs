@@ -534,9 +534,10 @@ public partial class VclControl : Control, IVclContainer, IVclComponent, ISuppor
 		{
 			return;
 		}
-		// fInInit is saved and restored, so changes made by handlers during the Text and BackColor
-		// assignments below do not outlast this method.
+		// fInInit is set while the Text and BackColor read from the native control are assigned,
+		// so they are not written back to it, and restored afterwards.
 		bool flag = fInInit;
+		fInInit = true;
 		// Text type 0 reads nothing, 1 reads "Caption" and 2 reads "Text". For colour, 1 reads an
 		// integer and 2 reads a cardinal with alpha.
 		switch (GetIntTextType())

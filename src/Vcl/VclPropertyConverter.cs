@@ -84,10 +84,10 @@ namespace Vcl
 
             if (context != null)
             {
-                // context.Instance must implement IVclContainer, or the cast throws
-                // InvalidCastException.
-                container = (IVclContainer)context.Instance;
-                fEditorProxy = VclPropertyEditorProxy.GetEditor(container.Get_Own_Handle(), context.PropertyDescriptor.Name);
+                // An instance that is no IVclContainer, such as the array of several selected
+                // components, has no native editor.
+                container = context.Instance as IVclContainer;
+                fEditorProxy = (container != null) ? VclPropertyEditorProxy.GetEditor(container.Get_Own_Handle(), context.PropertyDescriptor.Name) : null;
             }
             // With a null context the field is not reassigned, so the proxy from an earlier call
             // decides the result.

@@ -73,9 +73,10 @@ namespace Vcl
       IVclContainer vcl_container = null;
       if (context != null)
       {
-        // context.Instance must implement IVclContainer, or the cast throws.
-        vcl_container = (IVclContainer)context.Instance;
-        fEditorProxy = VclPropertyEditorProxy.GetEditor(vcl_container.Get_Own_Handle(), context.PropertyDescriptor.Name);
+        // An instance that is no IVclContainer, such as the array of several selected
+        // components, has no native editor.
+        vcl_container = context.Instance as IVclContainer;
+        fEditorProxy = (vcl_container != null) ? VclPropertyEditorProxy.GetEditor(vcl_container.Get_Own_Handle(), context.PropertyDescriptor.Name) : null;
       }
 
       return (fEditorProxy != null);

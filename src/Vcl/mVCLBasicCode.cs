@@ -342,9 +342,8 @@ namespace Vcl
 				Name = other.Name;
 				Charset = other.Charset;
 				Pitch = other.Pitch;
-				// Height is copied with its sign flipped, so a source height of -12 becomes 12
-				// here.
-				Height = -other.Height;
+				// Height is copied with its sign, as the storage path above copies it.
+				Height = other.Height;
 
 				Style = other.Style;
 				Size = other.Size;
@@ -573,7 +572,7 @@ namespace Vcl
 		}
 
 		/// <summary>
-		/// The font is built in pixel units from Size, with the style bits cast straight to
+		/// The font is built in points from Size, with the style bits cast straight to
 		/// System.Drawing.FontStyle, so bits 1, 2, 4 and 8 must keep meaning bold, italic,
 		/// underline and strikeout.
 		/// </summary>
@@ -581,7 +580,7 @@ namespace Vcl
 		{
 			System.Drawing.Font result;
 			FontStyles _Style = Style;
-			result = new System.Drawing.Font(Name, Size, (System.Drawing.FontStyle)_Style.AsInt(), System.Drawing.GraphicsUnit.Pixel, (byte)Charset, false);
+			result = new System.Drawing.Font(Name, Size, (System.Drawing.FontStyle)_Style.AsInt(), System.Drawing.GraphicsUnit.Point, (byte)Charset, false);
 			return result;
 		}
 

@@ -106,7 +106,14 @@ public class ComponentTests
 		Assert.True(w.Font.Style.Bold);
 		Assert.False(w.Font.Style.Italic);
 		Assert.Equal((int)BrushStyle.Cross, Access.VCL_GetIntegerProperty(h, "Brush.Style"));
+		Assert.Equal(14, w.Font.GetFont().SizeInPoints);
+
+		// A copy of an open font keeps its height as it is.
+		w.Font.Height = -16;
+		Widget other = new Widget(Root("Form3"), true);
+		Assert.Equal(-16, new VclFont(other, "Font", w.Font).Height);
 		w.Dispose();
+		other.Dispose();
 	}
 
 	[Fact]

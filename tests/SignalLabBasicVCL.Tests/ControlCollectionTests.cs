@@ -148,6 +148,8 @@ public class ControlCollectionTests
 		parts.Remove(knob);
 		Assert.Equal(0, knob.Get_VCL_Handle());
 		Assert.Equal(0, Access.VCL_GetObjectProperty(parts.Get_Own_Handle(), "0"));
+		// One made on a handle alone, with no container, is disposed as well.
+		new VclComponentCollectionBase(parts.Get_Own_Handle()).Dispose();
 		w.Dispose();
 	}
 }

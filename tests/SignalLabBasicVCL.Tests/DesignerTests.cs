@@ -173,5 +173,10 @@ public class DesignerTests : IDisposable
 		Access.VCL_SetIntegerProperty(b.Get_VCL_Handle(), "Tag", 1);
 		VclPropertyEditorProxy.GetEditor(b.Get_VCL_Handle(), "Tag").SetValueText("5");
 		Assert.Equal(0, edit.Changing);
+
+		// With several components selected the instance is an array, which no native editor serves.
+		EditHost both = new EditHost { Instance = new object[] { a, b }, PropertyDescriptor = edit.PropertyDescriptor };
+		Assert.Equal(a.Buddy.ToString(), both.PropertyDescriptor.Converter.ConvertTo(both, null, a.Buddy, typeof(string)));
+		Assert.Equal(UITypeEditorEditStyle.None, new LocalPropertyEditor().GetEditStyle(both));
 	}
 }

@@ -13,6 +13,11 @@ public unsafe class BlockBufferTests
 		return buffer;
 	}
 
+	class Twin : BlockBuffer
+	{
+		public Twin(BlockBuffer other) : base((TSLVCSimpleBlockBuffer*)Module1.NewGenericBuffer(1)) { Assign(other); }
+	}
+
 	[Fact]
 	public void SetZeroCopyAndCompare()
 	{
@@ -25,6 +30,10 @@ public unsafe class BlockBufferTests
 		Assert.True(a == Make(5, 6, 0, 0));
 		a.Copy(Make(1, 2, 3, 4, 5, 6));
 		Assert.True(a == Make(1, 2, 3, 4));
+		// A buffer copied onto itself keeps its bytes, also while it shares them.
+		BlockBuffer twin = new Twin(a);
+		a.Copy(a);
+		Assert.True(a == Make(1, 2, 3, 4) && twin == a);
 		Assert.True(a != Make(1, 2, 3));
 		BlockBuffer none = null;
 		Assert.True(a != null && none == null && null != a && !(null == a));

@@ -70,6 +70,9 @@ public class ComplexBufferTests
 		double[] data = { 1, 2, 3, 4 };
 		fixed (double* p = data)
 			Assert.True(new Assigned(p, 2) == a);
+		ComplexBuffer twin = new ComplexBuffer(a);
+		a.Copy(a);
+		Assert.True(a == Cx(1, 2, 3, 4) && twin == a);
 		a.Add(Cx(1, 1));
 		Assert.True(a == Cx(2, 3, 3, 4));
 		ComplexBuffer b = new ComplexBuffer();

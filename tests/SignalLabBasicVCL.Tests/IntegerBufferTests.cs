@@ -46,6 +46,10 @@ public class IntegerBufferTests
 		copy.Add(1);
 		Assert.True(a == Ints(1, 2, 3) && copy == Ints(10, 3, 4));
 		Assert.True(5 - a == Ints(4, 3, 2) && 5 % Ints(3, 2, 5) == Ints(2, 1, 0));
+		// A buffer copied onto itself keeps its samples, also while it shares them.
+		IntegerBuffer twin = new IntegerBuffer(a);
+		a.Copy(a);
+		Assert.True(a == Ints(1, 2, 3) && twin == a);
 		a.Add(Ints(10));
 		Assert.True(a == Ints(11, 2, 3));
 		a.Copy(Ints(7, 7, 7, 7));

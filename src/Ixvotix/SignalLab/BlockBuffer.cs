@@ -48,8 +48,9 @@ namespace Ixvotix.SignalLab {
     public void Copy( BlockBuffer Src )
     {
       UInt32 Size = Src.GetSize();
-      Unique( Size < FSize );
+      // The source pointer is taken before Unique, so a buffer copied onto itself keeps its data.
       byte* ASrc = Src.Read();
+      Unique( Size < FSize );
       UInt32 Count;
       if( FSize < Size )
         Count = FSize;

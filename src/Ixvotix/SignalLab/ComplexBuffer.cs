@@ -93,13 +93,15 @@ namespace Ixvotix.SignalLab
         {
             // Unique is passed true only when Src is shorter, because the trailing elements past
             // Src's length are not overwritten and must keep their values. When every element will
-            // be replaced, their old contents need not be kept.
+            // be replaced, their old contents need not be kept. The source pointer is taken first,
+            // so a buffer copied onto itself keeps its data.
+            RealComplex* SrcPtr = Src.Read();
             this.Unique(Src.GetSize() < FSize);
             uint size = (FSize < Src.GetSize()) ? FSize : Src.GetSize();
             Int32 Size = (Int32)( size );
             // Copies min(FSize, Src size) elements of two doubles each. For example, with FSize 10
             // and Src 4, this copies 4 * 8 * 2 = 64 bytes, and elements 4 to 9 keep their values.
-            Module1.memcpy((void*)FDataPtr, (void*)Src.Read(), (UInt32)(Size * 8 * 2));
+            Module1.memcpy((void*)FDataPtr, (void*)SrcPtr, (UInt32)(Size * 8 * 2));
         }
 
         public unsafe void Add(ComplexBuffer Src)

@@ -82,11 +82,13 @@ public partial class IntegerBuffer : GenericBuffer
 	else
 		AuxSize = Src.GetSize();
 
+		// The source pointer is taken before Unique, so a buffer copied onto itself keeps its data.
+		int * SrcPtr = Src.Read();
 		// SaveOldData is true only when Src is shorter, because the tail past Src's length is not
 		// overwritten. When Src is at least as long, every element is replaced.
 		Unique( Src.GetSize() < FSize /* SaveOldData */);
 	// Use memcpy since it's usually optimized to be faster than a for command!
-		Module1.memcpy( FDataPtr, (void *)Src.Read(), AuxSize * 4 );
+		Module1.memcpy( FDataPtr, (void *)SrcPtr, AuxSize * 4 );
 	}
     
 	public unsafe void Set( int Value )

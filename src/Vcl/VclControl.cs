@@ -378,8 +378,9 @@ public partial class VclControl : Control, IVclContainer, IVclComponent, ISuppor
 
 	public virtual void SetComponentCollection(VclComponentCollectionBase aValue, bool FromAddRange)
 	{
-		// Assigning the collection already held does nothing, so no re-creation and no re-link.
-		if (m_ComponentCollection == aValue)
+		// Assigning the collection already held does nothing while the native control exists, so
+		// no re-creation and no re-link; one removed from it (IntDestroy) is made again.
+		if (m_ComponentCollection == aValue && Get_VCL_Handle() != 0)
 		{
 			return;
 		}

@@ -148,6 +148,12 @@ public class ControlCollectionTests
 		parts.Remove(knob);
 		Assert.Equal(0, knob.Get_VCL_Handle());
 		Assert.Equal(0, Access.VCL_GetObjectProperty(parts.Get_Own_Handle(), "0"));
+		// Removed while still in it and added again, it gets a native control again.
+		parts.Add(knob);
+		parts.Remove(knob);
+		parts.Add(knob);
+		Assert.Equal(knob.Get_VCL_Handle(), Access.VCL_GetObjectProperty(parts.Get_Own_Handle(), "0"));
+		Assert.NotEqual(0, knob.Get_VCL_Handle());
 		// One made on a handle alone, with no container, is disposed as well.
 		new VclComponentCollectionBase(parts.Get_Own_Handle()).Dispose();
 		w.Dispose();

@@ -63,6 +63,11 @@ public class PinTests
 		// A sink has one source: connecting it elsewhere drops the first.
 		Assert.True(c.In.Connect(b.Out));
 		Assert.False(a.Out.IsConnectedTo(c.In));
+		// Also when the source wired it with ConnectAfter, as restored wiring does.
+		Box d = new Box(root, "D");
+		Assert.True(a.Out.ConnectAfter(d.In, b.Multi) && d.In.Connect(c.Out));
+		Assert.False(a.Out.IsConnectedTo(d.In));
+		d.Dispose();
 		b.In.Disconnect();
 		Assert.False(b.In.IsConnected());
 		Assert.Equal(new Pin[] { b.Multi }, new[] { a.Out[0] });

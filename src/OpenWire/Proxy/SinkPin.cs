@@ -53,13 +53,14 @@ namespace OpenWire.Proxy
 		}
 
 		/// <summary>
-		/// A sink holds a single link, so any existing one is dropped first. On success, the
-		/// source's PinLink is created if needed, with the source as its source pin.
+		/// A sink holds a single link, so any existing one, or a connection made without one (by
+		/// the source's ConnectAfter), is dropped first. On success, the source's PinLink is
+		/// created if needed, with the source as its source pin.
 		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
 		public override bool Connect(Pin other)
 		{
-			if ( m_Link != null)
+			if ( m_Link != null || (m_Owner != null && IsConnected()))
 				Disconnect();
 			bool tmp= IntConnectTo( other );
 			if (tmp)

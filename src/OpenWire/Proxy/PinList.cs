@@ -40,13 +40,14 @@ namespace OpenWire.Proxy
 			{
 				return connections;
 			}
-			// A first pass counts the groups so nothing is applied when there are more groups than
-			// pins. Entries with no '@' at all make one group.
-			int num = 0;
+			// Entries with no '@' at all make one group, which a list with no pins can't take yet.
 			if (connections.Length != 0 && Count == 0)
 			{
 				return connections;
 			}
+			// A first pass counts the groups so nothing is applied when there are more groups than
+			// pins.
+			int num = 0;
 			for (int i = 0; i < connections.Length; i++)
 			{
 				if (connections[i] != null && connections[i].Length > 0 && connections[i][0] == '@')
